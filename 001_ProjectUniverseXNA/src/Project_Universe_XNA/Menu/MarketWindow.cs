@@ -1,0 +1,211 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Project_Universe_XNA.Controllers;
+using Project_Universe_XNA.Players;
+using Project_Universe_XNA.Inventory;
+using Project_Universe_XNA.Source.Textors;
+using Project_Universe_XNA.ProjectDelta;
+
+namespace Project_Universe_XNA.Menu
+{
+	// Token: 0x0200006B RID: 107
+	internal class MarketWindow : Window
+	{
+		// Token: 0x06000212 RID: 530 RVA: 0x0000E264 File Offset: 0x0000C464
+		public MarketWindow() : base(Vector2.Zero, "Market Window", "MarketWindow", "Market")
+		{
+			this.Type = e_WindowType.MARKET;
+			this.Selection = 0;
+			this.CurrentButtons = 9;
+			this.MarketItemButtons = new Button[10];
+			this.MarketItemCosts = new ValueBox[10];
+			this.MarketItemStock = new ValueBox[10];
+			this.MarketItemAveStock = new ValueBox[10];
+			int num = 3;
+			float num2 = this.Size.Y / (float)(10 + num);
+			for (int i = num; i < 10 + num; i++)
+			{
+				this.MarketItemAveStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, num2 * (float)i + (float)num));
+				this.MarketItemButtons[i - num] = new Button(new Vector2(this.Size.X / 3.5f, num2 * (float)i + (float)num), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
+				this.MarketItemStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, num2 * (float)i + (float)num));
+				this.MarketItemCosts[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, num2 * (float)i + (float)num));
+			}
+		}
+
+		// Token: 0x06000213 RID: 531 RVA: 0x0000E4DC File Offset: 0x0000C6DC
+		public override void Update()
+		{
+			if (!this.IsActive)
+				return;
+			
+				
+			base.Update();
+				
+			if (!Player.GET.TutSellThis && Player.GET.TutHowToMarketBuy)
+            {
+				Player.GET.TutSellThis = true;
+				g_Textor.GET.CueTutorialText("Now leave this planet, and fly to Hesperus", "There you can sell what you Purchased for profit");
+            }
+			
+			if (g_Controller.Get.DDown.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.DOWN.Get_State_Menu == ButtonPressed.Pressed)
+			{
+				if (this.Selection + 1 < this.MarketItemButtons.Length && this.MarketItemButtons[this.Selection + 1] != null && this.MarketItemButtons[this.Selection + 1].Get_Label() != "UNSET")
+				{
+					this.Selection++;
+				}
+			}
+			if (g_Controller.Get.DUp.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.UP.Get_State_Menu == ButtonPressed.Pressed)
+			{
+				if (this.Selection >= 1 && this.MarketItemButtons[this.Selection - 1].Get_Label() != "UNSET")
+				{
+					this.Selection--;
+				}
+			}
+			if (this.Selection < 0)
+			{
+				this.Selection = this.CurrentButtons;
+			}
+			if (this.Selection > this.CurrentButtons)
+			{
+				this.Selection = 0;
+			}
+			for (int i = 0; i < 10; i++)
+			{
+				this.MarketItemButtons[i].Deselect();
+			}
+			this.MarketItemButtons[this.Selection].Select();
+			if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.Selection != this.CurrentButtons)
+			{
+				g_WindowManager.GET.MarketIndex = 0;
+				while (g_WindowManager.GET.MarketIndex < 10)
+				{
+					if (this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Get_ButtonState == e_ButtonState.SELECTED)
+					{
+						this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Activate();
+						this.OpenPurchaseWindow();
+						break;
+					}
+					g_WindowManager.GET.MarketIndex++;
+				}
+			}
+			if (g_Controller.Get.X.Get_State_Menu == ButtonPressed.Pressed && this.Selection != this.CurrentButtons)
+			{
+				g_WindowManager.GET.MarketIndex = 0;
+				while (g_WindowManager.GET.MarketIndex < 10)
+				{
+					if (this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Get_ButtonState == e_ButtonState.SELECTED)
+					{
+						this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Activate();
+						this.OpenSalesWindow();
+						break;
+					}
+					g_WindowManager.GET.MarketIndex++;
+				}
+			}
+			for (int j = 0; j < 10; j++)
+			{
+				this.MarketItemButtons[j].Update(this.Position);
+				this.MarketItemCosts[j].Update(this.Position);
+				this.MarketItemStock[j].Update(this.Position);
+				this.MarketItemAveStock[j].Update(this.Position);
+			}
+		}
+
+		// Token: 0x06000214 RID: 532 RVA: 0x0000E92C File Offset: 0x0000CB2C
+		public override void Render()
+		{
+			if (!this.IsActive)
+				return;
+			
+			
+			base.Render();
+			for (int i = 0; i < 10; i++)
+			{
+				if (this.MarketItemButtons[i].Get_Label() != "UNSET")
+				{
+					this.MarketItemButtons[i].Render();
+					this.MarketItemCosts[i].Render();
+				}
+			}
+			
+		}
+
+		// Token: 0x06000215 RID: 533 RVA: 0x0000E9AC File Offset: 0x0000CBAC
+		public override void CleanWindow()
+		{
+			this.IsActive = false;
+			this.Selection = 0;
+			for (int i = 0; i < 10; i++)
+			{
+				this.MarketItemButtons[i].Deselect();
+			}
+		}
+
+		// Token: 0x06000216 RID: 534 RVA: 0x0000E9E5 File Offset: 0x0000CBE5
+		public override void CloseWindow()
+		{
+			this.Selection = 0;
+			this.IsActive = false;
+			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.SHOPSMENU);
+		}
+
+		// Token: 0x06000217 RID: 535 RVA: 0x0000EA14 File Offset: 0x0000CC14
+		public override unsafe void OpenWindow(e_WindowType in_CalledBy)
+		{
+			this.Selection = 0;
+	
+				for (int i = 0; i < 10; i++)
+				{
+					this.MarketItemButtons[i].EditButtonText(g_EnumTranslator.GetMarketItemName(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_Type()));
+					if(Player.GET.CheckStock(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_Type()) > 0)
+                    {
+						this.MarketItemButtons[i].EditButtonAppearance("MarketProduceButtonHave");
+					}
+					else
+                    {
+						this.MarketItemButtons[i].EditButtonAppearance("MarketProduceButton");
+					}
+					
+					this.MarketItemCosts[i].ChangeLabel(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_PricePerTonne().ToString());
+					this.MarketItemAveStock[i].ChangeLabel(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_AveStock().ToString());
+					this.MarketItemStock[i].ChangeLabel(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->AmountToSell.ToString());
+				}
+			
+			
+			base.OpenWindowReal(in_CalledBy);
+		}
+
+		// Token: 0x06000218 RID: 536 RVA: 0x00004E04 File Offset: 0x00003004
+		public void OpenPurchaseWindow()
+		{
+			this.IsActive = false;
+			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.MARKETPURCHASE);
+		}
+
+		// Token: 0x06000219 RID: 537 RVA: 0x00004E25 File Offset: 0x00003025
+		public void OpenSalesWindow()
+		{
+			this.IsActive = false;
+			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.MARKETSALES);
+		}
+
+		// Token: 0x0400025E RID: 606
+		private int Selection;
+
+		// Token: 0x0400025F RID: 607
+		private readonly int CurrentButtons;
+
+		// Token: 0x04000260 RID: 608
+		private readonly Button[] MarketItemButtons;
+
+		// Token: 0x04000261 RID: 609
+		private readonly ValueBox[] MarketItemCosts;
+
+		// Token: 0x04000262 RID: 610
+		private readonly ValueBox[] MarketItemStock;
+
+		// Token: 0x04000263 RID: 611
+		private readonly ValueBox[] MarketItemAveStock;
+	}
+}

@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework;
+
+namespace TransformedCollision
+{
+    class Block
+    {
+
+    }
+}

@@ -1,0 +1,25 @@
+using Library.Galaxy_Stuff;
+using Library.Helper;
+using Library.Sales;
+using Microsoft.Xna.Framework.Content;
+
+namespace XMLReaders
+{
+	// Token: 0x0200004B RID: 75
+	public class MarketItemReader : ContentTypeReader<str_MarketItem>
+	{
+		// Token: 0x060001AC RID: 428 RVA: 0x000072C0 File Offset: 0x000054C0
+		protected override str_MarketItem Read(ContentReader input, str_MarketItem existingInstance)
+		{
+			var marketItem = default(str_MarketItem);
+			marketItem.MyType = input.ReadObject<e_MarketItemType>();
+			marketItem.AveStock = input.ReadObject<int>();
+			marketItem.AmountGainedPerDay = input.ReadObject<int>();
+			marketItem.PricePerTonneNorm = input.ReadObject<int>();
+			marketItem.AmountToSell = marketItem.AveStock + g_Math.GET.GameRandom.Next(50, 50);
+			marketItem.PricePerTonne = (int)((float)marketItem.AveStock / marketItem.AmountToSell * marketItem.PricePerTonneNorm);
+			marketItem.PricePerTonne = marketItem.PricePerTonne * 2;
+			return marketItem;
+		}
+	}
+}

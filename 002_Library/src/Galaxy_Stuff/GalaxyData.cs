@@ -1,0 +1,18 @@
+namespace Library.Galaxy_Stuff
+{
+    public class GalaxyData
+    {
+        ///<summary>
+        /// The names of all the systems in the game.
+        ///</summary>
+        public string[] m_AllSystemNames;
+        
+        ///<summary>
+        /// constructor.
+        ///</summary>
+        public GalaxyData()
+        {
+            m_AllSystemNames = new string[64];
+        }
+    }//-----GalaxyData.
+}

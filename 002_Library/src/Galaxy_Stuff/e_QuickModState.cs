@@ -1,0 +1,13 @@
+using System;
+
+namespace Library.Galaxy_Stuff
+{
+    [System.Serializable]
+    public enum e_QuickModState
+    {
+        WEAPONS,
+        SHIELDS,
+        ENGINES,
+        ALL
+    }
+}

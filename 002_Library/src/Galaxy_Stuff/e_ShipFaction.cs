@@ -1,0 +1,19 @@
+using System;
+
+namespace Library.Galaxy_Stuff
+{
+    [System.Serializable]
+    public enum e_ShipFaction
+    {
+        UNSET,
+        FEDERATION,
+        PIRATE,
+        TRADE,
+        EMPIRE,
+        ROBOTS,
+        GEA,
+        PLAYER,
+        PLAYERESCORTS,
+        MaxShipNames
+    }
+}

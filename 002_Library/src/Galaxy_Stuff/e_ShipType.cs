@@ -1,0 +1,18 @@
+using System;
+
+namespace Library.Galaxy_Stuff
+{
+    [System.Serializable]
+    public enum e_ShipType
+    {
+        SHUTTLE,
+        FIGHTER,
+        GUNSHIP,
+        FRIGATE,
+        DESTROYER,
+        CRUISER,
+        DREADNAUGHT,
+        UNSET,
+        MAX_WEAPON_TYPES
+    }
+}
