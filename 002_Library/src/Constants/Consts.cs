@@ -6,7 +6,7 @@ namespace Library.Constants
 {
     public class Consts
     {
-        public static Consts GetInstance { get { return instance; } }
+        public static Consts GET { get { return instance; } }
 
         public float ScreenWidth;
         public float ScreenHeight;

@@ -1,12 +1,16 @@
 namespace Library.Constants
 {
     using System;
+    using Microsoft.Xna.Framework.Graphics;
 
     /// <remarks>
     /// Game Constants
     /// </remarks>
     public class GameConstants
     {
+        private static readonly GameConstants instance = new GameConstants();
+        public static GameConstants GET { get { return instance; } }
+
         public const float c_QuickModBoost = 1.6f;
 
         public const float c_QuickModBoostShields = 4.8f;
@@ -125,11 +129,11 @@ namespace Library.Constants
 
         public const float WARPSPEED = 1.9f;
 
-        public const bool colDebugModeOns = !true;
+        public bool colDebugModeOns = !true;
 
-        public const bool debugModeOn = !true;
+        public bool debugModeOn = !true;
 
-        public const bool primitiveOn = true;
+        public bool primitiveOn = true;
 
         public const float c_UpgradeSellBackValue = 0.75f;
 
@@ -186,6 +190,32 @@ namespace Library.Constants
         public string DebugFileName = "DebugLog";
 
         public string DebugFileType = ".debug";
+
+        public Texture2D TMassacreAchievment;
+
+        public Texture2D TMasterOfTheGunAchievment;
+
+        public Texture2D TShinyBaseIsShinyAchievment;
+
+        public Texture2D TPerseverenceAchievment;
+
+        public Texture2D TBabyLightMyFireAchievment;
+
+        public Texture2D TRoundEmUpAchievment;
+
+        public Texture2D TKnowThyEnemyAchievment;
+
+        public Texture2D TSupremeDefenderAchievment;
+
+        public Texture2D TMineYourStepAchievment;
+
+        public Texture2D TWinningWithStyleAchievment;
+
+        public bool HasgameBeenPlayedBefore;
+
+        public int EffectVolumeInternal;
+
+        public int MusicVolumeInternal;
 
         public GameConstants()
         {

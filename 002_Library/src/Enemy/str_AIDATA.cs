@@ -1,7 +1,7 @@
 /*
  * Stores one enemy's AI profile: how far it sees, its aggression, how much damage or time it takes
  * before it fights back or talks, and its faction, plus where it is heading and which way it wants
- * to face. Each SetAs method loads a faction preset but leaves m_Alive, the destination fields and
+ * to face. Each SetAs method loads a faction preset but leaves Alive, the destination fields and
  * the wanted direction untouched, so callers must set those separately.
  */
 using Library.Galaxy_Stuff;
@@ -26,14 +26,14 @@ namespace Library.Enemy
          //  How long before the Enemy will try to communicate .
          //  If -1 they will not initiate dialog.
 
-        public e_ShipFaction m_Alliance;
+        public e_ShipFaction Alliance;
          //  Enum to check alegances to allow friendlies to protect them from other enemys.
          //  Such as how Pirates will never shoot other pirates.
 
-        public bool m_Alive;
+        public bool Alive;
          //  If the Enemy is dead or not.
 
-        public Vector2 m_Destination;
+        public Vector2 Destination;
          //  Where on the World the enemy is trying to go.
         public Vector2 m_DestinationOffset;
          //  What speed the target will be travelling, used to simulate the projectile trajectory.
@@ -48,7 +48,7 @@ namespace Library.Enemy
             Aggression = 0;
             DamageTolerance = 0;
             DialogTolerance = 0;
-            m_Alliance = e_ShipFaction.UNSET;
+            Alliance = e_ShipFaction.UNSET;
         }
 
         public void SetAsEmpire()
@@ -59,7 +59,7 @@ namespace Library.Enemy
             Aggression = 0.5f;
             DamageTolerance = 10;
             DialogTolerance = 10;
-            m_Alliance = e_ShipFaction.EMPIRE;
+            Alliance = e_ShipFaction.EMPIRE;
         }
 
         public void SetAsPirate()
@@ -68,7 +68,7 @@ namespace Library.Enemy
             Aggression = 0.5f;
             DamageTolerance = 10;
             DialogTolerance = 10;
-            m_Alliance = e_ShipFaction.PIRATE;
+            Alliance = e_ShipFaction.PIRATE;
         }
 
         public void SetAsTrader()
@@ -77,7 +77,7 @@ namespace Library.Enemy
             Aggression = 0.5f;
             DamageTolerance = 10;
             DialogTolerance = 10;
-            m_Alliance = e_ShipFaction.TRADE;
+            Alliance = e_ShipFaction.TRADE;
         }
 
         public void SetAsFederation()
@@ -86,7 +86,7 @@ namespace Library.Enemy
             Aggression = 0.5f;
             DamageTolerance = 10;
             DialogTolerance = 10;
-            m_Alliance = e_ShipFaction.FEDERATION;
+            Alliance = e_ShipFaction.FEDERATION;
         }
     }
 }

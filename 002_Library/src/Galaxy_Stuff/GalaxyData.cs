@@ -5,14 +5,14 @@ namespace Library.Galaxy_Stuff
         ///<summary>
         /// The names of all the systems in the game.
         ///</summary>
-        public string[] m_AllSystemNames;
+        public string[] AllSystemNames;
         
         ///<summary>
         /// constructor.
         ///</summary>
         public GalaxyData()
         {
-            m_AllSystemNames = new string[64];
+            AllSystemNames = new string[64];
         }
     }//-----GalaxyData.
 }

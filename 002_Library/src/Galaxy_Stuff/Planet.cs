@@ -6,12 +6,9 @@
  */
 using System;
 using System.Linq;
-using Library.Base;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
-using FarseerPhysics.Collision.Shapes;
-using FarseerPhysics.Dynamics;
 using Library.Helper;
 using Library.Constants;
 
@@ -21,16 +18,16 @@ namespace Library.Galaxy_Stuff
     {
         //  Floats.
         [ContentSerializerIgnore]
-        public float m_AngleRadians;
+        public float AngleRadians;
         //  Angle of the current orbit.
 
         //  Structs.
-        public PlanetInfo m_PlanetInfo;
+        public PlanetInfo PlanetInfo;
         //  Position and orbit that we can read from the content files.
 
         //  Vector2's.
         [ContentSerializerIgnore]
-        public Vector2 m_Position;
+        public Vector2 Position;
         [ContentSerializerIgnore]
         public Vector2 m_HostPosition;
         //  Position that we wish to orbit around.
@@ -44,26 +41,26 @@ namespace Library.Galaxy_Stuff
         [ContentSerializerIgnore]
         public Vector2 GetSetHostPosition { set { m_HostPosition = value; } }
         [ContentSerializerIgnore]
-        public float GetOrbitSpeed { get { return m_PlanetInfo.m_OrbitSpeed * 0.01f; } }
+        public float GetOrbitSpeed { get { return PlanetInfo.OrbitSpeed * 0.01f; } }
         /// <summary>
-        /// Update uses m_OrbitDistance directly, not this scaled value.
+        /// Update uses OrbitDistance directly, not this scaled value.
         /// </summary>
         [ContentSerializerIgnore]
-        public float GetOrbitDistance { get { return m_PlanetInfo.m_OrbitDistance * 0.7f; } }
+        public float GetOrbitDistance { get { return PlanetInfo.OrbitDistance * 0.7f; } }
 
         [ContentSerializerIgnore]
-        public Vector2 GetPosition { get { return m_Position; } }
+        public Vector2 GetPosition { get { return Position; } }
         [ContentSerializerIgnore]
-        public string GetMyName { get { return m_PlanetInfo.m_PlanetName; } }
+        public string GetMyName { get { return PlanetInfo.PlanetName; } }
         [ContentSerializerIgnore]
-        public string GetParentName { get { return m_PlanetInfo.m_ParentName; } }
+        public string GetParentName { get { return PlanetInfo.ParentName; } }
 
         [ContentSerializerIgnore]
-        public PlanetInfo GetPlanetInfo { get { return m_PlanetInfo; } }
+        public PlanetInfo GetPlanetInfo { get { return PlanetInfo; } }
 
         public Planet()
         {
-            m_PlanetInfo = new PlanetInfo();
+            PlanetInfo = new PlanetInfo();
         }
 
         /// <summary>
@@ -71,41 +68,41 @@ namespace Library.Galaxy_Stuff
         /// </summary>
         public void SetOrbit( String in_ParentName, float in_OrbitSpeed, float in_OrbitDistance )
         {
-            m_PlanetInfo.m_ParentName = in_ParentName;
-            m_PlanetInfo.m_OrbitSpeed = in_OrbitSpeed;
-            m_PlanetInfo.m_OrbitDistance = in_OrbitDistance;
-            m_PlanetInfo.m_MyType = e_PlanetType.PLANET;
+            PlanetInfo.ParentName = in_ParentName;
+            PlanetInfo.OrbitSpeed = in_OrbitSpeed;
+            PlanetInfo.OrbitDistance = in_OrbitDistance;
+            PlanetInfo.MyType = e_PlanetType.PLANET;
         }
 
         public override void Update( GameTime in_GameTime )
         {
-            if( e_PlanetType.SUN != m_PlanetInfo.m_MyType )
+            if( e_PlanetType.SUN != PlanetInfo.MyType )
             {
-                if( e_PlanetType.MOON != m_PlanetInfo.m_MyType )
+                if( e_PlanetType.MOON != PlanetInfo.MyType )
                 {
-                    // The orbit rate is m_OrbitSpeed times 0.01 times 25 radians per second, so a
+                    // The orbit rate is OrbitSpeed times 0.01 times 25 radians per second, so a
                     // speed of 2 gives 0.5 rad/s, or 0.008 rad in a 16 ms frame. Moons use 75,
                     // making them three times as fast.
-                    m_AngleRadians += GetOrbitSpeed * 25 * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                    AngleRadians += GetOrbitSpeed * 25 * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
                 }
                 else
                 {
-                    m_AngleRadians += GetOrbitSpeed * 75 * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                    AngleRadians += GetOrbitSpeed * 75 * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
                 }
             
-                g_Math.GetInstance.WrapAngleRadians( ref m_AngleRadians );
+                g_Math.GET.WrapAngleRadians( ref AngleRadians );
             
-                // The offset from the host has length m_OrbitDistance. Example: distance 100 at
+                // The offset from the host has length OrbitDistance. Example: distance 100 at
                 // angle 0 gives (100, 0).
-                m_Position.X = (float)(m_PlanetInfo.m_OrbitDistance * Math.Cos( (double)m_AngleRadians ) );
-                m_Position.Y = (float)(m_PlanetInfo.m_OrbitDistance * Math.Sin( (double)m_AngleRadians ));
+                Position.X = (float)(PlanetInfo.OrbitDistance * Math.Cos( (double)AngleRadians ) );
+                Position.Y = (float)(PlanetInfo.OrbitDistance * Math.Sin( (double)AngleRadians ));
 
-                m_PlanetInfo.Update();
+                PlanetInfo.Update();
 
-                m_Position += m_HostPosition;
+                Position += m_HostPosition;
                 // Keeps the Farseer body at the computed spot every frame, so the body is placed
                 // directly rather than moved by physics.
-                m_Body.Position = m_Position;
+                Body.Position = Position;
             }
         }
 

@@ -12,250 +12,250 @@ namespace Library.Galaxy_Stuff
         /// <summary>
         /// The type of this planet in the galaxy
         /// </summary>
-        public e_PlanetType m_MyType;
+        public e_PlanetType MyType;
 
         /// <summary>
         /// The speed at which the planet orbits the sun
         /// </summary>
-        public float m_OrbitSpeed;
+        public float OrbitSpeed;
 
         /// <summary>
         /// The distance the planet is orbiting from the center of the sun
         /// </summary>
-        public float m_OrbitDistance;
+        public float OrbitDistance;
 
         /// <summary>
         /// The planet name
         /// </summary>
-        public string m_PlanetName;
+        public string PlanetName;
 
-        public string m_SubDirectory;
+        public string SubDirectory;
 
-        public string m_ParentName;
+        public string ParentName;
 
-        public string m_Description;
+        public string Description;
 
-        public string m_ExtendedDescription;
+        public string ExtendedDescription;
 
 
         /// <summary>
         /// Does this planet have a serviceing bay
         /// </summary>
-        public bool m_HasServo;
+        public bool HasServo;
 
         /// <summary>
         /// Does this planet have missions
         /// </summary>
-        public bool m_HasMission;
+        public bool HasMission;
 
         /// <summary>
         /// Does this planet have escorts to hire
         /// </summary>
-        public bool m_HasEscorts;
+        public bool HasEscorts;
 
         /// <summary>
         /// Does this planet have a gun shop
         /// </summary>
-        public bool m_HasGunShop;
+        public bool HasGunShop;
 
         /// <summary>
         /// Does this planet have an outfitter
         /// </summary>
-        public bool m_HasOutFitter;
+        public bool HasOutFitter;
 
         /// <summary>
         /// Does this planet have a market
         /// </summary>
-        public bool m_HasMarket;
+        public bool HasMarket;
 
         /// <summary>
         /// Does this planet have a Shipyard
         /// </summary>
-        public bool m_HasShipYard;
+        public bool HasShipYard;
 
 
         /// <summary>
         /// What level of ships are found at this planet
         /// </summary>
-        public int m_ShipLevel;
+        public int ShipLevel;
 
         /// <summary>
         /// What level of weapons are found at this planet
         /// </summary>
-        public int m_WeaponLevel;
+        public int WeaponLevel;
 
         /// <summary>
         /// What is the economic level of this planet?
         /// </summary>
-        public int m_EconomicLevel;
+        public int EconomicLevel;
 
         /// <summary>
         /// How much power the federation exerts here
         /// </summary>
-        public int m_InfluenceFederation;
+        public int InfluenceFederation;
 
         /// <summary>
         /// How much power the Empire does here
         /// </summary>
-        public int m_InfluenceEmpire;
+        public int InfluenceEmpire;
 
         /// <summary>
         /// How much power do the machines have here
         /// </summary>
-        public int m_InfluenceMachines;
+        public int InfluenceMachines;
 
         /// <summary>
         /// How much power do the GEA have here
         /// </summary>
-        public int m_InfluenceGEA;
+        public int InfluenceGEA;
 
         /// <summary>
         /// How much power does local piracy exert here
         /// </summary>
-         public int m_InfluencePirates;
+         public int InfluencePirates;
 
         /// <summary>
         /// What is the local influence of traders
         /// </summary>
-        public int m_InfluenceTraders;
+        public int InfluenceTraders;
 
         /// <summary>
         /// What is the influence of the player at this planet
         /// </summary>
-        public int m_InfluencePlayer;
+        public int InfluencePlayer;
 
         /// <summary>
         /// How dark and how far back does the shadow cast its atmosphere
         /// </summary>
-        public int m_ShadowStrength;
+        public int ShadowStrength;
 
 
         /// <summary>
         /// The size of this planet so the shadow can be cast based off the planets size.
         /// </summary>
-        public float m_PlanetSize;
+        public float PlanetSize;
 
         /// <summary>
         /// The market items available at the planet
         /// </summary>
-        public str_MarketItems m_MarketItems;
+        public str_MarketItems MarketItems;
 
         /// <summary>
         /// The weapon items available at the planet
         /// </summary>
-        public str_WeaponShopItems m_WeaponItems;
+        public str_WeaponShopItems WeaponItems;
 
-        public str_UpgradeShopItems m_UpgradeItems;
+        public str_UpgradeShopItems UpgradeItems;
 
-        public str_ShipShopItems m_ShipItems;
+        public str_ShipShopItems ShipItems;
 
         public string Get_PlanetName()
         {
-            return m_PlanetName;
+            return PlanetName;
         }
 
         public string Get_Description()
         {
-            return m_Description;
+            return Description;
         }
 
         public string Get_LandingPic()
         {
-            return m_PlanetName + "Land";
+            return PlanetName + "Land";
         }
 
         public string Get_SubDirectory()
         {
-            return m_SubDirectory;
+            return SubDirectory;
         }
 
         public string Get_ExtendedDescription()
         {
-            return m_ExtendedDescription;
+            return ExtendedDescription;
         }
 
         public bool Get_HasServo()
         {
-            return m_HasServo;
+            return HasServo;
         }
 
         public bool Get_HasMissions()
         {
-            return m_HasMission;
+            return HasMission;
         }
 
         public bool Get_HasEscorts()
         {
-            return m_HasEscorts;
+            return HasEscorts;
         }
 
         public bool Get_HasGunShop()
         {
-            return m_HasGunShop;
+            return HasGunShop;
         }
 
         public bool Get_HasMarket()
         {
-            return m_HasMarket;
+            return HasMarket;
         }
 
         public bool Get_HasShipYard()
         {
-            return m_HasShipYard;
+            return HasShipYard;
         }
 
         public bool Get_HasOutFitter()
         {
-            return m_HasOutFitter;
+            return HasOutFitter;
         }
 
         public unsafe PlanetInfo()
         {
-            this.m_MyType = e_PlanetType.UNSET;
-            this.m_OrbitSpeed = 0f;
-            this.m_OrbitDistance = 0f;
-            this.m_PlanetName = "Unset Planet";
-            this.m_ParentName = "Unset Parent";
-            this.m_SubDirectory = "Unset Sub";
-            this.m_Description = "This is an unexplored planet. Who knows what wonders or horrors lurk here, it would be wise to leave quickly.";
-            this.m_ExtendedDescription = "NO Discritpion";
-            this.m_HasServo = false;
-            this.m_HasMission = false;
-            this.m_HasEscorts = false;
-            this.m_HasGunShop = false;
-            this.m_HasShipYard = false;
-            this.m_HasMarket = false;
-            this.m_HasOutFitter = false;
-            this.m_MarketItems.Update();
-            this.m_WeaponItems.Update();
+            this.MyType = e_PlanetType.UNSET;
+            this.OrbitSpeed = 0f;
+            this.OrbitDistance = 0f;
+            this.PlanetName = "Unset Planet";
+            this.ParentName = "Unset Parent";
+            this.SubDirectory = "Unset Sub";
+            this.Description = "This is an unexplored planet. Who knows what wonders or horrors lurk here, it would be wise to leave quickly.";
+            this.ExtendedDescription = "NO Discritpion";
+            this.HasServo = false;
+            this.HasMission = false;
+            this.HasEscorts = false;
+            this.HasGunShop = false;
+            this.HasShipYard = false;
+            this.HasMarket = false;
+            this.HasOutFitter = false;
+            this.MarketItems.Update();
+            this.WeaponItems.Update();
 
             for (int i = 0; i < 23; i++)
             {
-                this.m_ShipItems.GetShipItem(i)->Kill();
+                this.ShipItems.GetShipItem(i)->Kill();
             }
 
             for (int i = 0; i < 10; i++)
             {
-                this.m_MarketItems.GetMarketItem(i)->Kill();
+                this.MarketItems.GetMarketItem(i)->Kill();
             }
 
             for (int i = 0; i < 23; i++)
             {
-                this.m_WeaponItems.GetWeaponItem(i)->Kill();
+                this.WeaponItems.GetWeaponItem(i)->Kill();
             }
 
             for (int i = 0; i < 23; i++)
             {
-                this.m_UpgradeItems.GetUpgradeItem(i)->Kill();
+                this.UpgradeItems.GetUpgradeItem(i)->Kill();
             }
         }
         
         public void Update()
         {
-            this.m_MarketItems.Update();
-            this.m_WeaponItems.Update();
-            this.m_UpgradeItems.Update();
-            this.m_ShipItems.Update();
+            this.MarketItems.Update();
+            this.WeaponItems.Update();
+            this.UpgradeItems.Update();
+            this.ShipItems.Update();
 
         }
     }

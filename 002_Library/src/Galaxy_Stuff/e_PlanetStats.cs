@@ -8,8 +8,8 @@ namespace Library.Galaxy_Stuff
             public int ShipTech;
             public int Economy;
             public String Faction;
-            public string m_PlanetName;
-            public string m_SubDirectory;
+            public string PlanetName;
+            public string SubDirectory;
             public e_PlanetType MyType;
     }
 }

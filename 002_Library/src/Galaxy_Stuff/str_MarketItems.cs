@@ -43,6 +43,17 @@ namespace Library.Galaxy_Stuff
             }
         }
 
+        /// <summary>
+        /// Points at item in_Index, 0 to 9: the items are laid out one after another from m_Item0.
+        /// </summary>
+        public unsafe str_MarketItem* GetMarketItem(int in_Index)
+        {
+            fixed (str_MarketItem* item = &m_Item0)
+            {
+                return item + in_Index;
+            }
+        }
+
         public str_MarketItem GetMarketItem(int in_Index, bool nonPointer)
         {
             switch (in_Index)

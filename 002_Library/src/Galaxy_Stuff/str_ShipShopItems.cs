@@ -71,5 +71,16 @@ namespace Library.Galaxy_Stuff
                 this.GetShipItem(i)->Update();
             }
         }
+
+        /// <summary>
+        /// Points at item in_Index, 0 to 23: the items are laid out one after another from m_Item0.
+        /// </summary>
+        public unsafe str_ShipItem* GetShipItem(int in_Index)
+        {
+            fixed (str_ShipItem* item = &m_Item0)
+            {
+                return item + in_Index;
+            }
+        }
     }
 }

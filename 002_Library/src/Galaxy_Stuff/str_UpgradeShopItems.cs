@@ -70,5 +70,16 @@ namespace Library.Galaxy_Stuff
                 this.GetUpgradeItem(i)->Update();
             }
         }
+
+        /// <summary>
+        /// Points at item in_Index, 0 to 23: the items are laid out one after another from m_Item0.
+        /// </summary>
+        public unsafe str_UpgradeItem* GetUpgradeItem(int in_Index)
+        {
+            fixed (str_UpgradeItem* item = &m_Item0)
+            {
+                return item + in_Index;
+            }
+        }
     }
 }

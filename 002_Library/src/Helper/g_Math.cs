@@ -11,7 +11,7 @@ namespace Library.Helper
 	    private static readonly g_Math instance = new g_Math();
 
 		// this property is the sole way to access the instance, it returns the instance variable pointing to the real class
-	    public static g_Math GetInstance
+	    public static g_Math GET
 	    {
 	        get 
 	        { 
@@ -30,6 +30,9 @@ namespace Library.Helper
 
 		// random class instance
         public Random GameRandom;
+
+		// a trail particle is spawned only when a roll of 0 to 99 beats this
+        public int ParticlePercent = 50;
 
 
 		// Gets a random float between 2 floats.

@@ -9,15 +9,15 @@ namespace Library.Props
     public class BaseProp
     {
         [ContentSerializerIgnore]
-        public bool m_IsAlive;
+        public bool IsAlive;
         [ContentSerializerIgnore]
         public Texture2D m_Texture;
         [ContentSerializerIgnore]
         public Vector2 m_Origin;
         [ContentSerializerIgnore]
-        public Body m_Body;
+        public Body Body;
         [ContentSerializerIgnore]
-        public Geom m_Geom;
+        public Geom Geom;
 
         protected Color m_Color = Color.White;
         
@@ -45,7 +45,7 @@ namespace Library.Props
         /// </summary>
         public virtual void Kill() 
         {
-            m_IsAlive = false;
+            IsAlive = false;
         }
     }
 }

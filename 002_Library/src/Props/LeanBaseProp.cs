@@ -6,12 +6,12 @@ namespace Library.Props
     {       
         #region Vars.
 
-        public float m_AngleRadians;
-        public Vector2 m_Position;
+        public float AngleRadians;
+        public Vector2 Position;
         public bool m_IsActive;
-        public float m_Scale;
+        public float Scale;
 
-        protected Vector2 m_HostOffset;
+        protected Vector2 HostOffset;
 
         #endregion //Vars.
 
@@ -20,27 +20,28 @@ namespace Library.Props
 
         public Vector2 GetPosition
         {
-            get { return this.m_Position; }
+            get { return this.Position; }
         }
 
         public float GetAngleRadians
         {
-            get { return this.m_AngleRadians; }
+            get { return this.AngleRadians; }
         }
 
         public bool GetActive
         {
             get { return this.m_IsActive; }
+            set { this.m_IsActive = value; }
         }
 
         public float GetScale
         {
-            get { return this.m_Scale; }
+            get { return this.Scale; }
         }
 
         public Vector2 GetHostOffset
         {
-            get { return m_HostOffset; }
+            get { return HostOffset; }
         }
 
         #endregion //Getters&Setter.

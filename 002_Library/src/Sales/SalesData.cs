@@ -2,15 +2,15 @@ namespace Library.Sales
 {
     public class SalesData
     {
-        public string m_ItemName;
-        public string m_Description;
-        public int m_BaseValue;
-        public int m_Mass;
+        public string ItemName;
+        public string Description;
+        public int BaseValue;
+        public int Mass;
         public SalesData()
         {
-            this.m_Description = "UNSET";
-            this.m_Mass = 99999;
-            this.m_BaseValue = 99999;
+            this.Description = "UNSET";
+            this.Mass = 99999;
+            this.BaseValue = 99999;
         }
     }
 }

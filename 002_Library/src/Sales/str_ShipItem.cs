@@ -10,110 +10,110 @@ namespace Library.Sales
     public struct str_ShipItem
     {
         [ContentSerializerIgnore]
-        public str_ShipData m_MyData;
+        public str_ShipData MyData;
 
         [ContentSerializerIgnore]
         str_WeaponGroupItem m_WeaponGroupSettings;
 
         [ContentSerializerIgnore]
-        public int m_AmountToSell;
+        public int AmountToSell;
 
         /// <summary>
         /// The price of the item at the current
         /// </summary>
         [ContentSerializerIgnore]
-        public int m_PricePerShip;
+        public int PricePerShip;
 
         /// <summary>
         /// The type of item this is on the market
         /// </summary>
-        public e_ShipType m_MyType;
+        public e_ShipType MyType;
 
         /// <summary>
         /// The faction of the ship on the market
         /// </summary>
-        public e_ShipFaction m_MyName;
+        public e_ShipFaction MyName;
 
         /// <summary>
         /// The average amount of ship this planet might have
         /// </summary>
-        public int m_AveStock;
+        public int AveStock;
 
         /// <summary>
         /// The amount of extra ship each day
         /// </summary>
-        public int m_AmountGainedPerDay;
+        public int AmountGainedPerDay;
 
         /// <summary>
         /// The normal price of a ship when the daily prices are applied
         /// </summary>
-        public int m_PricePerTonneNorm;
+        public int PricePerTonneNorm;
 
         public e_ShipFaction Get_Type()
         {
-            return this.m_MyData.m_ShipFaction;
+            return this.MyData.ShipFaction;
         }
 
         public int Get_AveStock()
         {
-            return this.m_AveStock;
+            return this.AveStock;
         }
 
         public int Get_AmountGainedPerDay()
         {
-            return this.m_AmountGainedPerDay;
+            return this.AmountGainedPerDay;
         }
 
         public int Get_PricePerShipAve()
         {
-            return this.m_PricePerTonneNorm;
+            return this.PricePerTonneNorm;
         }
 
         public int Get_PricePerShip()
         {
-            return this.m_PricePerShip;
+            return this.PricePerShip;
         }
 
         public void SetStocks(e_ShipFaction in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int m_NormPrice)
         {
-            this.m_AmountToSell = in_Amount;
-            this.m_AveStock = in_AveStock;
-            this.m_AmountGainedPerDay = in_GainedPerDay; ;
-            this.m_PricePerShip = m_NormPrice;
+            this.AmountToSell = in_Amount;
+            this.AveStock = in_AveStock;
+            this.AmountGainedPerDay = in_GainedPerDay; ;
+            this.PricePerShip = m_NormPrice;
         }
 
         public void Kill()
         {
-            this.m_MyData.SetNull();
+            this.MyData.SetNull();
 
-            this.m_AmountToSell = 0;
-            this.m_AveStock = 0;
-            this.m_AmountGainedPerDay = 0;
-            this.m_PricePerShip = 0;
-            this.m_PricePerTonneNorm = 0;
+            this.AmountToSell = 0;
+            this.AveStock = 0;
+            this.AmountGainedPerDay = 0;
+            this.PricePerShip = 0;
+            this.PricePerTonneNorm = 0;
         }
 
         public void Update()
         {
-            if (this.m_MyData.m_ShipFaction != e_ShipFaction.UNSET)
+            if (this.MyData.ShipFaction != e_ShipFaction.UNSET)
             {
-                this.m_PricePerShip = this.m_PricePerTonneNorm;
+                this.PricePerShip = this.PricePerTonneNorm;
 
-                if (this.m_AmountToSell < this.m_AveStock)
-                    this.m_AmountToSell += this.m_AmountGainedPerDay;
+                if (this.AmountToSell < this.AveStock)
+                    this.AmountToSell += this.AmountGainedPerDay;
 
-                if (this.m_AmountToSell > this.m_AveStock)
+                if (this.AmountToSell > this.AveStock)
                 {
-                    int difference = this.m_AmountToSell - this.m_AveStock;
-                    this.m_PricePerShip += (difference / 4);
-                    this.m_AmountToSell -= this.m_AmountGainedPerDay / 4;
+                    int difference = this.AmountToSell - this.AveStock;
+                    this.PricePerShip += (difference / 4);
+                    this.AmountToSell -= this.AmountGainedPerDay / 4;
                 }
             }
         }
 
         public String GetLongName()
         {
-            return this.m_MyName.ToString() + this.m_MyType.ToString();
+            return this.MyName.ToString() + this.MyType.ToString();
         }
     }
 }

@@ -8,106 +8,106 @@ namespace Library.Sales
     public struct str_WeaponItem
     {
         [ContentSerializerIgnore]
-        public str_Weapon m_Weapon;
+        public str_Weapon Weapon;
 
         [ContentSerializerIgnore]
-        public int m_AmountToSell;
+        public int AmountToSell;
 
         /// <summary>
         /// The price of the item at the current
         /// </summary>
         [ContentSerializerIgnore]
-        public int m_PricePerWeapon;
+        public int PricePerWeapon;
 
         /// <summary>
         /// The type of item this is on the market
         /// </summary>
-        public e_WeaponType m_MyType;
+        public e_WeaponType MyType;
 
         /// <summary>
         /// The average amount of weapons this planet might have
         /// </summary>
-        public int m_AveStock;
+        public int AveStock;
 
         /// <summary>
         /// The amount of extra weapons the planet gets each day
         /// </summary>
-        public int m_AmountGainedPerDay;
+        public int AmountGainedPerDay;
 
         /// <summary>
         /// The normal price of a weapon when the daily prices are applied
         /// </summary>
-        public int m_PricePerTonneNorm;
+        public int PricePerTonneNorm;
 
         public e_WeaponType Get_Type()
         {
-            return this.m_Weapon.GetWeaponType();
+            return this.Weapon.GetWeaponType();
         }
 
         public int Get_AveStock()
         {
-            return this.m_AveStock;
+            return this.AveStock;
         }
 
         public int Get_AmountGainedPerDay()
         {
-            return this.m_AmountGainedPerDay;
+            return this.AmountGainedPerDay;
         }
 
         public int Get_PricePerWeaponAve()
         {
-            return this.m_PricePerTonneNorm;
+            return this.PricePerTonneNorm;
         }
 
         public int Get_PricePerWeapon()
         {
-            return this.m_PricePerWeapon;
+            return this.PricePerWeapon;
         }
 
         public void SetRandomType()
         {
-            this.m_Weapon.m_WeaponType = (e_WeaponType)g_Math.GetInstance.GameRandom.Next(1, 23);
-            this.m_AmountToSell = g_Math.GetInstance.GameRandom.Next(1, 10);
-            this.m_AveStock = g_Math.GetInstance.GameRandom.Next(1, 10);
-            this.m_AmountGainedPerDay = g_Math.GetInstance.GameRandom.Next(3);
-            this.m_PricePerWeapon = g_Math.GetInstance.GameRandom.Next(100) * 10;
+            this.Weapon.WeaponType = (e_WeaponType)g_Math.GET.GameRandom.Next(1, 23);
+            this.AmountToSell = g_Math.GET.GameRandom.Next(1, 10);
+            this.AveStock = g_Math.GET.GameRandom.Next(1, 10);
+            this.AmountGainedPerDay = g_Math.GET.GameRandom.Next(3);
+            this.PricePerWeapon = g_Math.GET.GameRandom.Next(100) * 10;
 
         }
 
         public void SetStocks(e_WeaponType in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int m_NormPrice)
         {
-            this.m_Weapon.m_WeaponType = in_Type;
-            this.m_AmountToSell = in_Amount;
-            this.m_AveStock = in_AveStock;
-            this.m_AmountGainedPerDay = in_GainedPerDay; ;
-            this.m_PricePerWeapon = m_NormPrice;
+            this.Weapon.WeaponType = in_Type;
+            this.AmountToSell = in_Amount;
+            this.AveStock = in_AveStock;
+            this.AmountGainedPerDay = in_GainedPerDay; ;
+            this.PricePerWeapon = m_NormPrice;
 
         }
 
         public void Kill()
         {
-            this.m_Weapon.Kill();
-            this.m_AmountToSell = 0;
-            this.m_AveStock = 0;
-            this.m_AmountGainedPerDay = 0;
-            this.m_PricePerWeapon = 0;
-            this.m_PricePerTonneNorm = 0;
+            this.Weapon.Kill();
+            this.AmountToSell = 0;
+            this.AveStock = 0;
+            this.AmountGainedPerDay = 0;
+            this.PricePerWeapon = 0;
+            this.PricePerTonneNorm = 0;
         }
 
         public void Update()
         {
-            if (this.m_Weapon.GetWeaponType() != e_WeaponType.UNSET)
+            if (this.Weapon.GetWeaponType() != e_WeaponType.UNSET)
             {
-                this.m_PricePerWeapon = this.m_PricePerTonneNorm;
+                this.PricePerWeapon = this.PricePerTonneNorm;
 
-                if (this.m_AmountToSell < this.m_AveStock)
-                    this.m_AmountToSell += this.m_AmountGainedPerDay;
+                if (this.AmountToSell < this.AveStock)
+                    this.AmountToSell += this.AmountGainedPerDay;
 
-                if (this.m_AmountToSell > this.m_AveStock)
+                if (this.AmountToSell > this.AveStock)
                 {
-                    int difference = this.m_AmountToSell - this.m_AveStock;
-                    this.m_PricePerWeapon += (difference / 4);
-                    this.m_AmountToSell -= this.m_AmountGainedPerDay / 4;
+                    int difference = this.AmountToSell - this.AveStock;
+                    this.PricePerWeapon += (difference / 4);
+                    this.AmountToSell -= this.AmountGainedPerDay / 4;
                 }
             }
         }

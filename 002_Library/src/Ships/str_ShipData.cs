@@ -1,8 +1,8 @@
 /*
  * Holds one ship's statistics. Speeds, maximum shield, hull and fuel, cargo space, scale and mass
  * are read from content; current health, fuel, motion, accuracy, used cargo and the player flag
- * are runtime-only. Weapons keep a pointer to this struct and read m_IsPlayer and
- * m_CurrentAccuracy to decide spread. KillData and SetNull reset it to different depths.
+ * are runtime-only. Weapons keep a pointer to this struct and read IsPlayer and
+ * CurrentAccuracy to decide spread. KillData and SetNull reset it to different depths.
  */
 using Microsoft.Xna.Framework;
 using Library.Galaxy_Stuff;
@@ -19,76 +19,94 @@ namespace Library.Ships
 
         //  Enums.
         public e_IllegalRatings Legality;
-        public e_ShipType m_ShipType;
-        public e_ShipFaction m_ShipFaction;
+        public e_ShipType ShipType;
+        public e_ShipFaction ShipFaction;
 
         //  Floats.
         [ContentSerializerIgnore]
-        public float m_CurrentAccuracy;
+        public float CurrentAccuracy;
         //  For the players shots.
 
         //  Bools.
         [ContentSerializerIgnore]
-        public bool m_IsPlayer;
+        public bool IsPlayer;
+        [ContentSerializerIgnore]
+        public bool IsAttacking;
+        [ContentSerializerIgnore]
+        public bool IsAttackingPlayer;
+
+        //  Ints.
+        [ContentSerializerIgnore]
+        public int MyShipIndex;
+        //  This ship's slot among the enemies.
+        [ContentSerializerIgnore]
+        public int AttackingShipIndex;
+        //  The enemy slot of the ship being attacked.
 
         //  Shield,Hull and Fuel stats.
         [ContentSerializerIgnore]
-        public float m_Shields;
+        public float Shields;
         [ContentSerializerIgnore]
-        public float m_Hull;
+        public float Hull;
         [ContentSerializerIgnore]
-        public float m_CurrentFuel;
-        public float m_ShieldMax;
-        public float m_ShieldChargeRate;
-        public float m_HullMax;
-        public float m_Scale;
-        public float m_Mass;
+        public float CurrentFuel;
+        public float ShieldMax;
+        public float ShieldChargeRate;
+        public float HullMax;
+        public float Scale;
+        public float Mass;
 
         //  Physical ship movement.
         [ContentSerializerIgnore]
-        public float m_AngleRadians;
+        public float AngleRadians;
         [ContentSerializerIgnore]
-        public Vector2 m_Position;
+        public Vector2 Position;
         [ContentSerializerIgnore]
-        public float m_CurrentSpeed;
+        public float CurrentSpeed;
         [ContentSerializerIgnore]
-        public Vector2 m_CurrentOffset;
+        public Vector2 CurrentOffset;
 
         //  Cargo Data.
-        public int m_CargoSpace;
+        public int CargoSpace;
         [ContentSerializerIgnore]
-        public int m_UsedCargoSpace;
-        public float m_FuelMax;
+        public int UsedCargoSpace;
+        public float FuelMax;
         
 
         /// <summary>
         /// Joins the two enum names with no separator, faction first and then ship type.
         /// </summary>
-        public string GetLongName() { return m_ShipFaction.ToString() + m_ShipType.ToString(); }
+        public string GetLongName() { return ShipFaction.ToString() + ShipType.ToString(); }
 
         /// <summary>
-        /// Leaves TurnSpeed, MaxSpeed, Acceleration, m_IsPlayer, m_CurrentAccuracy and
-        /// m_UsedCargoSpace as they were. Scale resets to 1, not 0.
+        /// MaxSpeed is the linear drag the ship flies with under thrust, so the top speed shown is
+        /// the speed at which that drag matches the thrust: Acceleration times 0.04 over MaxSpeed.
+        /// </summary>
+        public int GetMaxSpeedForMenus() { return (int)(Acceleration * 0.04f / MaxSpeed); }
+
+        /// <summary>
+        /// Leaves TurnSpeed, MaxSpeed, Acceleration, IsPlayer, CurrentAccuracy and
+        /// UsedCargoSpace as they were. Scale resets to 1, not 0.
         /// </summary>
         public void KillData()
         {
             Legality = e_IllegalRatings.ALL_ILLEGAL;
-            m_ShipType = e_ShipType.UNSET;
-            m_ShipFaction = e_ShipFaction.UNSET;
-            m_AngleRadians = 0;
-            m_CargoSpace = 0;
-            m_CurrentFuel = 0;
-            m_CurrentOffset = Vector2.Zero;
-            m_CurrentSpeed = 0;
-            m_FuelMax = 0;
-            m_Hull = 0;
-            m_HullMax = 0;
-            m_Mass = 0;
-            m_Position = Vector2.Zero;
-            m_Scale = 1;
-            m_ShieldChargeRate = 0;
-            m_ShieldMax = 0;
-            m_Shields = 0;
+            ShipType = e_ShipType.UNSET;
+            ShipFaction = e_ShipFaction.UNSET;
+            AngleRadians = 0;
+            CargoSpace = 0;
+            CurrentFuel = 0;
+            CurrentOffset = Vector2.Zero;
+            CurrentSpeed = 0;
+            FuelMax = 0;
+            Hull = 0;
+            HullMax = 0;
+            Mass = 0;
+            Position = Vector2.Zero;
+            Scale = 1;
+            ShieldChargeRate = 0;
+            ShieldMax = 0;
+            Shields = 0;
         }
 
         /// <summary>
@@ -97,8 +115,8 @@ namespace Library.Ships
         public void SetNull()
         {
             Legality = e_IllegalRatings.ALL_ILLEGAL;
-            m_ShipType = e_ShipType.UNSET;
-            m_ShipFaction = e_ShipFaction.UNSET;
+            ShipType = e_ShipType.UNSET;
+            ShipFaction = e_ShipFaction.UNSET;
         }
     }
 }

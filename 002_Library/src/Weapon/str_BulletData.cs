@@ -9,24 +9,24 @@ namespace Library.Weapon
     public struct str_BulletData
     {
         [ContentSerializerIgnoreAttribute]
-        public Vector2 m_Offset;
+        public Vector2 Offset;
         [ContentSerializerIgnoreAttribute]
-        public Vector2 m_HostOffset;
+        public Vector2 HostOffset;
         [ContentSerializerIgnoreAttribute]
-        public Vector2 m_Position;
+        public Vector2 Position;
         [ContentSerializerIgnoreAttribute]
-        public unsafe str_ShipData* m_MyOwner;
+        public unsafe str_ShipData* MyOwner;
         [ContentSerializerIgnoreAttribute]
-        public bool m_IsAlive;
+        public bool IsAlive;
 
         [ContentSerializerIgnoreAttribute]
-        public e_ShipFaction m_Alliance;
+        public e_ShipFaction Alliance;
         [ContentSerializerIgnoreAttribute]
-        public e_WeaponType m_Name;
+        public e_WeaponType Name;
 
-        public float m_LifeSpan;
-        public float m_Damage;
-        public float m_ArmourDamage;
+        public float LifeSpan;
+        public float Damage;
+        public float ArmourDamage;
 
     }//-------str_Bullet Data.
 }

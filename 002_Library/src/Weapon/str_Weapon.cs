@@ -1,9 +1,9 @@
 /*
  * Describes a ship's weapon slot layout and the state of one weapon. A weapon is prepared by
  * StartUp or StartupXML. Shoot checks that it is active, cool and loaded, then fills
- * m_BulletReference with spawn position, velocity offset and owner, and raises heat. Update cools
+ * BulletReference with spawn position, velocity offset and owner, and raises heat. Update cools
  * it each frame in proportion to how many stacked copies are active. Stacked copies share one
- * struct: m_StackQuantity counts them and m_DeactivatedInStack counts switched-off ones, which
+ * struct: StackQuantity counts them and m_DeactivatedInStack counts switched-off ones, which
  * Activate, Deactivate and RemoveWeapon adjust.
  */
 using System;
@@ -47,6 +47,14 @@ namespace Library.Weapon
         /// each side, matching the seven Left and Right fields, and 0 to 3 for the four turrets.
         /// </summary>
         unsafe public void SetAllEmpty() { for (int i = 0; i < 7; ++i) { *GetLeftWeapon(i) = e_WeaponType.EMPTYSLOT; *GetRightWeapon(i) = e_WeaponType.EMPTYSLOT; } for (int i = 0; i < 4; ++i) { *GetTurretWeapon(i) = e_WeaponType.EMPTYSLOT; } }
+
+        /// <summary>
+        /// The slot getters point at slot in_Index of a side: the slot fields of a side are laid
+        /// out one after another, from m_Left0, m_Right0 and m_Turret0.
+        /// </summary>
+        unsafe public e_WeaponType* GetLeftWeapon(int in_Index) { fixed (e_WeaponType* slot = &m_Left0) { return slot + in_Index; } }
+        unsafe public e_WeaponType* GetRightWeapon(int in_Index) { fixed (e_WeaponType* slot = &m_Right0) { return slot + in_Index; } }
+        unsafe public e_WeaponType* GetTurretWeapon(int in_Index) { fixed (e_WeaponType* slot = &m_Turret0) { return slot + in_Index; } }
     }
 
     public struct str_Weapon
@@ -68,21 +76,21 @@ namespace Library.Weapon
         //  Location Enum
 
         [ContentSerializerIgnore]
-        public bool m_ReadyToFire;
+        public bool ReadyToFire;
         [ContentSerializerIgnore]
-        public e_WeaponLocation m_WeaponLocation;
+        public e_WeaponLocation WeaponLocation;
         [ContentSerializerIgnore]
-        public int m_IsActiveRating;
+        public int IsActiveRating;
         [ContentSerializerIgnore]
         public int m_AmmoLeft;
         [ContentSerializerIgnore] 
-        public int m_StackQuantity;
+        public int StackQuantity;
         [ContentSerializerIgnore] 
         public int m_DeactivatedInStack;
 
 
         //  Enums.
-        public e_WeaponType m_WeaponType;
+        public e_WeaponType WeaponType;
         //  Which type of weaponry this is.
 
         //  Ints.
@@ -93,29 +101,29 @@ namespace Library.Weapon
         //  How long it takes to reload. .
         public bool m_AmmoBased;
         //  If this weapon should have a set amount of ammo.
-        public float m_BulletSpeed;
+        public float BulletSpeed;
         //  How fast do the bullets travel when spawned.
-        public float m_Accuracy;
+        public float Accuracy;
         //  What is the firing inaccuracy. high = inaccurate.
 
         //  Structs.
-        public str_BulletData m_BulletReference;
+        public str_BulletData BulletReference;
         //  What bullets will be spawned.
 
         //  End of Variables.
 
-        public bool IsActive() 
+        public bool IsActiveCheck() 
         {
             //if the weapon has no heat it cant fire.
             if (m_MaxHeat == -999) { return false; }
             return m_IsActive;
         }
 
-        public e_WeaponType GetWeaponType() { return m_WeaponType; }
+        public e_WeaponType GetWeaponType() { return WeaponType; }
 
-        public e_WeaponLocation Get_WeaponLocation() { return m_WeaponLocation; }
+        public e_WeaponLocation Get_WeaponLocation() { return WeaponLocation; }
 
-        public str_BulletData GetBulletReference() { return m_BulletReference; }
+        public str_BulletData GetBulletReference() { return BulletReference; }
 
         /// <summary>
         /// Kill runs last and resets location, type, stats and bullet data. Only the owner alliance
@@ -123,11 +131,11 @@ namespace Library.Weapon
         /// </summary>
         public void StartUp( e_ShipFaction in_OwnerAlliance )
         {
-            m_WeaponLocation = e_WeaponLocation.LEFTWEAPON;
-            m_StackQuantity = 0;
-            m_WeaponType = e_WeaponType.UNSET;
+            WeaponLocation = e_WeaponLocation.LEFTWEAPON;
+            StackQuantity = 0;
+            WeaponType = e_WeaponType.UNSET;
             m_OwnerAlliance = e_ShipFaction.UNSET;
-            m_BulletReference = new str_BulletData();
+            BulletReference = new str_BulletData();
             m_OwnerAlliance = in_OwnerAlliance;
             Kill();
         }
@@ -140,7 +148,7 @@ namespace Library.Weapon
                 // Heat drops by 2 per elapsed millisecond for each active copy. Example: heat 500,
                 // two copies, none off, 16 ms frame gives 64 per frame, so the weapon is cool
                 // after 8 frames. A value pushed below zero is clamped on the next call.
-                m_CurrentHeat -= (in_GameTime.ElapsedRealTime.Milliseconds) * 2 * (m_StackQuantity - m_DeactivatedInStack);
+                m_CurrentHeat -= (in_GameTime.ElapsedGameTime.Milliseconds) * 2 * (StackQuantity - m_DeactivatedInStack);
             }
             else if ( m_CurrentHeat < 0 )
             {
@@ -160,7 +168,7 @@ namespace Library.Weapon
         {
             // Every rejection returns before any state changes, so a failed shot costs neither
             // heat nor ammo.
-            if( !IsActive() )
+            if( !IsActiveCheck() )
             {
                 return false;
             }
@@ -175,17 +183,17 @@ namespace Library.Weapon
                 return false;
             }
 
-            if( e_WeaponType.EMPTYSLOT == m_WeaponType )
+            if( e_WeaponType.EMPTYSLOT == WeaponType )
             {
                 return false;
             }
 
-            if( e_WeaponType.UNSET == m_WeaponType )
+            if( e_WeaponType.UNSET == WeaponType )
             {
                 return false;
             }
 
-            if( e_WeaponType.ERROR == m_WeaponType )
+            if( e_WeaponType.ERROR == WeaponType )
             {
                 return false;
             }
@@ -193,19 +201,19 @@ namespace Library.Weapon
             //  Shoot a bullet.
 
             float Accuracy = 0;
-            // Only player-owned shots get random spread, of plus or minus (m_CurrentAccuracy times
-            // m_Accuracy) degrees. Example: 2 and 3 give up to 6 degrees either way. Other hosts
+            // Only player-owned shots get random spread, of plus or minus (CurrentAccuracy times
+            // Accuracy) degrees. Example: 2 and 3 give up to 6 degrees either way. Other hosts
             // fire exactly along in_DirectionRadians.
-            if( (*in_Host).m_IsPlayer )
+            if( (*in_Host).IsPlayer )
             {
-                Accuracy = MathHelper.ToRadians((*in_Host).m_CurrentAccuracy * m_Accuracy);
+                Accuracy = MathHelper.ToRadians((*in_Host).CurrentAccuracy * this.Accuracy);
             }
-            float Spread = g_Math.GetInstance.GetRandomFloat( -Accuracy, Accuracy );
+            float Spread = g_Math.GET.GetRandomFloat( -Accuracy, Accuracy );
 
-            m_BulletReference.m_Offset = g_Math.GetInstance.GetOffset( in_DirectionRadians + Spread, m_BulletSpeed );
-            m_BulletReference.m_HostOffset = in_HostOffset;
-            m_BulletReference.m_Position = in_SpawnPosition;
-            m_BulletReference.m_MyOwner = in_Host;
+            BulletReference.Offset = g_Math.GET.GetOffset( in_DirectionRadians + Spread, BulletSpeed );
+            BulletReference.HostOffset = in_HostOffset;
+            BulletReference.Position = in_SpawnPosition;
+            BulletReference.MyOwner = in_Host;
 
             float heat = m_MaxHeat;
 
@@ -237,7 +245,7 @@ namespace Library.Weapon
         /// <summary>
         /// Aiming overload that leads a moving target, and it gives spread to every host. Only the
         /// active flag, heat and ammo are checked here, heat is set to the full m_MaxHeat without
-        /// quick-mod scaling, and m_ReadyToFire is raised on success.
+        /// quick-mod scaling, and ReadyToFire is raised on success.
         /// </summary>
         public unsafe bool Shoot(Vector2 in_SpawnPosition, Vector2 in_HostOffset, Vector2 in_TargetPosition, Vector2 in_TargetOffset, GameTime in_GameTime, str_ShipData* in_Host)
         {
@@ -254,36 +262,36 @@ namespace Library.Weapon
                 // Target velocity relative to the shooter, turned into a per-millisecond value by
                 // dividing by the frame time.
                 Vector2 targetTrajectory = in_TargetOffset - in_HostOffset;
-                double actualLength = g_Math.GetInstance.GetActualDistance(in_SpawnPosition, in_TargetPosition);
-                targetTrajectory /= in_GameTime.ElapsedRealTime.Milliseconds;
+                double actualLength = g_Math.GET.GetActualDistance(in_SpawnPosition, in_TargetPosition);
+                targetTrajectory /= in_GameTime.ElapsedGameTime.Milliseconds;
                 // Bullet speed per millisecond, with the shooter's own speed added. Flight time is
                 // the distance divided by this. Example: distance 400, bullet speed 8 per frame
                 // over 16 ms, host still, gives 0.5 per ms and 800 ms. A relative drift of 16 per
                 // frame then moves the aim point 800 units ahead.
-                double speed = m_BulletSpeed;
-                speed /= in_GameTime.ElapsedRealTime.Milliseconds;
-                speed += (in_HostOffset.Length() / in_GameTime.ElapsedRealTime.Milliseconds);
+                double speed = BulletSpeed;
+                speed /= in_GameTime.ElapsedGameTime.Milliseconds;
+                speed += (in_HostOffset.Length() / in_GameTime.ElapsedGameTime.Milliseconds);
                 double time = actualLength / speed;
                 double timeMulti = 1 * time;
-                double angleRadian = g_Math.GetInstance.AngleRadianReleventTo(in_SpawnPosition, in_TargetPosition + (targetTrajectory * (float)timeMulti));
+                double angleRadian = g_Math.GET.AngleRadianReleventTo(in_SpawnPosition, in_TargetPosition + (targetTrajectory * (float)timeMulti));
                 // The angle from AngleRadianReleventTo is turned back by 90 degrees before
                 // GetOffset uses it.
                 angleRadian -= MathHelper.ToRadians(90f);
 
 
-                float Spread = MathHelper.ToRadians(m_Accuracy);
-                angleRadian += g_Math.GetInstance.GetRandomFloat(-Spread, Spread);
+                float Spread = MathHelper.ToRadians(Accuracy);
+                angleRadian += g_Math.GET.GetRandomFloat(-Spread, Spread);
 
-                m_BulletReference.m_Offset = g_Math.GetInstance.GetOffset((float)angleRadian, m_BulletSpeed);
-                m_BulletReference.m_HostOffset = in_HostOffset;
-                m_BulletReference.m_Position = in_SpawnPosition;
-                m_BulletReference.m_MyOwner = in_Host;
+                BulletReference.Offset = g_Math.GET.GetOffset((float)angleRadian, BulletSpeed);
+                BulletReference.HostOffset = in_HostOffset;
+                BulletReference.Position = in_SpawnPosition;
+                BulletReference.MyOwner = in_Host;
                 m_CurrentHeat = m_MaxHeat;
                 if (m_AmmoBased)
                 {
                     m_AmmoLeft--;
                 }
-                m_ReadyToFire = true;
+                ReadyToFire = true;
                 return true;
             }
             return false;
@@ -291,7 +299,7 @@ namespace Library.Weapon
 
         public bool IsEmpty()
         {
-            if( m_WeaponType == e_WeaponType.UNSET || m_WeaponType == e_WeaponType.EMPTYSLOT )
+            if( WeaponType == e_WeaponType.UNSET || WeaponType == e_WeaponType.EMPTYSLOT )
             {
                 return true;
             }
@@ -302,7 +310,7 @@ namespace Library.Weapon
         /// <summary>
         /// Range is speed times lifespan times 100. Example: speed 5 and lifespan 2 give 1000.
         /// </summary>
-        public float GetBulletRange() { return m_BulletSpeed * ( m_BulletReference.m_LifeSpan * 100 ); }
+        public float GetBulletRange() { return BulletSpeed * ( BulletReference.LifeSpan * 100 ); }
 
         /// <summary>
         /// Shots per second is 1000 divided by m_MaxHeat, truncated. Example: 250 gives 4.
@@ -310,13 +318,18 @@ namespace Library.Weapon
         public int GetFireRatePerSecond() { float number = 1000 / m_MaxHeat; return (int)number; }
 
         /// <summary>
-        /// Returns the absolute value of (m_Accuracy in radians minus 1), times 100, truncated.
+        /// Shots per second as above, not truncated. Example: 300 gives 3.33.
+        /// </summary>
+        public float GetFireRatePerSecondFloat() { return 1000 / m_MaxHeat; }
+
+        /// <summary>
+        /// Returns the absolute value of (Accuracy in radians minus 1), times 100, truncated.
         /// Example: 0 degrees gives 100 and 30 degrees gives 47.
         /// </summary>
         public int Get_AccuracyPercentage() 
         { 
-            float accuracy = MathHelper.ToRadians( m_Accuracy ); 
-            float number = g_Math.GetInstance.PercentMultiplier( MathHelper.Pi, accuracy );
+            float accuracy = MathHelper.ToRadians( Accuracy ); 
+            float number = g_Math.GET.PercentMultiplier( MathHelper.Pi, accuracy );
             accuracy--;
             number = (float)Math.Abs( accuracy );
             number *= 100;
@@ -335,7 +348,7 @@ namespace Library.Weapon
         /// </summary>
         public void Activate()
         {
-            if (m_StackQuantity >= 1)
+            if (StackQuantity >= 1)
             {
                 if (0 < m_DeactivatedInStack)
                 {
@@ -344,7 +357,7 @@ namespace Library.Weapon
                 else
                 {
                     m_IsActive = true;
-                    m_IsActiveRating = 1;
+                    IsActiveRating = 1;
                 }
             }
         }
@@ -355,16 +368,16 @@ namespace Library.Weapon
         /// </summary>
         public void Deactivate()
         {
-                if (m_StackQuantity >= 1)
+                if (StackQuantity >= 1)
                 {
-                    if (m_DeactivatedInStack <= m_StackQuantity)
+                    if (m_DeactivatedInStack <= StackQuantity)
                     {
                         m_DeactivatedInStack++;
                     }
                     else
                     {
                         m_IsActive = false;
-                        m_IsActiveRating = 0;
+                        IsActiveRating = 0;
                     }
                 }
         }
@@ -377,16 +390,16 @@ namespace Library.Weapon
         public void StartupXML( e_ShipFaction in_OwnerAlliance, e_WeaponLocation in_Location )
         {
             m_OwnerAlliance = in_OwnerAlliance;
-            m_WeaponLocation = in_Location;
+            WeaponLocation = in_Location;
             m_OwnerAlliance = in_OwnerAlliance;
-            m_IsActiveRating = 99;
+            IsActiveRating = 99;
             m_IsActive = false;
             m_AmmoLeft = 0;
             m_CurrentHeat = 0;
-            m_BulletReference.m_Position = Vector2.Zero;
-            m_BulletReference.m_Offset = Vector2.Zero;
-            m_BulletReference.m_IsAlive = true;
-            m_BulletReference.m_Alliance = in_OwnerAlliance;
+            BulletReference.Position = Vector2.Zero;
+            BulletReference.Offset = Vector2.Zero;
+            BulletReference.IsAlive = true;
+            BulletReference.Alliance = in_OwnerAlliance;
         }
 
         /// <summary>
@@ -395,11 +408,11 @@ namespace Library.Weapon
         /// </summary>
         public void RemoveWeapon()
         {
-            if (m_StackQuantity > 1)
+            if (StackQuantity > 1)
             {
-                m_StackQuantity--;
+                StackQuantity--;
 
-                if (m_DeactivatedInStack > m_StackQuantity)
+                if (m_DeactivatedInStack > StackQuantity)
                 {
                     m_DeactivatedInStack--;
                 }
@@ -413,47 +426,47 @@ namespace Library.Weapon
         //KILL EVERYTHING!
         public void Kill()
         {
-            m_WeaponLocation = e_WeaponLocation.UNSET;
+            WeaponLocation = e_WeaponLocation.UNSET;
             m_WeaponValue = 99999;
             m_IsActive = false;
-            m_WeaponType = e_WeaponType.UNSET;
-            m_IsActiveRating = 99;
+            WeaponType = e_WeaponType.UNSET;
+            IsActiveRating = 99;
             m_CurrentHeat = 0;
             m_MaxHeat = 0;
-            m_Accuracy = 0;
+            Accuracy = 0;
             m_AmmoBased = false;
             m_DeactivatedInStack = 0;
-            m_StackQuantity = 0;
-            m_BulletSpeed = 0;
-            m_BulletReference.m_Position = Vector2.Zero;
-            m_BulletReference.m_Offset = Vector2.Zero;
-            m_BulletReference.m_LifeSpan = 0;
-            m_BulletReference.m_IsAlive = false;
-            m_BulletReference.m_Damage = 0;
-            m_BulletReference.m_ArmourDamage = 0;
-            m_BulletReference.m_Alliance = e_ShipFaction.UNSET;
+            StackQuantity = 0;
+            BulletSpeed = 0;
+            BulletReference.Position = Vector2.Zero;
+            BulletReference.Offset = Vector2.Zero;
+            BulletReference.LifeSpan = 0;
+            BulletReference.IsAlive = false;
+            BulletReference.Damage = 0;
+            BulletReference.ArmourDamage = 0;
+            BulletReference.Alliance = e_ShipFaction.UNSET;
         }
 
         public void SetEmptySlot()
         {
             m_WeaponValue = 99999;
             m_IsActive = false;
-            m_WeaponType = e_WeaponType.EMPTYSLOT;
-            m_IsActiveRating = 99;
+            WeaponType = e_WeaponType.EMPTYSLOT;
+            IsActiveRating = 99;
             m_CurrentHeat = 0;
             m_MaxHeat = 0;
-            m_Accuracy = 0;
+            Accuracy = 0;
             m_AmmoBased = false;
             m_DeactivatedInStack = 0;
-            m_StackQuantity = 0;
-            m_BulletSpeed = 0;
-            m_BulletReference.m_Position = Vector2.Zero;
-            m_BulletReference.m_Offset = Vector2.Zero;
-            m_BulletReference.m_LifeSpan = 0;
-            m_BulletReference.m_IsAlive = false;
-            m_BulletReference.m_Damage = 0;
-            m_BulletReference.m_ArmourDamage = 0;
-            m_BulletReference.m_Alliance = e_ShipFaction.UNSET;
+            StackQuantity = 0;
+            BulletSpeed = 0;
+            BulletReference.Position = Vector2.Zero;
+            BulletReference.Offset = Vector2.Zero;
+            BulletReference.LifeSpan = 0;
+            BulletReference.IsAlive = false;
+            BulletReference.Damage = 0;
+            BulletReference.ArmourDamage = 0;
+            BulletReference.Alliance = e_ShipFaction.UNSET;
         }
     }
 }

@@ -137,6 +137,61 @@ namespace Project_Universe.Source
             AwardData = Project_Universe_XNA.Players.Player.GET.AwardData;
 
         }
+
+        public void LoadPlayerState()
+        {
+            Project_Universe_XNA.Players.Player.GET.Credits = Credits;
+            Project_Universe_XNA.Players.Player.GET.MyShip.ChangeMe(PlayerShip.ShipFaction, PlayerShip.ShipType);
+            Project_Universe_XNA.Players.Player.GET.MyShip.Data = PlayerShip;
+            Project_Universe_XNA.Players.Player.GET.MyShip.Body.Position = new Vector2(PlayerPositionX, PlayerPositionY);
+            Project_Universe_XNA.Players.Player.GET.MyShip.Body.LinearVelocity = new Vector2(PlayerVelocityX, PlayerVelocityY);
+            Project_Universe_XNA.Players.Player.GET.MyShip.Body.Rotation = PlayerAngle;
+            PlayerCargoHold.CopyTo(Project_Universe_XNA.Players.Player.GET.CargoHold, 0);
+            Project_Universe_XNA.Players.Player.GET.MyShip.Data.UsedCargoSpace = usedCargoSpace;
+
+            Project_Universe_XNA.Players.Player.GET.MyShip.Weapons.SetWeaponGroup(PlayerWeapons, PlayerShip.ShipFaction);
+
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeSensorBoostLow = UpgradeSensorBoostLow;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeSensorBoostHigh = UpgradeSensorBoostHigh;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeComputerUpgrades = UpgradeComputerUpgrades;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeComputerUpgradeMed = UpgradeComputerUpgradeMed;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeComputerUpgradeHigh = UpgradeComputerUpgradeHigh;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeFuelSmall = UpgradeFuelSmall;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeFuelLarge = UpgradeFuelLarge;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeSheildBattery = UpgradeSheildBattery;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeSheildCharger = UpgradeSheildCharger;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeArmourLow = UpgradeArmourLow;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeArmourMed = UpgradeArmourMed;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeArmourHi = UpgradeArmourHi;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeTuneUp = UpgradeTuneUp;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeAfterBurner = UpgradeAfterBurner;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeAccelerationBoost = UpgradeAccelerationBoost;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeTurnRateBoost = UpgradeTurnRateBoost;
+            Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeReactor = UpgradeReactor;
+
+            Project_Universe_XNA.Players.Player.GET.TutLand = TutLand;
+            Project_Universe_XNA.Players.Player.GET.TutWeapon = TutWeapon;
+            Project_Universe_XNA.Players.Player.GET.TutUpgrade = TutUpgrade;
+            Project_Universe_XNA.Players.Player.GET.TutGoHarvest = TutGoHarvest;
+            Project_Universe_XNA.Players.Player.GET.TutGoHarvestSell = TutGoHarvestSell;
+            Project_Universe_XNA.Players.Player.GET.TutHowToMarketSell = TutHowToMarketSell;
+            Project_Universe_XNA.Players.Player.GET.TutSellThis = TutSellThis;
+            Project_Universe_XNA.Players.Player.GET.TutHowToMarketBuy = TutHowToMarketBuy;
+            Project_Universe_XNA.Players.Player.GET.TutShip = TutShip;
+            Project_Universe_XNA.Players.Player.GET.TutStockBuy = TutStockBuy;
+            Project_Universe_XNA.Players.Player.GET.TutStockSell = TutStockSell;
+            Project_Universe_XNA.Players.Player.GET.TutPirate = TutPirate;
+            Project_Universe_XNA.Players.Player.GET.TutLockOnShip = TutLockOnShip;
+            Project_Universe_XNA.Players.Player.GET.TutFindPlanet = TutFindPlanet;
+            Project_Universe_XNA.Players.Player.GET.TutLockOnPlanet = TutLockOnPlanet;
+            Project_Universe_XNA.Players.Player.GET.TutTestGun = TutTestGun;
+            Project_Universe_XNA.Players.Player.GET.TutFuel = TutFuel;
+            Project_Universe_XNA.Players.Player.GET.TutTradeShipWeapon = TutTradeShipWeapon;
+            Project_Universe_XNA.Players.Player.GET.TutDoStuff = TutDoStuff;
+            Project_Universe_XNA.Players.Player.GET.TutStats = TutStats;
+
+            Project_Universe_XNA.Players.Player.GET.AwardData = AwardData;
+        }
         #endregion
     }
 

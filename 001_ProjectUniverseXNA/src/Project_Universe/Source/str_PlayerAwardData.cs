@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
 
-using Library.Methods;
 
 using Project_Universe_XNA.Source.Main;
 using Project_Universe_XNA.Menu;

@@ -13,7 +13,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Media;
 
-using Library.Methods;
 #endregion
 
 namespace Project_Universe_XNA.Audios

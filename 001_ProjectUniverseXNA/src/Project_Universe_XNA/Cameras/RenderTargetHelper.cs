@@ -10,36 +10,36 @@ namespace Project_Universe_XNA.Cameras
             SurfaceFormat format = adapter.CurrentDisplayMode.Format;
 
             // Try to find a 24 bit depth 8 bit stencil
-            if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                               format, format,
-                                               DepthFormat.Depth24Stencil8))
+            if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                               format,
+                                               DepthFormat.Depth24Stencil8, 0, out _, out _, out _))
             {
                 return DepthFormat.Depth24Stencil8;
             }
             // 24 bit depth 8 bit stencil, single
-            if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                               format, format,
-                                               DepthFormat.Depth24Stencil8Single))
+            if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                               format,
+                                               DepthFormat.Depth24Stencil8, 0, out _, out _, out _))
             {
-                return DepthFormat.Depth24Stencil8Single;
+                return DepthFormat.Depth24Stencil8;
             }
 
             // 24 bit depth 4 bit stencil
-            if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                               format, format,
-                                               DepthFormat.Depth24Stencil4))
+            if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                               format,
+                                               DepthFormat.Depth24, 0, out _, out _, out _))
             {
-                return DepthFormat.Depth24Stencil4;
+                return DepthFormat.Depth24;
             }
             // 15 bit depth 1 bit stencil
-            if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                               format, format,
-                                               DepthFormat.Depth15Stencil1))
+            if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                               format,
+                                               DepthFormat.Depth16, 0, out _, out _, out _))
             {
-                return DepthFormat.Depth15Stencil1;
+                return DepthFormat.Depth16;
             }
             // if everything fails, just return unknown
-            return DepthFormat.Unknown;
+            return DepthFormat.None;
         }
 
         
@@ -51,27 +51,27 @@ namespace Project_Universe_XNA.Cameras
             
             DepthFormat bufferFormat = SelectStencilMode();
 
-            if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                               format, SurfaceFormat.Single,
-                                               bufferFormat))
+            if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                               SurfaceFormat.Single,
+                                               bufferFormat, 0, out _, out _, out _))
             {
                 return SurfaceFormat.Single;
             }
 
-           if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                              format, SurfaceFormat.HalfSingle,
-                                              bufferFormat))
+           if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                              SurfaceFormat.HalfSingle,
+                                              bufferFormat, 0, out _, out _, out _))
            {
                return SurfaceFormat.HalfSingle;
            }
 
-           if (adapter.CheckDepthStencilMatch(DeviceType.Hardware,
-                                              format, SurfaceFormat.Color,
-                                              bufferFormat))
+           if (adapter.QueryRenderTargetFormat(GraphicsProfile.HiDef,
+                                              SurfaceFormat.Color,
+                                              bufferFormat, 0, out _, out _, out _))
            {
                return SurfaceFormat.Color;
            }
-           return SurfaceFormat.Unknown;
+           return SurfaceFormat.Color;
         }
     }
 }

@@ -71,11 +71,11 @@ namespace Project_Universe_XNA.Cameras
         /// </summary>
         public void BeginDraw()
         {
-            SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState, transform);
+            SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null, transform);
         }
         public void BeginDrawAdditive()
         {
-            SpriteBatch.Begin(SpriteBlendMode.Additive, SpriteSortMode.Immediate, SaveStateMode.SaveState, transform);
+            SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.Additive, null, null, null, null, transform);
         }
         #endregion
         #region SetPosition
@@ -103,7 +103,7 @@ namespace Project_Universe_XNA.Cameras
                 if (ShakeTimer > 0)
                 {
                     position += g_Math.GET.GetRandomVector(5 * ShakeTimer);
-                    ShakeTimer -= 1.0f * in_GameTime.ElapsedRealTime.Milliseconds / 1000;
+                    ShakeTimer -= 1.0f * in_GameTime.ElapsedGameTime.Milliseconds / 1000;
                 }
                 else
                 {
@@ -556,7 +556,7 @@ namespace Project_Universe_XNA.Cameras
             Centerize /= 2;
             Centerize = -Centerize;
             Centerize *= scale;
-            Color Shadow = new Color(0, 0, 0, color.A);
+            Color Shadow = new Color(0, 0, 0, (int)color.A);
             SpriteBatch.DrawString(Font, text, position + new Vector2(Offs, Offs) + Centerize, Shadow, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0);
             SpriteBatch.DrawString(Font, text, position + Centerize, color, 0.0f, Vector2.Zero, scale, SpriteEffects.None, 0);
         }

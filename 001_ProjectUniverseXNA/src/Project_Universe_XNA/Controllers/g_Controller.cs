@@ -299,8 +299,8 @@ namespace Project_Universe_XNA.Controllers
             }
             GamePad.SetVibration(g_Controller.Get.CurrentController, Large, Small);
 
-            Large -= ABSORBTION_RATE * (gt.ElapsedRealTime.Milliseconds / 1000f);
-            Small -= ABSORBTION_RATE * (gt.ElapsedRealTime.Milliseconds / 1000f);
+            Large -= ABSORBTION_RATE * (gt.ElapsedGameTime.Milliseconds / 1000f);
+            Small -= ABSORBTION_RATE * (gt.ElapsedGameTime.Milliseconds / 1000f);
         }
 
         public void ClearButtons()

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 
 using Project_Universe_XNA.Cameras;
@@ -15,7 +14,6 @@ using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Audios;
 using Project_Universe_XNA.Audio;
 using Project_Universe.Source;
-using Library.Static_Data;
 
 #endregion
 

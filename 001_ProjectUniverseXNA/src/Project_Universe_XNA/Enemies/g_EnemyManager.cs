@@ -2,22 +2,15 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Library.Structures;
 using Library.Enemy;
 using Library.Ships;
-using Library.Effects;
 using Library;
-using Library.Physics;
 using Library.Helper;
-using Library.Actions;
 using Library.Galaxy_Stuff;
 using Project_Universe_XNA.SolarSystems;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Enemy;
-using Project_Universe_XNA.Actions;
 using Project_Universe_XNA.Cameras;
-using Project_Universe_XNA.Player;
-using Project_Universe_XNA.Insurances;
 using Project_Universe_XNA.Physicss;
 
 namespace Project_Universe_XNA.Enemies

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using System;
 using Project_Universe_XNA.SpaceCraft;
 using Library.Enemy;
-using Project_Universe_XNA.InGame;
 using Library.Helper;
 using Library.Galaxy_Stuff;
 using Library.Ships;
@@ -46,12 +45,12 @@ namespace Project_Universe_XNA.Enemy
                 actual.Normalize();
             }
 
-            float PlusOne = Ship.Data.CurrentOffset.Length() * in_GameTime.ElapsedRealTime.Milliseconds / 1000;
+            float PlusOne = Ship.Data.CurrentOffset.Length() * in_GameTime.ElapsedGameTime.Milliseconds / 1000;
             PlusOne *= 1.0f;
 
 
             float Pos = g_Math.GET.GetActualDistance(GetShipPosition(), AIData.Destination);
-            float PosWithVel = g_Math.GET.GetActualDistance(GetShipPosition() + (Ship.Data.CurrentOffset * (in_GameTime.ElapsedRealTime.Milliseconds / 1000f)), AIData.Destination);
+            float PosWithVel = g_Math.GET.GetActualDistance(GetShipPosition() + (Ship.Data.CurrentOffset * (in_GameTime.ElapsedGameTime.Milliseconds / 1000f)), AIData.Destination);
 
            
 

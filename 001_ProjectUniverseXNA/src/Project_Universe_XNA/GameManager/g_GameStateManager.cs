@@ -6,11 +6,7 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input;
-using Project_Universe_XNA.AI;
-using Project_Universe_XNA.Entities;
-using Project_Universe_XNA.Helper;
 using Library;
-using Project_Universe_XNA.PlayerManager;
 #endregion
 
 namespace Project_Universe_XNA.GameManager

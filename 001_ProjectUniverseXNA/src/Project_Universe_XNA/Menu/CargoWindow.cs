@@ -2,7 +2,6 @@ using Project_Universe_XNA.Players;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Source.Textors;
-using Library.Data;
 using Library.Galaxy_Stuff;
 using Library.Helper;
 using Library.Constants;

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Players;
-using Project_Universe_XNA.Inventory;
 using Project_Universe_XNA.Source.Textors;
 using Project_Universe_XNA.ProjectDelta;
 

@@ -7,7 +7,6 @@
  * CloseWindow hands control back to the pause menu.
  */
 using System;
-using Library.Base_Stuff;
 using Library.Helper;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -15,7 +14,6 @@ using Project_Universe_XNA.Cameras;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.ProjectDelta;
 using Project_Universe_XNA.Source.Main;
-using Project_Universe_XNA.Source.UI;
 
 namespace Project_Universe_XNA.Menu
 {

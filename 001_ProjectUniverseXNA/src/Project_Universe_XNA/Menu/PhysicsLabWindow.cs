@@ -9,7 +9,6 @@ using Project_Universe_XNA.Controllers;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Design;
 using Microsoft.Xna.Framework.Graphics.PackedVector;
-using Project_Universe_XNA.Play;
 using Library.Galaxy_Stuff;
 
 namespace Project_Universe_XNA.Menu

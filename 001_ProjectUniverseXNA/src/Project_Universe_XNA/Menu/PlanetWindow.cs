@@ -9,13 +9,11 @@ using Library.Galaxy_Stuff;
 using Project_Universe.Source;
 using Project_Universe_XNA.SolarSystems;
 using Project_Universe_XNA.Source.Textors;
-using Project_Universe.Source.Tweak;
 using Project_Universe_XNA.ContentLoader;
 using Project_Universe_XNA.Cameras;
 using Project_Universe_XNA.Spritebooks;
 using Project_Universe_XNA.Audio;
 using Project_Universe_XNA.Audios;
-using Project_Universe_XNA.Planets;
 
 namespace Project_Universe_XNA.Menu
 {

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.GameManager;
-using Project_Universe_XNA.Input;
 using Project_Universe_XNA.Source.Textors;
 
 namespace Project_Universe_XNA.Menu

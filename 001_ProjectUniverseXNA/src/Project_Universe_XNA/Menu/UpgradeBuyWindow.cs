@@ -41,7 +41,7 @@ namespace Project_Universe_XNA.Menu
             Mass = new ValueBox(Size, new Vector2(4 * movement.X, 55 * movement.Y), "Mass", "99999", "ValueButtonExtendedBland");
         }
 
-        public override void Update()
+        public unsafe override void Update()
         {
             if (IsActive)
             {
@@ -52,7 +52,7 @@ namespace Project_Universe_XNA.Menu
                     // Get item cost
 
                     e_UpgradeType myType = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.
-                        GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).Get_Type();
+                        GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->Get_Type();
 
                     // The charge is the library's BaseValue for the type, the same figure
                     // OpenWindow shows, not a per-planet price.
@@ -60,7 +60,7 @@ namespace Project_Universe_XNA.Menu
 
                     // With zero or negative stock the press does nothing; the window stays open
                     // and nothing is reported.
-                    if (g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).AmountToSell > 0)
+                    if (g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->AmountToSell > 0)
                     {
                         Player.GET.PurchaseUpgrade(myType, price);
                     }
@@ -87,23 +87,23 @@ namespace Project_Universe_XNA.Menu
             }
         }
 
-        public override void OpenWindow(e_WindowType in_CalledBy)
+        public unsafe override void OpenWindow(e_WindowType in_CalledBy)
         {
             // Every open replaces the constructor's title with the selected item's name.
             Title = g_SalesDataLibrary.GET.UpgradesData[g_WindowManager.GET.CurrentPlanetData.UpgradeItems.
-                GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).MyType].ItemName;
+                GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType].ItemName;
 
             int temp =g_SalesDataLibrary.GET.UpgradesData[g_WindowManager.GET.CurrentPlanetData.UpgradeItems.
-                GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).MyType].BaseValue;
+                GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType].BaseValue;
 
             Price.ChangeSecondaryLabel(temp);
             // The preview image name is the upgrade type's name with Preview appended, passed
             // along with the UpgradeShop argument.
-            Image.ChangeMe(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).Get_Type() + "Preview", "UpgradeShop");
+            Image.ChangeMe(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->Get_Type() + "Preview", "UpgradeShop");
 
-            StockAveradge.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).AveStock.ToString());
+            StockAveradge.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->AveStock.ToString());
 
-            e_UpgradeType temp1 = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).MyType;
+            e_UpgradeType temp1 = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType;
             Description.ChangeText(g_SalesDataLibrary.GET.UpgradesData[temp1].Description);
 
             Mass.ChangeSecondaryLabel(g_SalesDataLibrary.GET.UpgradesData[temp1].Mass.ToString());

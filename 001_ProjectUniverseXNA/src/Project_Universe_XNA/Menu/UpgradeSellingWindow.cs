@@ -1,8 +1,6 @@
 using Microsoft.Xna.Framework;
 using Project_Universe_XNA.Controllers;
-using Project_Universe_XNA.Resources.Font_Stuff;
 using Library;
-using Project_Universe_XNA.Models;
 using System;
 using Library.Galaxy_Stuff;
 using Library.SalesDataLibrary;
@@ -41,14 +39,14 @@ namespace Project_Universe_XNA.Menu
         }
 
         /// <summary>Updates the UpgradeSellingWindow. </summary>
-        public override void Update()
+        public unsafe override void Update()
         {
             if (IsActive == true)
             {
                 if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed)
                 {
                     e_UpgradeType UpgradeType = (e_UpgradeType)g_WindowManager.GET.GetWindow(e_WindowType.UPGRADESALES).CurrentSelectionIndex;
-                    g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex).Get_PricePerTonne();
+                    g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->Get_PricePerTonne();
 
                     Player.GET.SellUpgrade(UpgradeType);
                 }

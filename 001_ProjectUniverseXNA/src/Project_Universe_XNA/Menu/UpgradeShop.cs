@@ -46,7 +46,7 @@ namespace Project_Universe_XNA.Menu
             this.Stock = new ValueBox(Size, new Vector2((27 * MarkerScale.X), (21 * MarkerScale.Y)), "Stock", "99999", "ValueButtonExtended");
         }
 
-        public override void Update()
+        public unsafe override void Update()
         {
             if (IsActive == true)
             {
@@ -99,15 +99,15 @@ namespace Project_Universe_XNA.Menu
                 UpgradeButtons[Selection.X, Selection.Y].Select();
 
                 UpgradeBigView.ChangeMe(UpgradeButtons[Selection.X, Selection.Y].Get_Sprite());
-                this.UpgradeName.ChangeLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected).Get_Type().ToString());
+                this.UpgradeName.ChangeLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected)->Get_Type().ToString());
 
-                e_UpgradeType ThisUpgrade = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected).Get_Type();
+                e_UpgradeType ThisUpgrade = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected)->Get_Type();
                 if (ThisUpgrade != e_UpgradeType.UNSET)
                 {
                     int AmountISell = g_SalesDataLibrary.GET.UpgradesData[ThisUpgrade].BaseValue;
                     Price.ChangeSecondaryLabel(AmountISell);
                     this.UpgradeName.ChangeLabel(g_SalesDataLibrary.GET.UpgradesData[ThisUpgrade].ItemName);
-                    this.Stock.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected).AmountToSell.ToString());
+                    this.Stock.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected)->AmountToSell.ToString());
                 }
 
                 if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed)
@@ -178,7 +178,7 @@ namespace Project_Universe_XNA.Menu
             }
         }
 
-        public override void OpenWindow(e_WindowType in_CalledBy)
+        public unsafe override void OpenWindow(e_WindowType in_CalledBy)
         {
             int ThisUpgrade = 0;
             for (int X = 0; X < Consts.GET.MaxHorizontalItems; X++)
@@ -186,7 +186,7 @@ namespace Project_Universe_XNA.Menu
                 for (int Y = 0; Y < Consts.GET.MaxVerticalItems; Y++)
                 {
                     ThisUpgrade = X + Y * Consts.GET.MaxHorizontalItems;
-                    string name = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(ThisUpgrade).Get_Type().ToString();
+                    string name = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(ThisUpgrade)->Get_Type().ToString();
                     UpgradeButtons[X, Y].EditButtonAppearance(name);
                 }
             }

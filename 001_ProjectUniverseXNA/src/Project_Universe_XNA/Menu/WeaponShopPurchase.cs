@@ -146,8 +146,8 @@ namespace Project_Universe_XNA.Menu
 
             Price.ChangeSecondaryLabel("        $" + SalesDataLibrary.g_SalesDataLibrary.GET.WeaponsData[(*g_WindowManager.GET.WeaponItemIndex).MyType].BaseValue);
             Range.ChangeSecondaryLabel("        " + ((*g_WindowManager.GET.WeaponItemIndex).Weapon.BulletReference.LifeSpan * (*g_WindowManager.GET.WeaponItemIndex).Weapon.BulletSpeed * 6f).ToString() + " km");
-            Accuracy.ChangeSecondaryLabel("        " + Math.Round((*g_WindowManager.GET.WeaponItemIndex).Weapon.Get_AccuracyPercentage(), 2) + "%");
-            FireRate.ChangeSecondaryLabel("        " + Math.Round((*g_WindowManager.GET.WeaponItemIndex).Weapon.GetFireRatePerSecond(), 2).ToString() + " p/s");
+            Accuracy.ChangeSecondaryLabel("        " + Math.Round((float)(*g_WindowManager.GET.WeaponItemIndex).Weapon.Get_AccuracyPercentage(), 2) + "%");
+            FireRate.ChangeSecondaryLabel("        " + Math.Round((*g_WindowManager.GET.WeaponItemIndex).Weapon.GetFireRatePerSecondFloat(), 2).ToString() + " p/s");
             ArmourDamage.ChangeSecondaryLabel("        " + Math.Round((*g_WindowManager.GET.WeaponItemIndex).Weapon.BulletReference.ArmourDamage, 2).ToString());
             Damage.ChangeSecondaryLabel("        " + Math.Round((*g_WindowManager.GET.WeaponItemIndex).Weapon.BulletReference.Damage, 2).ToString());
             DPS.ChangeSecondaryLabel("        " + Math.Round(((*g_WindowManager.GET.WeaponItemIndex).Weapon.BulletReference.ArmourDamage + (*g_WindowManager.GET.WeaponItemIndex).Weapon.BulletReference.Damage) * (*g_WindowManager.GET.WeaponItemIndex).Weapon.GetFireRatePerSecond(), 2).ToString());

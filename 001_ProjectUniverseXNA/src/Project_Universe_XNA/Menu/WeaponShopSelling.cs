@@ -137,7 +137,7 @@ namespace Project_Universe_XNA.Menu
 
             Range.ChangeSecondaryLabel("" + Players.Player.GET.MyShip.Weapons.MountedWeapons[CorrectIndex].GetBulletRange() + "km");
             Accuracy.ChangeSecondaryLabel("" + Players.Player.GET.MyShip.Weapons.MountedWeapons[CorrectIndex].Get_AccuracyPercentage() + "%");
-            FireRate.ChangeSecondaryLabel("" + Math.Round(Players.Player.GET.MyShip.Weapons.MountedWeapons[CorrectIndex].GetFireRatePerSecond(), 2) + " p/s");
+            FireRate.ChangeSecondaryLabel("" + Math.Round(Players.Player.GET.MyShip.Weapons.MountedWeapons[CorrectIndex].GetFireRatePerSecondFloat(), 2) + " p/s");
             ArmourDamage.ChangeSecondaryLabel("" + Players.Player.GET.MyShip.Weapons.MountedWeapons[CorrectIndex].BulletReference.ArmourDamage);
 
             Damage.ChangeSecondaryLabel("" + Players.Player.GET.MyShip.Weapons.MountedWeapons[CorrectIndex].BulletReference.Damage);

@@ -6,9 +6,6 @@ using Project_Universe_XNA.ContentLoader;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Players;
-using Project_Universe_XNA.Source.Lighting;
-using Project_Universe_XNA.Source.Physics;
-using Project_Universe_XNA.Source.Scenes;
 using Project_Universe_XNA.Spritebooks;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -11,11 +11,9 @@ using Project_Universe_XNA.Cameras;
 using Project_Universe_XNA.ContentLoader;
 using Project_Universe_XNA.GameManager;
 using Library;
-using Library.Entities;
 using Library.Galaxy_Stuff;
 using Library.Helper;
 using Library.Sales;
-using Project_Universe_XNA.Graphics;
 #endregion
 
 namespace Project_Universe_XNA.Menu {

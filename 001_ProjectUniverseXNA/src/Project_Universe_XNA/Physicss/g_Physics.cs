@@ -10,6 +10,10 @@ namespace Project_Universe_XNA.Physicss
     {
         public PhysicsSimulator PhysicsSimulator;
 
+        // Flag bits above every game type, OR-ed onto the menu letters' geoms.
+        public const FarseerGames.FarseerPhysics.Collisions.PUGameTypes BulletFriendly = (FarseerGames.FarseerPhysics.Collisions.PUGameTypes)0x100;
+        public const FarseerGames.FarseerPhysics.Collisions.PUGameTypes MenuObject = (FarseerGames.FarseerPhysics.Collisions.PUGameTypes)0x200;
+
         #region Singleton GET
         static readonly g_Physics instance = new g_Physics();
         public static g_Physics GET { get { return instance; } }

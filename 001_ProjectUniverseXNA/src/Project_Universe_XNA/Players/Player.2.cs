@@ -7,27 +7,22 @@ using FarseerGames.FarseerPhysics.Collisions;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Library.Sales;
-using Library.Background;
 using Library;
 using Library.Ships;
 using Library.Helper;
-using Library.Environment;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Source;
 using Microsoft.Xna.Framework.Input;
 using Library.Galaxy_Stuff;
 using Project_Universe_XNA.Cameras;
-using Library.LevelUp;
 using Library.SalesDataLibrary;
 using Project_Universe_XNA.Menu;
 using Project_Universe_XNA.Source.Textors;
 using Project_Universe_XNA.GameManager;
-using Library.Procedural;
 using System.Collections.Generic;
 using Project_Universe_XNA.Weapons;
 using Microsoft.Xna.Framework.Graphics;
 using System;
-using Library.Missions;
 namespace Project_Universe_XNA.Players
 {
     class Player
@@ -154,7 +149,7 @@ namespace Project_Universe_XNA.Players
             {
                 if (TutLoadTimer == -99)
                 {
-                    TutLoadTimer = in_GameTime.TotalRealTime.Seconds;
+                    TutLoadTimer = in_GameTime.TotalGameTime.Seconds;
                 }
             }
             if (MyShip.Body.position.X > 32000)
@@ -954,6 +949,48 @@ namespace Project_Universe_XNA.Players
             {
                 PurchaseUpgrade2(in_WantedType, in_Cost);
             }
+        }
+        public bool PurchaseGun(e_WeaponType in_WantedType, int in_Cost, e_WeaponLocation in_Location)
+        {
+            if (Credits < in_Cost)
+            {
+                g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.WEAPONSHOP, "Insufficiant funds for " + g_EnumTranslator.GetWeaponName(in_WantedType));
+                return false;
+            }
+            else if (Get_FreeSpace() < g_SalesDataLibrary.GET.WeaponsData[in_WantedType].Mass)
+            {
+                g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.WEAPONSHOP, "Insufficiant Space for " + g_EnumTranslator.GetWeaponName(in_WantedType));
+                return false;
+            }
+            else if (!MyShip.Weapons.AddWeapon(in_WantedType, true, in_Location))
+            {
+                g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.WEAPONSHOP, "No free slot for " + g_EnumTranslator.GetWeaponName(in_WantedType));
+                return false;
+            }
+            else
+            {
+                Credits -= in_Cost;
+                MyShip.Data.UsedCargoSpace += g_SalesDataLibrary.GET.WeaponsData[in_WantedType].Mass;
+                g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.WEAPONSHOP, "Purchased " + g_EnumTranslator.GetWeaponName(in_WantedType), "Thankyou!");
+                GET.PlayerActions.Add(new PlayerAction(DateTime.Now, "Purchased " + g_EnumTranslator.GetWeaponName(in_WantedType)));
+                return true;
+            }
+        }
+        public bool SellWeapon(int in_Index)
+        {
+            e_WeaponType typeToSell = MyShip.Weapons.MountedWeapons[in_Index].GetWeaponType();
+            if (MyShip.Weapons.MountedWeapons[in_Index].IsEmpty())
+            {
+                g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.WEAPONSALESSHOP, "Cannot sell what you dont have");
+                return false;
+            }
+            int value = (int)(g_SalesDataLibrary.GET.WeaponsData[typeToSell].BaseValue * 0.6f);
+            Credits += value;
+            MyShip.Data.UsedCargoSpace -= g_SalesDataLibrary.GET.WeaponsData[typeToSell].Mass;
+            MyShip.Weapons.MountedWeapons[in_Index].RemoveWeapon();
+            g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.WEAPONSALESSHOP, "Sold " + g_EnumTranslator.GetWeaponName(typeToSell) + " for $" + value, "Thankyou!");
+            GET.PlayerActions.Add(new PlayerAction(DateTime.Now, "Sold " + g_EnumTranslator.GetWeaponName(typeToSell) + " for $" + value));
+            return true;
         }
         public bool RemoveUpgrade(e_UpgradeType in_UpgradeType)
         {

@@ -6,13 +6,8 @@ namespace Project_Universe_XNA.Players
     using Microsoft.Xna.Framework;
     using Project_Universe_XNA.Cameras;
     using Project_Universe_XNA.ContentLoader;
-    using Project_Universe_XNA.Items;
     using Project_Universe_XNA.Menu;
-    using Project_Universe_XNA.NPCShips;
-    using Project_Universe_XNA.Quests;
-    using Library.NPCShip_Stuff;
     using Project_Universe_XNA.GameManager;
-    using Project_Universe_XNA.PlayerShips;
 
     public struct str_CargoPile
     {

@@ -13,7 +13,6 @@ using Project_Universe_XNA.Audio;
 using Project_Universe_XNA.Audios;
 using Project_Universe_XNA.Physicss;
 using Project_Universe_XNA.SpaceCraft;
-using Project_Universe_XNA.SpriteData;
 using System;
 
 namespace Project_Universe_XNA.SolarSystems
@@ -107,7 +106,7 @@ namespace Project_Universe_XNA.SolarSystems
                     Vector2 OldPosition = base.Body.Position;
 
                     //change positions
-                    base.Body.Position += Offset * (float)in_GameTime.ElapsedRealTime.Milliseconds / 1000f;
+                    base.Body.Position += Offset * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
 
                     //save offset for next asteroid creation
                     OldOffset = base.Body.Position - OldPosition;
@@ -127,13 +126,13 @@ namespace Project_Universe_XNA.SolarSystems
                     //smooth transition to orbit
                     if (currentDistance > OrbitDistance)
                     {
-                        multi -= 0.3f * ((float)in_GameTime.ElapsedRealTime.Milliseconds / 1000f);
+                        multi -= 0.3f * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
                         if (multi < 0.95f)
                             multi = 0.95f;
                     }
                     else
                     {
-                        multi += 0.3f * ((float)in_GameTime.ElapsedRealTime.Milliseconds / 1000f);
+                        multi += 0.3f * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
                         if (multi > 1.05f)
                             multi = 1.05f;
                     }
@@ -149,7 +148,7 @@ namespace Project_Universe_XNA.SolarSystems
 
                     float thetaAngleForRecalculation = g_Math.GET.AngleFromVectorRadians(base.Body.Position - newPOs2);
 
-                    Offset = g_Math.GET.GetOffset(thetaAngleForRecalculation, OldOffsetMagnitude / ((float)in_GameTime.ElapsedRealTime.Milliseconds / 1000f));
+                    Offset = g_Math.GET.GetOffset(thetaAngleForRecalculation, OldOffsetMagnitude / ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f));
                     if (currentDistance > OrbitDistance - 5
                         && currentDistance < OrbitDistance + 5)
                     {

@@ -1,17 +1,11 @@
 using System;
-using Library.ProPhysics;
-using FarseerPhysics.Dynamics;
 using Library.Galaxy_Stuff;
 using Library.Helper;
-using Project_Universe_XNA.SmartTrigger;
 using Microsoft.Xna.Framework;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.ContentLoader;
-using GarteTix.Engine;
-using GarteTix;
 using Project_Universe_XNA.Cameras;
 using Microsoft.Xna.Framework.Graphics;
-using FarseerPhysics.Settings;
 
 
 namespace Project_Universe_XNA.SolarSystems

@@ -11,7 +11,7 @@ namespace Project_Universe_XNA.SolarSystems
         /// <summary>
         /// Master Constructor
         /// </summary>
-        public Nebulae(Microsoft.Xna.Framework.Vector2 in_Position, int in_Type, Microsoft.Xna.Framework.Graphics.Color in_Color, float in_Rotation, float in_Scale)
+        public Nebulae(Microsoft.Xna.Framework.Vector2 in_Position, int in_Type, Microsoft.Xna.Framework.Color in_Color, float in_Rotation, float in_Scale)
         {
             Position = in_Position;
             Type = in_Type;
@@ -25,7 +25,7 @@ namespace Project_Universe_XNA.SolarSystems
 
         public int Type;
 
-        public Microsoft.Xna.Framework.Graphics.Color Color;
+        public Microsoft.Xna.Framework.Color Color;
 
         public float Rotation;
 
@@ -100,7 +100,7 @@ namespace Project_Universe_XNA.SolarSystems
 
                    tRandomOffset = g_Math.GET.GetRandomVector(StarRandom);
                    AllStars[(int)tGrid.X, (int)tGrid.Y] = new Nebulae (tHGrid*DistStars + tRandomOffset + g_Camera.GET.ScreenOffset, g_Math.GET.GameRandom.Next (0,NeblaCount),
-                       new Microsoft.Xna.Framework.Graphics.Color (
+                       new Microsoft.Xna.Framework.Color (
                          g_Math.GET.GetRandomFloat(0.2f,0.9f),
                          g_Math.GET.GetRandomFloat (0.2f,0.9f),
                          g_Math.GET.GetRandomFloat (0.2f,0.9f) , g_Math.GET.GetRandomFloat(0.2f,0.6f))

@@ -3,7 +3,9 @@ namespace Project_Universe_XNA.SpaceCraft
     using System;
     using System.Runtime.InteropServices;
     using System.Collections.Generic;
+    using FarseerGames.FarseerPhysics;
     using FarseerGames.FarseerPhysics.Collisions;
+    using FarseerGames.FarseerPhysics.Factories;
     using Library;
     using Library.Galaxy_Stuff;
     using Library.Helper;
@@ -18,7 +20,6 @@ namespace Project_Universe_XNA.SpaceCraft
     using Project_Universe_XNA.Audio;
     using Project_Universe_XNA.Audios;
     using Project_Universe_XNA.Cameras;
-    using Project_Universe_XNA.Configures;
     using Project_Universe_XNA.ContentLoader;
     using Project_Universe_XNA.Controllers;
     using Project_Universe_XNA.Enemies;
@@ -41,6 +42,7 @@ namespace Project_Universe_XNA.SpaceCraft
         [ContentSerializerIgnore]
         public unsafe str_ShipData* GetAttackingShip
         {
+            get { return this.CurrentAttackingShip; }
             set
             {
                 for (int i = 0; i < this.BeingAttackedByShipArray.Length; i++)
@@ -154,6 +156,49 @@ namespace Project_Universe_XNA.SpaceCraft
             this.IsShipDisabled = false;
         }
 
+        public void ChangeMe(e_ShipFaction in_ShipFaction, e_ShipType in_ShipType)
+        {
+            if (this.Body != null)
+            {
+                g_Physics.GET.PhysicsSimulator.Remove(this.Body);
+                g_Physics.GET.PhysicsSimulator.Remove(this.Geom);
+            }
+            this.Data = g_ContentLoader.GET.XMLContentManager.Load<str_ShipData>("Ships//" + in_ShipType + "//" + in_ShipFaction);
+            this.IsShipDisabled = false;
+            this.Weapons = new WeaponGroup(in_ShipFaction);
+            try
+            {
+                this.Weapons.SetWeaponGroup(g_ContentLoader.GET.XMLContentManager.Load<str_WeaponGroupItem>("Ships//" + in_ShipType + "//" + in_ShipFaction + in_ShipType + "weaponset"), in_ShipFaction);
+            }
+            catch
+            {
+                this.Weapons.SetWeaponGroup(g_ContentLoader.GET.XMLContentManager.Load<str_WeaponGroupItem>("Ships//ERRORweaponset"), in_ShipFaction);
+            }
+
+            //shields up the ship is a circle, shields down its smaller hull
+            this.CircleVerts = new Vertices();
+            this.ShipVerts = new Vertices();
+            for (int i = 0; i < 16; i++)
+            {
+                this.CircleVerts.Add(g_Math.GET.GetOffset(i * MathHelper.TwoPi / 16f, 64f * this.Data.Scale));
+                this.ShipVerts.Add(g_Math.GET.GetOffset(i * MathHelper.TwoPi / 16f, 48f * this.Data.Scale));
+            }
+            this.Body = BodyFactory.Instance.CreateCircleBody(64f * this.Data.Scale, 100);
+            this.Body.ResetDynamics();
+            this.Body.Tag = this;
+            this.Geom = GeomFactory.Instance.CreatePolygonGeom(this.Body, this.CircleVerts, 0, PUGameTypes.Ship);
+            this.Geom.MyObjectType = PUGameTypes.Ship;
+            this.Geom.CollisionEnabled = true;
+            this.Geom.Body.Enabled = true;
+            this.Geom.CollisionCategories = CollisionCategory.Cat31;
+            this.Geom.CollidesWith = CollisionCategory.Cat31;
+            this.Geom.Tag = this;
+            this.Geom.OnCollision += this.OnShipCollsion;
+
+            g_Physics.GET.PhysicsSimulator.Add(this.Body);
+            g_Physics.GET.PhysicsSimulator.Add(this.Geom);
+        }
+
         public void Update(GameTime in_GameTime, Vector2 in_Input)
         {
             this.Update(in_GameTime, in_Input, e_QuickModState.Normal);
@@ -205,7 +250,7 @@ namespace Project_Universe_XNA.SpaceCraft
                 {
                     shieldsLow = true;
                 }
-                this.Data.Shields += shieldChargeRate*(in_GameTime.ElapsedRealTime.Milliseconds/1000f);
+                this.Data.Shields += shieldChargeRate*(in_GameTime.ElapsedGameTime.Milliseconds/1000f);
                 if (this.Data.Shields > 0f) //on shields up
                 {
                     if (shieldsLow)
@@ -248,7 +293,7 @@ namespace Project_Universe_XNA.SpaceCraft
                 float rotation = this.Body.Rotation;
                 if (!(in_Input == Vector2.Zero))
                 {
-                    g_Math.GET.ChangeDirectionRadians(ref rotation, targetAngle, (turnSpeed*in_GameTime.ElapsedRealTime.Milliseconds)/1000f);
+                    g_Math.GET.ChangeDirectionRadians(ref rotation, targetAngle, (turnSpeed*in_GameTime.ElapsedGameTime.Milliseconds)/1000f);
                 }
                 if (this.PlayerOwned && this.Data.CurrentFuel <= 0f && this.backThrustFade > 31) //fuel is out
                 {
@@ -326,7 +371,7 @@ namespace Project_Universe_XNA.SpaceCraft
                 {
                     this.Body.LinearDragCoefficient = this.Data.MaxSpeed;
                 }
-                this.assd = this.Body.LinearVelocity.Length()*(in_GameTime.ElapsedRealTime.Milliseconds/1000f);
+                this.assd = this.Body.LinearVelocity.Length()*(in_GameTime.ElapsedGameTime.Milliseconds/1000f);
                 this.assd *= 1000f;
                 this.Body.GetVelocityAtLocalPoint(Vector2.Zero);
                 fixed (str_ShipData* dataRef = &this.Data)

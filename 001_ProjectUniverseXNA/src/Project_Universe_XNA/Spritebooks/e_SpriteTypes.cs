@@ -7,12 +7,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using Library.Math;
 using Library.Helper;
-using Library.Primitives;
-using Library.Methods;
 
-using Project_Universe_XNA.Source.Spritebooks;
 #endregion
 
 namespace Project_Universe_XNA.Spritebooks

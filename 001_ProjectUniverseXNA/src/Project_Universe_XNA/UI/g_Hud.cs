@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Project_Universe_XNA.Bullets;
 using Library.Constants;
 using Library.Helper;
 using Project_Universe_XNA.Cameras;
@@ -12,17 +11,14 @@ using Project_Universe_XNA.SolarSystems;
 using Project_Universe_XNA.Enemies;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.Source.Main;
-using Project_Universe_XNA.Effects.ParticleEffects;
 using Project_Universe_XNA.ContentLoader;
 using Project_Universe_XNA.Menu;
-using Project_Universe_XNA.Physics;
 using KiloWatt.Runtime.Support;
 using Project_Universe_XNA.Source.RadialMenu;
 using Project_Universe_XNA.Interface;
 using Library.Galaxy_Stuff;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Spritebooks;
-using Library.Constants.AI;
 using Project_Universe_XNA.GameManager;
 
 namespace Project_Universe_XNA.UI
@@ -867,7 +863,7 @@ namespace Project_Universe_XNA.UI
         {
             PositionOnMiniMap = PlayerStatsOffset + HudOffset;
 
-            Vector2 Detailpos = PositionDetails + new Vector2(0, -g_Camera.GET.screenHeight);
+            Vector2 Detailpos = PositionDetails + new Vector2(0, -g_Camera.GET.ScreenHeight);
 
             g_Math.GET.TweenTowards(ref PositionMiniMap.X, PositionOnMiniMap.X, MenuSlideSpeed * 4);
             g_Math.GET.TweenTowards(ref PositionMiniMap.Y, PositionOnMiniMap.Y, MenuSlideSpeed * 4);

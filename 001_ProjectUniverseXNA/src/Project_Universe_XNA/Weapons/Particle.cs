@@ -32,7 +32,7 @@ namespace Project_Universe_XNA.Weapons
         {
             // Speed along the angle, plus HostOffset as an extra drift, is scaled by the elapsed
             // seconds. At speed 100 over 16 ms with no offset, the particle moves 1.6 units.
-            Position = Position + (g_Math.GET.GetOffset(AngleRadians, Data.speed) + HostOffset) * (float)in_GameTime.ElapsedRealTime.Milliseconds / 1000;
+            Position = Position + (g_Math.GET.GetOffset(AngleRadians, Data.speed) + HostOffset) * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000;
 
             if (Data.lifeSpan > 0)
             {

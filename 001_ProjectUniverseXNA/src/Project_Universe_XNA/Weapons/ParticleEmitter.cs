@@ -76,7 +76,7 @@ namespace Project_Universe_XNA.Weapons
         public void Update(GameTime in_GameTime)
         {
             // An Offset of (100, 0) over a 16 ms frame shifts the emitter 1.6 units along X.
-            Position += Offset * ((float)in_GameTime.ElapsedRealTime.Milliseconds / 1000);
+            Position += Offset * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000);
             
             // The frame that takes life to zero or below still spawns; the next Update kills the
             // emitter.

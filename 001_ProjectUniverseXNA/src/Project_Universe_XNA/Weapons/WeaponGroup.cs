@@ -6,7 +6,7 @@ using Library.Ships;
 using Library.Galaxy_Stuff;
 using Library.Constants;
 using Project_Universe_XNA.Physicss;
-using Project_Universe_XNA.Hud;
+using Project_Universe_XNA.ContentLoader;
 using Project_Universe;
 using Project_Universe_XNA.Audio;
 using Library.Helper;
@@ -205,6 +205,104 @@ namespace Project_Universe_XNA.Weapons
             {
                 MountedWeapons[i].Kill();
             }
+        }
+
+        public unsafe void SetWeaponGroup(str_WeaponGroupItem in_WeaponGroupItem, e_ShipFaction in_OwnerAlliance)
+        {
+            KillEnitireGroup();
+            OwnerAlliance = in_OwnerAlliance;
+
+            LeftSlots = in_WeaponGroupItem.m_LeftSlots;
+            RightSlots = in_WeaponGroupItem.m_RightSlots;
+            CenterSlots = in_WeaponGroupItem.m_CenterSlots;
+
+            MaxActiveLeft = in_WeaponGroupItem.m_MaxActiveLeft;
+            MaxActiveRight = in_WeaponGroupItem.m_MaxActiveRight;
+            MaxActiveTurret = in_WeaponGroupItem.m_MaxActiveTurret;
+
+            for (int i = 0; i < 7; ++i)
+            {
+                AddWeapon(*in_WeaponGroupItem.GetLeftWeapon(i), true, e_WeaponLocation.Left);
+                AddWeapon(*in_WeaponGroupItem.GetRightWeapon(i), true, e_WeaponLocation.Right);
+            }
+            for (int i = 0; i < 4; ++i)
+            {
+                AddWeapon(*in_WeaponGroupItem.GetTurretWeapon(i), true, e_WeaponLocation.Turret);
+            }
+        }
+
+        public unsafe str_WeaponGroupItem GetWeaponSettings()
+        {
+            str_WeaponGroupItem Settings = new str_WeaponGroupItem();
+            Settings.SetAllEmpty();
+
+            Settings.m_LeftSlots = LeftSlots;
+            Settings.m_RightSlots = RightSlots;
+            Settings.m_CenterSlots = CenterSlots;
+
+            Settings.m_MaxActiveLeft = MaxActiveLeft;
+            Settings.m_MaxActiveRight = MaxActiveRight;
+            Settings.m_MaxActiveTurret = MaxActiveTurret;
+
+            int Left = 0;
+            int Right = 0;
+            int Turret = 0;
+            for (int i = 0; i < 18; ++i)
+            {
+                for (int j = 0; j < MountedWeapons[i].StackQuantity; ++j)
+                {
+                    if (MountedWeapons[i].WeaponLocation == e_WeaponLocation.Left)
+                        *Settings.GetLeftWeapon(Left++) = MountedWeapons[i].WeaponType;
+                    if (MountedWeapons[i].WeaponLocation == e_WeaponLocation.Right)
+                        *Settings.GetRightWeapon(Right++) = MountedWeapons[i].WeaponType;
+                    if (MountedWeapons[i].WeaponLocation == e_WeaponLocation.Turret)
+                        *Settings.GetTurretWeapon(Turret++) = MountedWeapons[i].WeaponType;
+                }
+            }
+            return Settings;
+        }
+
+        /// <summary>
+        /// Mounts one copy of a weapon at a location: stacks it on the same weapon there, or loads
+        /// its stats from XML Content "Weapons//TYPE" into an empty slot. False when that location
+        /// has no free slot.
+        /// </summary>
+        public bool AddWeapon(e_WeaponType in_WeaponType, bool in_Activate, e_WeaponLocation in_Location)
+        {
+            if (in_WeaponType == e_WeaponType.EMPTYSLOT || in_WeaponType == e_WeaponType.UNSET)
+                return false;
+
+            int Slots = CenterSlots;
+            if (in_Location == e_WeaponLocation.Left)
+                Slots = LeftSlots;
+            if (in_Location == e_WeaponLocation.Right)
+                Slots = RightSlots;
+            if (GetUsedGunSlots(in_Location) >= Slots)
+                return false;
+
+            for (int i = 0; i < 18; ++i)
+            {
+                if (MountedWeapons[i].WeaponType == in_WeaponType && MountedWeapons[i].WeaponLocation == in_Location)
+                {
+                    MountedWeapons[i].StackQuantity++;
+                    if (in_Activate)
+                        MountedWeapons[i].Activate();
+                    return true;
+                }
+            }
+            for (int i = 0; i < 18; ++i)
+            {
+                if (MountedWeapons[i].IsEmpty())
+                {
+                    MountedWeapons[i] = g_ContentLoader.GET.XMLContentManager.Load<str_Weapon>("Weapons//" + in_WeaponType);
+                    MountedWeapons[i].StartupXML(OwnerAlliance, in_Location);
+                    MountedWeapons[i].StackQuantity = 1;
+                    if (in_Activate)
+                        MountedWeapons[i].Activate();
+                    return true;
+                }
+            }
+            return false;
         }
 
         public void SetAlliance(e_ShipFaction in_Alliance)

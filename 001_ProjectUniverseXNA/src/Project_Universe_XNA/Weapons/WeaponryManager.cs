@@ -4,15 +4,12 @@
  * structs, a preset has to be applied to the stored instance, such as an array element or a field,
  * and not to a copy, or the change is lost.
  */
-using Library.Base_Stuff;
 using Library.Galaxy_Stuff;
 using Library.Helper;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Project_Universe_XNA.Cameras;
-using Project_Universe_XNA.Physics;
 using Project_Universe_XNA.ProjectDelta;
-using Project_Universe_XNA.Source.Audio;
 
 namespace Project_Universe_XNA.Weapons
 {

@@ -9,8 +9,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
 
 using Library.Helper;
-using Project_Universe_XNA.Source.Spritebooks;
-using Project_Universe_XNA.Sprites;
 using Project_Universe_XNA.Spritebooks;
 using Zombies.Awards;
 #endregion

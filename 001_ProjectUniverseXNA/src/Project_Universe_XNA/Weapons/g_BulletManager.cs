@@ -4,7 +4,6 @@ using Project_Universe_XNA.ContentLoader;
 using Project_Universe_XNA.Cameras;
 using Library.Weapon;
 using Library.Galaxy_Stuff;
-using Project_Universe_XNA.States;
 using Project_Universe_XNA.Spritebooks;
 using Project_Universe_XNA.Controllers;
 
@@ -73,7 +72,7 @@ namespace Project_Universe_XNA.Weapons
                 {
                     if (Bullets[i].Name == e_WeaponType.THOR_MISILE || Bullets[i].Name == e_WeaponType.REVEAR_MISSILE || Bullets[i].Name == e_WeaponType.HADES_MISSILE || Bullets[i].Name == e_WeaponType.SWARM_MISSILE)
                     {
-                        g_Camera.GET.CamDrawLine(Bullets[i].Get_Position, Bullets[i].Get_Position + (Bullets[i].WantedDirction * (20 / 2)), Microsoft.Xna.Framework.Graphics.Color.White);
+                        g_Camera.GET.CamDrawLine(Bullets[i].Get_Position, Bullets[i].Get_Position + (Bullets[i].WantedDirction * (20 / 2)), Microsoft.Xna.Framework.Color.White);
                     }
                 }
                 g_Camera.GET.PrimitiveBatch.End();

@@ -1,7 +1,6 @@
 /*
  * Names the player awards in order from zero; MaxAwardNames equals 10 and counts them.
  */
-using Library.XML;
 
 
 namespace Zombies.Awards

@@ -24,31 +24,31 @@ namespace Library.Source.Galaxy_Stuff
         /// loop below skips null entries.
         /// </summary>
         [ContentSerializerIgnore]
-        public Planet[] m_MyPlanets;
-        public string m_SolarSystemName;        
-        public string[] m_PlanetNames;
-        public string[] m_LinkingSystems;
+        public Planet[] MyPlanets;
+        public string SolarSystemName;        
+        public string[] PlanetNames;
+        public string[] LinkingSystems;
         //  Is the condition that we can see the content of the system and interact.
         [ContentSerializerIgnore]
         public bool StartedUpSystem;
         //  How the system is represented in game coords.
-        public int m_SystemPositionX;                                  
-        public int m_SystemPositionY;
-        public string m_IsAsteroidField;
-        public int m_AsteroidSpeed;
-        public int m_AsteroidDistance;
-        public int m_AsteroidScale;
-        public int m_AsteroidBandWidth;
-        public int m_AsteroidCrystal;
-        public int m_AsteroidOre;
-        public int m_AsteroidAraldyteOre;
-        public int m_AsteroidUranium;
-        public int m_AsteroidTrinium;
-        public int m_AsteroidAdamantum;
-        public int m_AsteroidRawFuel;
-        public int m_AsteroidLarge;
-        public int m_AsteroidMedium;
-        public int m_AsteroidSmall;
+        public int SystemPositionX;                                  
+        public int SystemPositionY;
+        public string IsAsteroidField;
+        public int AsteroidSpeed;
+        public int AsteroidDistance;
+        public int AsteroidScale;
+        public int AsteroidBandWidth;
+        public int AsteroidCrystal;
+        public int AsteroidOre;
+        public int AsteroidAraldyteOre;
+        public int AsteroidUranium;
+        public int AsteroidTrinium;
+        public int AsteroidAdamantum;
+        public int AsteroidRawFuel;
+        public int AsteroidLarge;
+        public int AsteroidMedium;
+        public int AsteroidSmall;
 
         [ContentSerializerIgnore]
         public Color myColor;
@@ -73,12 +73,12 @@ namespace Library.Source.Galaxy_Stuff
         {
             // Seventeen slots for planets and their names, five for linked system names; all start
             // null.
-            m_MyPlanets = new Planet[17];
-            m_SolarSystemName = "UnsetSystem";
-            m_PlanetNames = new string[17];
-            m_SystemPositionX = 0;
-            m_SystemPositionY = 0;
-            m_LinkingSystems = new string[5];
+            MyPlanets = new Planet[17];
+            SolarSystemName = "UnsetSystem";
+            PlanetNames = new string[17];
+            SystemPositionX = 0;
+            SystemPositionY = 0;
+            LinkingSystems = new string[5];
             m_Alliance = e_ShipFaction.UNSET;
             m_InfluencePirate = 0;
             m_InfluenceFederation = 0;
@@ -87,8 +87,8 @@ namespace Library.Source.Galaxy_Stuff
             m_InfluenceMachines = 0;
             m_InfluencePlayer = 0;
             m_InfluenceTrader = 0;
-            m_SystemPositionX = 0;
-            m_SystemPositionY = 0;
+            SystemPositionX = 0;
+            SystemPositionY = 0;
             StartedUpSystem = false;
             myColor = Color.Black;
         }
@@ -102,9 +102,9 @@ namespace Library.Source.Galaxy_Stuff
             {
                 for (int j = 0; j < 16; j++)
                 {
-                    if (null != m_MyPlanets[i] && null != m_MyPlanets[j] && m_MyPlanets[i].GetParentName == m_MyPlanets[j].GetMyName)
+                    if (null != MyPlanets[i] && null != MyPlanets[j] && MyPlanets[i].GetParentName == MyPlanets[j].GetMyName)
                     {
-                        m_MyPlanets[i].GetSetHostPosition = m_MyPlanets[j].GetPosition;
+                        MyPlanets[i].GetSetHostPosition = MyPlanets[j].GetPosition;
                     }
                 }
             }
@@ -113,9 +113,9 @@ namespace Library.Source.Galaxy_Stuff
             // own new orbit offset.
             for (int i = 0; i < 16; i++)
             {
-                if (null != m_MyPlanets[i])
+                if (null != MyPlanets[i])
                 {
-                    m_MyPlanets[i].Update(in_GameTime);
+                    MyPlanets[i].Update(in_GameTime);
                 }
             }
         }

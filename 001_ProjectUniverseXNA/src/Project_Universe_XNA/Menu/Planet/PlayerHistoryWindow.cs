@@ -3,6 +3,7 @@ using Project_Universe_XNA.Cameras;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Source.Textors;
 using Project_Universe_XNA.GameManager;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace Project_Universe_XNA.Menu.Planet

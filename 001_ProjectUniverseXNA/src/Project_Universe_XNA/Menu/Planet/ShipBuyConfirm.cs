@@ -1,13 +1,10 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Project_Universe_XNA.Graphics;
 using Project_Universe_XNA.UI;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.ProjectDelta;
 using Project_Universe_XNA.SolarSystems;
-using Project_Universe_XNA.BasePropFactory;
-using Project_Universe_XNA.SaveFileLoader;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.Menu;
 using Project_Universe_XNA.ContentLoader;

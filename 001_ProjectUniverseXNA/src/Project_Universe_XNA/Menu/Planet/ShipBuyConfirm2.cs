@@ -19,7 +19,6 @@ using Library.Galaxy_Stuff;
 using Project_Universe_XNA.Controllers;
 using Library.Helper;
 using Project_Universe_XNA.Players;
-using Project_Universe_XNA.Controls;
 using Library.Props;
 using Project_Universe_XNA.Spritebooks;
 using Project_Universe_XNA.ContentLoader;
@@ -130,7 +129,7 @@ namespace Project_Universe_XNA.Menu.Planet
             }
         }
 
-        public override void OpenWindow(e_WindowType in_CalledBy)
+        public unsafe override void OpenWindow(e_WindowType in_CalledBy)
         {
             // The stats below are read again on every open, so they always match the ship
             // ShipItemIndex points at now rather than one chosen earlier.
@@ -141,7 +140,7 @@ namespace Project_Universe_XNA.Menu.Planet
             WeaponGroup WeaponsData = new WeaponGroup(e_ShipFaction.BASE);
             // With type Fighter and faction Pirate, the path becomes
             // "Ships//Fighter//PirateFighterweaponset".
-            string AssetFile = "Ships//" + g_WindowManager.GET.ShipItemIndex.MyType + "//" + g_WindowManager.GET.ShipItemIndex.MyData.ShipFaction + g_WindowManager.GET.ShipItemIndex.MyType + "weaponset";
+            string AssetFile = "Ships//" + g_WindowManager.GET.ShipItemIndex->MyType + "//" + g_WindowManager.GET.ShipItemIndex->MyData.ShipFaction + g_WindowManager.GET.ShipItemIndex->MyType + "weaponset";
 
             // Any exception from the first load, such as a missing or malformed asset, falls back
             // to the ERROR weapon set so the slot counts can still be shown. If that fallback also
@@ -160,14 +159,14 @@ namespace Project_Universe_XNA.Menu.Planet
             // box.
             SlotsRight.ChangeSecondaryLabel("      " + WeaponsData.RightSlots);
             SlotsTurret.ChangeSecondaryLabel("      " + WeaponsData.CenterSlots);
-            MaxSpeed.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.GetMaxSpeedForMenus().ToString() + " km/s");
-            MaxAcceleration.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.Acceleration.ToString() + " m/s");
-            MaxFuel.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.FuelMax.ToString() + " kL");
-            MaxTurnSpeed.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.TurnSpeed.ToString() + " m/s");
-            CargoSpace.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.CargoSpace.ToString() + " tonnes");
-            SheildsMax.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.ShieldMax.ToString() + "GW");
-            SheildChargeRate.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.ShieldChargeRate + " GW/s");
-            HullMax.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex.MyData.HullMax.ToString());
+            MaxSpeed.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.GetMaxSpeedForMenus().ToString() + " km/s");
+            MaxAcceleration.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.Acceleration.ToString() + " m/s");
+            MaxFuel.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.FuelMax.ToString() + " kL");
+            MaxTurnSpeed.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.TurnSpeed.ToString() + " m/s");
+            CargoSpace.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.CargoSpace.ToString() + " tonnes");
+            SheildsMax.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.ShieldMax.ToString() + "GW");
+            SheildChargeRate.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.ShieldChargeRate + " GW/s");
+            HullMax.ChangeSecondaryLabel(g_WindowManager.GET.ShipItemIndex->MyData.HullMax.ToString());
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using Project_Universe_XNA.Weapons;
 using Project_Universe_XNA.Players;
 using Library.Constants;
 using Project_Universe_XNA.Enemies;
-using Library.Weapons;
 using Library.Galaxy_Stuff;
 using Project_Universe_XNA.Menu;
 using Project_Universe_XNA.Audio;
@@ -19,13 +18,11 @@ using Project_Universe_XNA.Audios;
 using Library.Helper;
 using Project_Universe.Source;
 
-using FarseerPhysics.DebugViews;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 
-using Library.Timing;
 
 namespace Project_Universe_XNA.Source.Main
 {
@@ -46,7 +43,7 @@ namespace Project_Universe_XNA.Source.Main
         private double Elapsed;
         private int iFrames, iFPS;
 
-        private ResolveTexture2D MainTargetResolve;
+        private RenderTarget2D MainTargetResolve;
         private RenderTarget2D WarpTarget;
         private RenderTarget2D ScreenFinalTarget;
 
@@ -74,21 +71,21 @@ namespace Project_Universe_XNA.Source.Main
                     g_Camera.GET.Graphics.GraphicsDevice,
                     1280,
                     720,
-                    1,
-                    SurfaceFormat.Color);
+                    false,
+                    SurfaceFormat.Color, DepthFormat.None);
             ScreenFinalTarget = new RenderTarget2D(
                     g_Camera.GET.Graphics.GraphicsDevice,
                     1280,
                     720,
-                    1,
-                    SurfaceFormat.Color);
+                    false,
+                    SurfaceFormat.Color, DepthFormat.None);
 
-            MainTargetResolve = new ResolveTexture2D(
+            MainTargetResolve = new RenderTarget2D(
                     g_Camera.GET.Graphics.GraphicsDevice,
                     1280,
                     720,
-                    1,
-                    SurfaceFormat.Color);
+                    false,
+                    SurfaceFormat.Color, DepthFormat.None);
 
             WarpShieldSprite = g_ContentLoader.GET.SpriteContentManager.Load<Texture2D>("WarpParticles/WarpParticleOverlay");
             WarpAnimateSprite = g_ContentLoader.GET.SpriteContentManager.Load<Texture2D>("WarpParticles/WarpAnimate");
@@ -230,6 +227,7 @@ namespace Project_Universe_XNA.Source.Main
         /// <summary>Main Game Rendering Cycle for The Three bloom targets.</summary>
         public void RenderBloom(GameTime in_GameTime)
         {
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(MainTargetResolve);
             using (g_Hud.GET.RenderTimer.Measure())
             {
                 using (g_Hud.GET.BloomTimer.Measure())
@@ -261,26 +259,26 @@ namespace Project_Universe_XNA.Source.Main
             RenderMainGameParts();
 
             // Resolve To Main target (no need for mess about effect in 3.1
-            g_Camera.GET.Graphics.GraphicsDevice.ResolveBackBuffer(MainTargetResolve);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(null);
 
             // Render Warp Particles and Fog around Hostile Units, resolve to warp target:
             RenderInGameWarpParticlesAndShields();
 
             // Resolve Warp Target
-            ResolvedWarpTarget = WarpTarget.GetTexture();
+            ResolvedWarpTarget = WarpTarget;
 
             // Apply the Warp Effect to the screen
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, ScreenFinalTarget);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(ScreenFinalTarget);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
-            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, 1280, 720), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalRealTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalRealTime.TotalMilliseconds / 10000.0f));
+            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, 1280, 720), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f));
 
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, null);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(null);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
             // OK, kinda deprecated, but faster than doing a second render target copy.
-            ResolvedWarpedScreen = ScreenFinalTarget.GetTexture();
+            ResolvedWarpedScreen = ScreenFinalTarget;
 
             
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, ScreenFinalTarget);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(MainTargetResolve);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
 
             // Render Post Processing Blur
@@ -292,7 +290,7 @@ namespace Project_Universe_XNA.Source.Main
             if (g_WindowManager.GET.AnyWindowsOpen())
             {
                 // Fog Over The game 
-                g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState);
+                g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                 g_Camera.GET.SpriteBatch.Draw(ResolvedWarpedScreen, new Rectangle(0, 0, 1280, 720), new Color(0.0f, 0.0f, 0.0f, BlackBackAlpha));
                 g_Camera.GET.SpriteBatch.End();
                 g_Math.GET.TweenTowards(ref BlackBackAlpha, 0.9f, 0.005f);
@@ -300,7 +298,7 @@ namespace Project_Universe_XNA.Source.Main
             else
             {
                 // Fog Over The game 
-                g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState);
+                g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                 g_Camera.GET.SpriteBatch.Draw(ResolvedWarpedScreen, new Rectangle(0, 0, 1280, 720), new Color(0.0f, 0.0f, 0.0f, BlackBackAlpha));
                 g_Camera.GET.SpriteBatch.End();
                 g_Math.GET.TweenTowards(ref BlackBackAlpha, 0.0f, 0.015f);
@@ -309,17 +307,17 @@ namespace Project_Universe_XNA.Source.Main
             // Render "Hud" (Height 720, Width 1280)
             RenderHud(in_GameTime);
             
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, null);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(null);
 
             // Use Fill Screen Graphic to Fill any Spaces needed
             DoFullscreenWarpEffect();
 
             // Resolve:
-            ResolvedWarpTarget = WarpTarget.GetTexture();
+            ResolvedWarpTarget = WarpTarget;
             
             // Render the Warp Graphics
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
-            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, 1280, 720), ResolvedWarpedScreen, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalRealTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalRealTime.TotalMilliseconds / 10000.0f));
+            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, 1280, 720), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f));
         }
         
         #endregion
@@ -393,7 +391,7 @@ namespace Project_Universe_XNA.Source.Main
         /// </summary>
         private void RenderInGameWarpParticlesAndShields()
         {
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, WarpTarget);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(WarpTarget);
             g_Camera.GET.BeginDraw();
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x7F, 0x7F, 0x00, 0xFF));
 
@@ -414,7 +412,7 @@ namespace Project_Universe_XNA.Source.Main
 
             g_Camera.GET.SpriteBatch.End();
 
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, null);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(null);
         }
 
         /// <summary> Warp enemy area fog.
@@ -422,7 +420,7 @@ namespace Project_Universe_XNA.Source.Main
         private void DoFullscreenWarpEffect()
         {
 #if !(WINDOWS_PHONE)
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, WarpTarget);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(WarpTarget);
             g_Camera.GET.SpriteBatch.Begin();
 
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x7F, 0x7F, 0x00, 0xFF));
@@ -502,7 +500,7 @@ namespace Project_Universe_XNA.Source.Main
             }
 
             g_Camera.GET.SpriteBatch.End();
-            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(0, null);
+            g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(null);
 #endif
         }
         
@@ -510,7 +508,7 @@ namespace Project_Universe_XNA.Source.Main
         /// </summary>
         private void RenderHud(GameTime in_GameTime)
         {
-            g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Texture, SaveStateMode.None);
+            g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Texture, BlendState.AlphaBlend);
             
             using (g_Hud.GET.HudTimer.Measure())
             {
@@ -521,7 +519,7 @@ namespace Project_Universe_XNA.Source.Main
 
                 float thrustTimer;
 
-                thrustTimer = Player.GET.MyShip.Data.CurrentOffset.Length() * (float)in_GameTime.ElapsedRealTime.Milliseconds / 1000.0f;
+                thrustTimer = Player.GET.MyShip.Data.CurrentOffset.Length() * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f;
 
                 g_Hud.GET.Render(in_GameTime);
             }
@@ -548,20 +546,16 @@ namespace Project_Universe_XNA.Source.Main
         /// </summary>
         private void RenderSpriteWithShader(Effect in_Effect, Rectangle in_Rectangle, Texture2D in_Texture2D, Color in_Color)
         {
-            g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState);
-            in_Effect.Begin();
-            in_Effect.CurrentTechnique.Passes[0].Begin();
+            g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
+            in_Effect.CurrentTechnique.Passes[0].Apply();
             g_Camera.GET.SpriteBatch.Draw(in_Texture2D, in_Rectangle, in_Color);
             g_Camera.GET.SpriteBatch.End();
-            in_Effect.End();
-            in_Effect.CurrentTechnique.Passes[0].End();
         }
 
         private void RenderSpriteWithShader(Effect in_Effect, Rectangle in_Rectangle, Texture2D in_Texture2D, Color in_Color, ShaderParam[] in_Params)
         {
-            g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState);
-            in_Effect.Begin();
-            in_Effect.CurrentTechnique.Passes[0].Begin();
+            g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
+            in_Effect.CurrentTechnique.Passes[0].Apply();
 
             for (int i = 0; i < in_Params.Length; i++)
             {
@@ -583,15 +577,12 @@ namespace Project_Universe_XNA.Source.Main
 
             g_Camera.GET.SpriteBatch.Draw(in_Texture2D, in_Rectangle, in_Color);
             g_Camera.GET.SpriteBatch.End();
-            in_Effect.End();
-            in_Effect.CurrentTechnique.Passes[0].End();
         }
 
         private void RenderSpriteWithShader(Effect in_Effect, Rectangle in_Rectangle, Texture2D in_Texture2D, Texture2D in_SecondTexture2D, Texture2D in_ThirdTexture2D, Vector2 offset)
         {
-            g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.SaveState);
-            in_Effect.Begin();
-            in_Effect.CurrentTechnique.Passes[0].Begin();
+            g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
+            in_Effect.CurrentTechnique.Passes[0].Apply();
 
             in_Effect.Parameters["DisplacementScroll"].SetValue(offset);
 
@@ -600,8 +591,6 @@ namespace Project_Universe_XNA.Source.Main
 
             g_Camera.GET.SpriteBatch.Draw(in_Texture2D, in_Rectangle, Color.White);
             g_Camera.GET.SpriteBatch.End();
-            in_Effect.End();
-            in_Effect.CurrentTechnique.Passes[0].End();
         }
         #endregion
         #endregion

@@ -8,13 +8,10 @@ using Project_Universe_XNA.Controllers;
 using Library.Helper;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Menu;
-using Project_Universe_XNA.InGame;
-using Project_Universe_XNA.ParticleEmitters;
 using Project_Universe_XNA.SpaceCraft;
 using Project_Universe_XNA.Physicss;
 using Library.Ships;
 using Library.Enemy;
-using Project_Universe_XNA.Source.Particles;
 using Library.Galaxy_Stuff;
 using Project_Universe_XNA.Weapons;
 using FarseerGames.FarseerPhysics.Collisions;
@@ -121,7 +118,7 @@ namespace Project_Universe_XNA.Source.Main
 
         public void Render(GameTime in_GameTime)
         {
-            g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None);
+            g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(Color.Black);            
             int value = (int)StartGameFade;
             if (value > 255)

@@ -12,14 +12,12 @@ using Project_Universe_XNA.SolarSystems;
 using Project_Universe_XNA.BasePropFactory;
 using Project_Universe_XNA.Menu;
 using Project_Universe_XNA.GameManager;
-using Project_Universe_XNA.SolarSystems.Galaxies;
 using Project_Universe_XNA.Cameras;
 using Project_Universe_XNA.Source.Textors;
 using Project_Universe_XNA.ContentLoader;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.Weapons;
-using Project_Universe_XNA.Source.Enemies;
 using Project_Universe_XNA.Spritebooks;
 using Zombies.Awards;
 using Microsoft.Xna.Framework;
@@ -30,7 +28,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Library.Galaxy_Stuff;
-using Project_Universe_XNA.SaveManager;
 using Project_Universe_XNA.UI;
 
 namespace Project_Universe_XNA.Source.Main
@@ -118,7 +115,7 @@ namespace Project_Universe_XNA.Source.Main
                 Cameras.g_Camera.GET.ShouldGameDie = true;
             }
 
-            time = in_GameTime.ElapsedRealTime.Milliseconds / 1000f;
+            time = in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
         }
 
         #endregion
@@ -165,7 +162,7 @@ namespace Project_Universe_XNA.Source.Main
 
                 // SaveState makes End restore the device state that Begin changed. Texture sorting
                 // orders the draws by texture.
-                g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Texture, SaveStateMode.SaveState);
+                g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Texture, BlendState.AlphaBlend);
                 // Half of 1280x720 gives (640, 360). The splash's alpha is Fadein.
                 g_Camera.GET.HudRenderSpriteScaledColored(LoadingImage, new Vector2(1280f, 720f) / 2f, Vector2.One, new Color(1f, 1f, 1f, Fadein));
                 g_Camera.GET.HudRenderSpriteScaledColored(AButton, new Vector2(640f, 530f), Vector2.One, new Color(1f, 1f, 1f, AFade));
@@ -214,7 +211,7 @@ namespace Project_Universe_XNA.Source.Main
             }
             else // else draw Loading...
             {
-                g_Camera.GET.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Texture, SaveStateMode.SaveState);
+                g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Texture, BlendState.AlphaBlend);
                 // This uses the same step as the fades: 0.0085 per 16 ms frame.
                 SpinRot += in_GameTime.ElapsedGameTime.Milliseconds / 2000f;
                 SpinRot += 0.0005f;
@@ -237,10 +234,6 @@ namespace Project_Universe_XNA.Source.Main
             // thread finds its own handle.
             LoadingContentThread = new Thread(() =>
             {
-                // Pins this thread to the hardware thread given by the argument before any work
-                // starts.
-                LoadingContentThread.SetProcessorAffinity(5);
-
                 // The startup calls run in this order on this thread. A later call may rely on
                 // state set up by an earlier one.
                 g_BasePropFactory.GET.Startup();
@@ -284,7 +277,7 @@ namespace Project_Universe_XNA.Source.Main
                 Source.Textors.g_Textor.GET.StartUp();
 
                 g_BulletManager.GET.StartUp();
-                g_SaveManager.GET.Startup();
+                g_SaveState.GET.Startup();
                 Player.GET.Startup();
                 // A new hud instance replaces GET, and Startup is then called on that new
                 // instance.

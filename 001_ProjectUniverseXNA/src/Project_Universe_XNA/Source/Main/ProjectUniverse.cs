@@ -6,8 +6,6 @@ using Project_Universe_XNA.Cameras;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Audios;
 using Project_Universe_XNA.Audio;
-using Project_Universe_XNA.Particles;
-using Project_Universe_XNA.Hud;
 using Project_Universe_XNA.ContentLoader;
 using Project_Universe;
 
@@ -209,11 +207,11 @@ namespace Project_Universe_XNA.Source.Main
 
         private void graphics_PreparingDeviceSettings(object in_Sender, PreparingDeviceSettingsEventArgs in_E)
         {
-            if (!in_E.GraphicsDeviceInformation.Adapter.IsDeviceTypeAvailable(DeviceType.Hardware))
+            if (!in_E.GraphicsDeviceInformation.Adapter.IsProfileSupported(GraphicsProfile.HiDef))
             {
                 GraphicsDeviceInformation gdi = in_E.GraphicsDeviceInformation;
-                gdi.DeviceType = DeviceType.Reference;
-                gdi.PresentationParameters.MultiSampleType = MultiSampleType.None;
+                gdi.GraphicsProfile = GraphicsProfile.Reach;
+                gdi.PresentationParameters.MultiSampleCount = 0;
             }
             else
             {

@@ -95,28 +95,28 @@ namespace Project_Universe_XNA.Source.Textors
             Vector2 TextorBasePos = new Vector2(100, 400);
             float LineSeperation = 1.8f;
             if(Messages[0].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[0].Text, TextorBasePos + new Vector2(0, 00 * LineSeperation), 12, new Color(255, 255, 255, (byte)(255 * 1.0f)));
+                g_Camera.GET.HudRenderText(Messages[0].Text, TextorBasePos + new Vector2(0, 00 * LineSeperation), 12, new Color(255, 255, 255, (int)(255 * 1.0f)));
 
             if (Messages[1].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[1].Text, TextorBasePos + new Vector2(0, 22 * LineSeperation), 11, new Color(255, 255, 255, (byte)(255 * 0.9f)));
+                g_Camera.GET.HudRenderText(Messages[1].Text, TextorBasePos + new Vector2(0, 22 * LineSeperation), 11, new Color(255, 255, 255, (int)(255 * 0.9f)));
             
             if(Messages[2].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[2].Text, TextorBasePos + new Vector2(0, 42 * LineSeperation), 10, new Color(255, 255, 255, (byte)(255 * 0.8f)));
+                g_Camera.GET.HudRenderText(Messages[2].Text, TextorBasePos + new Vector2(0, 42 * LineSeperation), 10, new Color(255, 255, 255, (int)(255 * 0.8f)));
             
             if(Messages[3].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[3].Text, TextorBasePos + new Vector2(0, 60 * LineSeperation), 09, new Color(255, 255, 255, (byte)(255 * 0.7f)));
+                g_Camera.GET.HudRenderText(Messages[3].Text, TextorBasePos + new Vector2(0, 60 * LineSeperation), 09, new Color(255, 255, 255, (int)(255 * 0.7f)));
             
             if(Messages[4].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[4].Text, TextorBasePos + new Vector2(0, 76 * LineSeperation), 08, new Color(255, 255, 255, (byte)(255 * 0.6f)));
+                g_Camera.GET.HudRenderText(Messages[4].Text, TextorBasePos + new Vector2(0, 76 * LineSeperation), 08, new Color(255, 255, 255, (int)(255 * 0.6f)));
             
             if(Messages[5].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[5].Text, TextorBasePos + new Vector2(0, 91 * LineSeperation), 07, new Color(255, 255, 255, (byte)(255 * 0.45f)));
+                g_Camera.GET.HudRenderText(Messages[5].Text, TextorBasePos + new Vector2(0, 91 * LineSeperation), 07, new Color(255, 255, 255, (int)(255 * 0.45f)));
             
             if(Messages[6].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[6].Text, TextorBasePos + new Vector2(0, 105 * LineSeperation), 06, new Color(255, 255, 255, (byte)(255 * 0.3f)));
+                g_Camera.GET.HudRenderText(Messages[6].Text, TextorBasePos + new Vector2(0, 105 * LineSeperation), 06, new Color(255, 255, 255, (int)(255 * 0.3f)));
             
             if(Messages[7].IsAlive)
-                g_Camera.GET.HudRenderText(Messages[7].Text, TextorBasePos + new Vector2(0, 118 * LineSeperation), 05, new Color(255, 255, 255, (byte)(255 * 0.15f)));
+                g_Camera.GET.HudRenderText(Messages[7].Text, TextorBasePos + new Vector2(0, 118 * LineSeperation), 05, new Color(255, 255, 255, (int)(255 * 0.15f)));
 
             if (TutorialTimer > 0.0f)
                 TutorialText(TutorialTimer);

@@ -1,0 +1,120 @@
+/*
+ * Copies of the Library enums (002_Library/src/Galaxy_Stuff/e_*.cs) that the game data names, so the
+ * XML can hold member names and the extension need not reference Library.dll. Keep them equal to
+ * the Library declarations: the values written are these members' numbers.
+ */
+namespace Library.Galaxy_Stuff
+{
+    public enum e_PlanetType
+    {
+        UNSET,
+        SUN,
+        PLANET,
+        MOON,
+        SPACESTATION,
+        BLACKHOLE,
+        OTHER,
+        MAX_TYPES
+    }
+    public enum e_MarketItemType
+    {
+        UNSET,
+        CRYSTAL,
+        TRINIUM,
+        ADAMANTUM,
+        ORE,
+        ARALDYTEORE,
+        MEDICALSUPPLIES,
+        COMPUTERSUPPLIES,
+        ENGINEERINGSUPPLIES,
+        UNPROCESSEDFUEL,
+        SCRAPMETAL,
+        URANIUM,
+        MAX_MARKET_TYPES
+    }
+    public enum e_WeaponType
+    {
+        UNSET,
+        LASERSMALL,
+        LASERMEDIUM,
+        LASERLARGE,
+        PULSESMALL,
+        PULSELARGE,
+        MACHINEGUN,
+        STORMCHAINGUN,
+        HELLFIRECHAINGUN,
+        ROCKET,
+        BOBCATROCKETPOD,
+        COUGARROCKETPOD,
+        PUMAROCKETPOD,
+        TESLAROCKETPOD,
+        MISSILE,
+        REAVERMISSILE,
+        HADESMISSILE,
+        THORMISSILE,
+        RAILSMALL,
+        RAILMEDIUM,
+        RAILLARGE,
+        ERROR,
+        EMPTYSLOT,
+        MAX_WEAPON_TYPES
+    }
+    public enum e_ShipType
+    {
+        SHUTTLE,
+        FIGHTER,
+        GUNSHIP,
+        FRIGATE,
+        DESTROYER,
+        CRUISER,
+        DREADNAUGHT,
+        UNSET,
+        MAX_WEAPON_TYPES
+    }
+    public enum e_ShipFaction
+    {
+        UNSET,
+        FEDERATION,
+        PIRATE,
+        TRADE,
+        EMPIRE,
+        ROBOTS,
+        GEA,
+        PLAYER,
+        PLAYERESCORTS,
+        MaxShipNames
+    }
+    public enum e_UpgradeType
+    {
+        UNSET,
+        SENSORBOOSTLOW,
+        SENSORBOOSTHIGH,
+        COMPUTERUPGRADES,
+        COMPUTERUPGRADEMED,
+        COMPUTERUPGRADEHIGH,
+        FUELSMALL,
+        FUELLARGE,
+        SHIELDBATTERY,
+        SHIELDRECHARGER,
+        ARMORLOW,
+        ARMORMED,
+        ARMORHIGH,
+        TUNEUP,
+        AFTERBURNER,
+        ACCELERATIONBOOST,
+        TURNRATEBOOST,
+        UPGRADEREACTOR,
+        MAX_WEAPON_TYPES
+    }
+    public enum e_IllegalRatings
+    {
+        ALL_LEGAL,
+        FEDERATION_ILLEGAL,
+        Empire_ILLEGAL,
+        PIRATE_ILLEGAL,
+        GEA_ILLEGAL,
+        MACHINES_ILLEGAL,
+        ALL_ILLEGAL,
+        MAX_ILLEGAL_RATINGS
+    }
+}
