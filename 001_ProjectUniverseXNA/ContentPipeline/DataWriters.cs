@@ -1,9 +1,9 @@
 /*
- * The game's data (solar system, planets with their shop items, ship data, weapon sets, weapons) as the
- * XmlImporter reads it from "XML Content", and the ContentTypeWriters that write it in exactly the
- * order the game's readers (XMLReaders/*Reader.cs) read it, each value with WriteObject. Item slots
- * a planet leaves out are written as empty entries. The extension does not reference Library.dll:
- * the enums are copies (DataEnums.cs) written as the Library enums the game reads.
+ * The game's data (solar system, planets with their shop items, ship data, weapon sets, weapons)
+ * as the XmlImporter reads it from "XML Content", and the ContentTypeWriters that write it in
+ * exactly the order the game's readers (XMLReaders/*Reader.cs) read it, each value with
+ * WriteObject. Item slots a planet leaves out are written as empty entries. The extension does not
+ * reference Library.dll: the enums are copies (DataEnums.cs) written as the Library enums.
  */
 using System;
 using Library.Galaxy_Stuff;

@@ -46,7 +46,7 @@ namespace XMLReaders
             LoadData.PricePerShip = (int)(((float)LoadData.AveStock / (float)LoadData.AmountToSell) * LoadData.PricePerTonneNorm);
             // An UNKNOWN type or NONE faction keeps the empty str_ShipData set above. Otherwise
             // stats load from Ships//TYPE//FACTION.
-            if (LoadData.MyType != e_ShipType.UNKNOWN && LoadData.MyName != e_ShipFaction.NONE)
+            if (LoadData.MyType != e_ShipType.UNSET && LoadData.MyName != e_ShipFaction.UNSET)
             {
                 string Data;
                 Data = "Ships//" + LoadData.MyType + "//" + LoadData.MyName;

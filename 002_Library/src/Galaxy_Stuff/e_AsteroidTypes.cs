@@ -6,16 +6,20 @@ namespace Library.Galaxy_Stuff
     public enum e_AsteroidTypes
     {
         UNSET,
-        Crystal,
+        CRYSTAL,
         TRINIUM,
         ADAMANTUM,
         ORE,
-        ARALDYTEORE,
+        ARALDYTE,
         URANIUM,
-        RAWFUEL,
+        FUEL_TANK,
         SMALL,
         MEDIUM,
         LARGE,
+        MEGA_ORE,
+        SEMI_METAL,
+        DIAMOND,
+        BROWN,
         MAX_TYPES
     }
 }

@@ -5,18 +5,19 @@ namespace Library.Galaxy_Stuff
     [System.Serializable]
    public enum e_MarketItemType
     {
-       UNSET,
+       NONE,
        CRYSTAL,
        TRINIUM,
        ADAMANTUM,
        ORE,
-       ARALDYTEORE,
-       MEDICALSUPPLIES,
-       COMPUTERSUPPLIES,
-       ENGINEERINGSUPPLIES,
-       UNPROCESSEDFUEL,
-       SCRAPMETAL,
+       ARALDYTE_ORE,
+       MEDICAL_SUPPLIES,
+       COMPUTER_SUPPLIES,
+       ENGINEERING_SUPPLIES,
+       UNPROCESSED_FUEL,
+       SCRAP_METAL,
        URANIUM,
-       MAX_MARKET_TYPES
+       WATER,
+       MAX
     }
 }

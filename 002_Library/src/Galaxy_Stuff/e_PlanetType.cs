@@ -12,6 +12,7 @@ namespace Library.Galaxy_Stuff
         SPACESTATION,
         BLACKHOLE,
         OTHER,
+        Asteroids,
         MAX_TYPES
     }
 }

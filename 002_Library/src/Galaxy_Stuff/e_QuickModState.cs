@@ -5,9 +5,9 @@ namespace Library.Galaxy_Stuff
     [System.Serializable]
     public enum e_QuickModState
     {
-        WEAPONS,
-        SHIELDS,
-        ENGINES,
-        ALL
+        Weapon,
+        Shield,
+        Engine,
+        Nuetral
     }
 }

@@ -14,6 +14,9 @@ namespace Library.Galaxy_Stuff
         GEA,
         PLAYER,
         PLAYERESCORTS,
+        ALIEN,
+        REBELS,
+        BASE,
         MaxShipNames
     }
 }

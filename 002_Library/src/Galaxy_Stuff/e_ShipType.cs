@@ -13,6 +13,9 @@ namespace Library.Galaxy_Stuff
         CRUISER,
         DREADNAUGHT,
         UNSET,
+        Kestrel,
+        ASTEROID,
+        OFFLINE,
         MAX_WEAPON_TYPES
     }
 }

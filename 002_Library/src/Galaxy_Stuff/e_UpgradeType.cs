@@ -8,21 +8,21 @@ namespace Library.Galaxy_Stuff
         UNSET,
         SENSORBOOSTLOW,
         SENSORBOOSTHIGH,
-        COMPUTERUPGRADES,
+        COMPUTERUPGRADELOW,
         COMPUTERUPGRADEMED,
         COMPUTERUPGRADEHIGH,
         FUELSMALL,
         FUELLARGE,
         SHIELDBATTERY,
-        SHIELDRECHARGER,
+        SHIELDCHARGER,
         ARMORLOW,
         ARMORMED,
-        ARMORHIGH,
+        ARMORHI,
         TUNEUP,
         AFTERBURNER,
         ACCELERATIONBOOST,
         TURNRATEBOOST,
-        UPGRADEREACTOR,
-        MAX_WEAPON_TYPES
+        REACTOR,
+        COUNT
     }
 }

@@ -5,9 +5,9 @@ namespace Library.Galaxy_Stuff
     [System.Serializable]
     public enum e_WeaponLocation
     {
-        LEFTWEAPON, 
-        RIGHTWEAPON, 
-        TURRETWEAPON,
+        Left, 
+        Right, 
+        Turret,
         UNSET
     }
 }

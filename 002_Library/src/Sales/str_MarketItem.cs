@@ -83,7 +83,7 @@ namespace Library.Sales
 
         public void Kill()
         {
-            this.MyType = e_MarketItemType.UNSET;
+            this.MyType = e_MarketItemType.NONE;
             this.AmountToSell = 0;
             this.AveStock = 0;
             this.AmountGainedPerDay = 0;
@@ -93,7 +93,7 @@ namespace Library.Sales
 
         public void Update()
         {
-            if (this.MyType != e_MarketItemType.UNSET)
+            if (this.MyType != e_MarketItemType.NONE)
             {
                 this.PricePerTonne = this.PricePerTonneNorm;
 

@@ -131,7 +131,7 @@ namespace Library.Weapon
         /// </summary>
         public void StartUp( e_ShipFaction in_OwnerAlliance )
         {
-            WeaponLocation = e_WeaponLocation.LEFTWEAPON;
+            WeaponLocation = e_WeaponLocation.Left;
             StackQuantity = 0;
             WeaponType = e_WeaponType.UNSET;
             m_OwnerAlliance = e_ShipFaction.UNSET;
@@ -161,7 +161,7 @@ namespace Library.Weapon
         /// </summary>
         unsafe public bool Shoot( Vector2 in_SpawnPosition, Vector2 in_HostOffset, float in_DirectionRadians, str_ShipData* in_Host )
         {
-            return Shoot(in_SpawnPosition, in_HostOffset, in_DirectionRadians, in_Host, e_QuickModState.ALL);
+            return Shoot(in_SpawnPosition, in_HostOffset, in_DirectionRadians, in_Host, e_QuickModState.Nuetral);
         }
 
         unsafe public bool Shoot( Vector2 in_SpawnPosition, Vector2 in_HostOffset, float in_DirectionRadians, str_ShipData* in_Host, e_QuickModState in_QuickModState)
@@ -221,10 +221,10 @@ namespace Library.Weapon
             // 550, and any other state gives about 714, so WEAPONS fires fastest.
             switch (in_QuickModState)
             {
-                case e_QuickModState.WEAPONS:
+                case e_QuickModState.Weapon:
                     heat /= 1.6f;
                     break;
-                case e_QuickModState.ALL:
+                case e_QuickModState.Nuetral:
                     heat *= 1.1f;
                     break;
             default:

@@ -29,7 +29,7 @@ namespace Library.SalesDataLibrary
         /// </summary>
         public System.Collections.Generic.Dictionary<string, SalesData> ShipsData;
         /// <summary>
-        /// Besides real weapons, holds three placeholder keys: WEAPON_ERROR, UNSET and NONE. A
+        /// Besides real weapons, holds three placeholder keys: ERROR, UNSET and EMPTYSLOT. A
         /// weapon slot in any of those states still finds a record.
         /// </summary>
         public System.Collections.Generic.Dictionary<e_WeaponType, SalesData> WeaponsData;
@@ -76,14 +76,14 @@ namespace Library.SalesDataLibrary
             SD1.Description = "This will extend your sensors range and grant you manual control with the Dpad. Only one is needed.";
             SD1.ItemName = "E-Sensors";
             SD1.Mass = 20;
-            UpgradesData.Add(e_UpgradeType.ESENSORS, SD1);
+            UpgradesData.Add(e_UpgradeType.SENSORBOOSTLOW, SD1);
 
             SalesData SD2 = new SalesData();
             SD2.BaseValue = 35000;
             SD2.Description = "This will reduce sensor distortion when traveling fast and taking damage by 50%";
             SD2.ItemName = "Distort Filter";
             SD2.Mass = 25;
-            UpgradesData.Add(e_UpgradeType.DISTORTION_FILTER, SD2);
+            UpgradesData.Add(e_UpgradeType.SENSORBOOSTHIGH, SD2);
 
             // The targeting, mainframe and armour descriptions speak of gains per upgrade. Each
             // entry still stores a single BaseValue and Mass for one unit.
@@ -92,23 +92,23 @@ namespace Library.SalesDataLibrary
             SD3.Description = "Boosts all weapon accuracy by 10% per upgrade by using advanced motion compensation.";
             SD3.ItemName = "3D Targeting";
             SD3.Mass = 10;
-            UpgradesData.Add(e_UpgradeType.TARGETING, SD3);
+            UpgradesData.Add(e_UpgradeType.COMPUTERUPGRADELOW, SD3);
 
             SalesData SD4 = new SalesData();
             SD4.BaseValue = 28000;
             SD4.Description = "This boosts Intelligent recoil dampening, increasing accuracy by 25% per upgrade.";
             SD4.ItemName = "Mainframe";
             SD4.Mass = 30;
-            UpgradesData.Add(e_UpgradeType.MAINFRAME_V1, SD4);
+            UpgradesData.Add(e_UpgradeType.COMPUTERUPGRADEMED, SD4);
 
-            // MAINFRAME_V2 shares the Mass of MAINFRAME_V1, 30, but its BaseValue is 45000 against
+            // COMPUTERUPGRADEHIGH shares the Mass of COMPUTERUPGRADEMED, 30, but its BaseValue is 45000 against
             // 28000.
             SalesData SD5 = new SalesData();
             SD5.BaseValue = 45000;
             SD5.Description = "This simulates counter fire forces, increasing accuracy by 40% per upgrade.";
             SD5.ItemName = "Mainframe v7";
             SD5.Mass = 30;
-            UpgradesData.Add(e_UpgradeType.MAINFRAME_V2, SD5);
+            UpgradesData.Add(e_UpgradeType.COMPUTERUPGRADEHIGH, SD5);
 
             // Both fuel tank texts promise bonus fuel. Only price, mass, name and text are stored
             // for them here.
@@ -117,28 +117,28 @@ namespace Library.SalesDataLibrary
             SD6.Description = "A small, furion cell tank extension, increases fuel capacity by 30 kL. Bonus fuel included.";
             SD6.ItemName = "Mini Fueltank";
             SD6.Mass = 15;
-            UpgradesData.Add(e_UpgradeType.MINI_FUELTANK, SD6);
+            UpgradesData.Add(e_UpgradeType.FUELSMALL, SD6);
 
             SalesData SD7 = new SalesData();
             SD7.BaseValue = 15000;
             SD7.Description = "This is large furion cell tank extension. Flamable, but increases capacity by 100 kL. Bonus fuel included.";
             SD7.ItemName = "Large Fueltank";
             SD7.Mass = 40;
-            UpgradesData.Add(e_UpgradeType.LARGE_FUELTANK, SD7);
+            UpgradesData.Add(e_UpgradeType.FUELLARGE, SD7);
 
             SalesData SD8 = new SalesData();
             SD8.BaseValue = 27000;
             SD8.Description = "Poly-Adamithtrium energy cells, increase sheild capacity by 200 Giga-Watts";
             SD8.ItemName = "Batteries";
             SD8.Mass = 30;
-            UpgradesData.Add(e_UpgradeType.ENERGY_CELL, SD8);
+            UpgradesData.Add(e_UpgradeType.SHIELDBATTERY, SD8);
 
             SalesData SD9 = new SalesData();
             SD9.BaseValue = 30000;
             SD9.Description = "Increase the rate of charge for your sheilds by 4 Giga-Watts per second using dyson energy fields.";
             SD9.ItemName = "Charger";
             SD9.Mass = 20;
-            UpgradesData.Add(e_UpgradeType.CHARGER, SD9);
+            UpgradesData.Add(e_UpgradeType.SHIELDCHARGER, SD9);
 
             // The three armour entries can be compared by price per hull unit from their texts.
             // Scrap Armour is 9000 / 100 = 90, Reactive Plate is 22000 / 280 ≈ 79, and Mega Armour
@@ -148,21 +148,21 @@ namespace Library.SalesDataLibrary
             SD10.Description = "Scrap metal plating increasing hull by 100 units, but is quite heavy for the protection it offers.";
             SD10.ItemName = "Scrap Armour";
             SD10.Mass = 25;
-            UpgradesData.Add(e_UpgradeType.SCRAP_ARMOUR, SD10);
+            UpgradesData.Add(e_UpgradeType.ARMORLOW, SD10);
 
             SalesData SD11 = new SalesData();
             SD11.BaseValue = 22000;
             SD11.Description = "Decent, reactive armour increases hull by 280 units.";
             SD11.ItemName = "Reactive Plate";
             SD11.Mass = 30;
-            UpgradesData.Add(e_UpgradeType.REACTIVE_ARMOUR, SD11);
+            UpgradesData.Add(e_UpgradeType.ARMORMED, SD11);
 
             SalesData SD12 = new SalesData();
             SD12.BaseValue = 45000;
             SD12.Description = "Reflective mega armour, offers 750 units of defense for it's incredible mass.";
             SD12.ItemName = "Mega Armour";
             SD12.Mass = 70;
-            UpgradesData.Add(e_UpgradeType.MEGA_ARMOUR, SD12);
+            UpgradesData.Add(e_UpgradeType.ARMORHI, SD12);
 
             // Tune-Up is the only upgrade with Mass 0, and at 50000 it is the third most expensive
             // upgrade after Thrust Focus at 70000 and Reactor at 55000.
@@ -185,14 +185,14 @@ namespace Library.SalesDataLibrary
             SD15.Description = "New alloys and hotter impulse burn for an extra 25 m/s of acceleration.";
             SD15.ItemName = "Thrust Focus";
             SD15.Mass = 30;
-            UpgradesData.Add(e_UpgradeType.THRUST_FOCUS, SD15);
+            UpgradesData.Add(e_UpgradeType.ACCELERATIONBOOST, SD15);
 
             SalesData SD16 = new SalesData();
             SD16.BaseValue = 28000;
             SD16.Description = "The Vector thruster re-adjusts the thrust force for 1.2 r/s more turning speed.";
             SD16.ItemName = "Vector Thrust";
             SD16.Mass = 20;
-            UpgradesData.Add(e_UpgradeType.VECTOR_THRUST, SD16);
+            UpgradesData.Add(e_UpgradeType.TURNRATEBOOST, SD16);
 
             SalesData SD17 = new SalesData();
             SD17.BaseValue = 55000;
@@ -211,10 +211,10 @@ namespace Library.SalesDataLibrary
             SD_Error.Description = "An Error has occured with this weapon.";
             SD_Error.Mass = 99999;
             SD_Error.BaseValue = 0;
-            WeaponsData.Add(e_WeaponType.WEAPON_ERROR, SD_Error);
+            WeaponsData.Add(e_WeaponType.ERROR, SD_Error);
             SD_Error.ItemName = "Error";
 
-            // UNSET and NONE both have BaseValue 0 and Mass 0. Their descriptions mark them as
+            // UNSET and EMPTYSLOT both have BaseValue 0 and Mass 0. Their descriptions mark them as
             // slot states, an unset slot and an empty slot that needs a weapon, rather than goods
             // to buy.
             SalesData SD_UNSET = new SalesData();
@@ -228,17 +228,17 @@ namespace Library.SalesDataLibrary
             SD_EMPTY.Description = "This is an empty slot, needs a weapon in it";
             SD_EMPTY.Mass = 0;
             SD_EMPTY.BaseValue = 0;
-            WeaponsData.Add(e_WeaponType.NONE, SD_EMPTY);
+            WeaponsData.Add(e_WeaponType.EMPTYSLOT, SD_EMPTY);
             SD_EMPTY.ItemName = "No Weapons";
 
-            // Lasers run from LASER_1 to LASER_5. Value does not rise with the number: LASER_4 at
-            // 13000 sits below LASER_2 at 15000, so enum order is not price order.
+            // Lasers run from Blaster1 to Blaster5. Value does not rise with the number: Blaster4 at
+            // 13000 sits below Blaster2 at 15000, so enum order is not price order.
             SalesData SD_LASER1;
             SD_LASER1 = new SalesData();
             SD_LASER1.Description = "This laser has a moderate fire rate, but very poor damage. A lightweight design makes it good for asteroid harvesting.";
             SD_LASER1.Mass = 15;
             SD_LASER1.BaseValue = 9000;
-            WeaponsData.Add(e_WeaponType.LASER_1, SD_LASER1);
+            WeaponsData.Add(e_WeaponType.Blaster1, SD_LASER1);
             SD_LASER1.ItemName = "Small Laser";
 
             SalesData SD_LASER2;
@@ -246,7 +246,7 @@ namespace Library.SalesDataLibrary
             SD_LASER2.Description = "A moderately damaging energy weapon with an average fire rate, best used in groups for wearing down shields.";
             SD_LASER2.Mass = 25;
             SD_LASER2.BaseValue = 15000;
-            WeaponsData.Add(e_WeaponType.LASER_2, SD_LASER2);
+            WeaponsData.Add(e_WeaponType.Blaster2, SD_LASER2);
             SD_LASER2.ItemName = "Medium Laser";
 
             SalesData SD_LASER3;
@@ -254,7 +254,7 @@ namespace Library.SalesDataLibrary
             SD_LASER3.Description = "The pinacle of modern laser technology, with a high damage it is devastating to shields despite it's slow fire rate.";
             SD_LASER3.Mass = 40;
             SD_LASER3.BaseValue = 27000;
-            WeaponsData.Add(e_WeaponType.LASER_3, SD_LASER3);
+            WeaponsData.Add(e_WeaponType.Blaster3, SD_LASER3);
             SD_LASER3.ItemName = "Large Laser";
 
             SalesData SD_LASER4;
@@ -262,7 +262,7 @@ namespace Library.SalesDataLibrary
             SD_LASER4.Description = "A rapid fire pulse cannon, deals little damage but the high fire rate makes it a excellent defense against fighters.";
             SD_LASER4.Mass = 20;
             SD_LASER4.BaseValue = 13000;
-            WeaponsData.Add(e_WeaponType.LASER_4, SD_LASER4);
+            WeaponsData.Add(e_WeaponType.Blaster4, SD_LASER4);
             SD_LASER4.ItemName = "Pulse Laser";
 
             SalesData SD_LASER5;
@@ -270,17 +270,17 @@ namespace Library.SalesDataLibrary
             SD_LASER5.Description = "This cannon with it's high fire rate and moderate damage will tear through shields and hull alike, even against some larger vessels.";
             SD_LASER5.Mass = 40;
             SD_LASER5.BaseValue = 23000;
-            WeaponsData.Add(e_WeaponType.LASER_5, SD_LASER5);
+            WeaponsData.Add(e_WeaponType.Blaster5, SD_LASER5);
             SD_LASER5.ItemName = "Pulse Cannon";
 
-            // The chainguns BULLET_1 to BULLET_3 rise together in mass and price: 10 for 6000, 16
+            // The chainguns MachineGun1 to MachineGun3 rise together in mass and price: 10 for 6000, 16
             // for 15000, then 25 for 25000.
             SalesData SD_BULLET1;
             SD_BULLET1 = new SalesData();
             SD_BULLET1.Description = "Although a relatively old design of weapon, in large groups these can be devastating to hull in close range.";
             SD_BULLET1.Mass = 10;
             SD_BULLET1.BaseValue = 6000;
-            WeaponsData.Add(e_WeaponType.BULLET_1, SD_BULLET1);
+            WeaponsData.Add(e_WeaponType.MachineGun1, SD_BULLET1);
             SD_BULLET1.ItemName = "7.62mm Chaingun";
 
             SalesData SD_BULLET2;
@@ -288,7 +288,7 @@ namespace Library.SalesDataLibrary
             SD_BULLET2.Description = "This chaingun is essentially 2 machine guns jimmied together, and tweaked for slightly better range. A pirate favourite.";
             SD_BULLET2.Mass = 16;
             SD_BULLET2.BaseValue = 15000;
-            WeaponsData.Add(e_WeaponType.BULLET_2, SD_BULLET2);
+            WeaponsData.Add(e_WeaponType.MachineGun2, SD_BULLET2);
             SD_BULLET2.ItemName = "9mm Chaingun";
 
             SalesData SD_BULLET3;
@@ -296,17 +296,17 @@ namespace Library.SalesDataLibrary
             SD_BULLET3.Description = "This chaingun will shred through hull, but shields deflect the cheap depleted uranium rounds with relative ease.";
             SD_BULLET3.Mass = 25;
             SD_BULLET3.BaseValue = 25000;
-            WeaponsData.Add(e_WeaponType.BULLET_3, SD_BULLET3);
+            WeaponsData.Add(e_WeaponType.MachineGun3, SD_BULLET3);
             SD_BULLET3.ItemName = "12.6mm Chaingun";
 
-            // The missile set MISSILE_1 to MISSILE_9 includes the Stellar Mine at MISSILE_2.
-            // MISSILE_9 at 78000 has the highest BaseValue of any weapon in the table.
+            // The missile set RavenMissle1 to Missle4 includes the Stellar Mine, Mine1.
+            // Missle4 at 78000 has the highest BaseValue of any weapon in the table.
             SalesData SD_MISSILE1;
             SD_MISSILE1 = new SalesData();
             SD_MISSILE1.Description = "This small dumbfire rocket sports a liquid explosive tip lowering it's size and mass allowing fast payload delivery.";
             SD_MISSILE1.Mass = 26;
             SD_MISSILE1.BaseValue = 17000;
-            WeaponsData.Add(e_WeaponType.MISSILE_1, SD_MISSILE1);
+            WeaponsData.Add(e_WeaponType.RavenMissle1, SD_MISSILE1);
             SD_MISSILE1.ItemName = "Micro Rocket";
 
             SalesData SD_MISSILE2;
@@ -314,7 +314,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE2.Description = "A unique weapon that drops stationary mines. Ideal for setting traps and ridding ones self of a persuing enemy.";
             SD_MISSILE2.Mass = 55;
             SD_MISSILE2.BaseValue = 65000;
-            WeaponsData.Add(e_WeaponType.MISSILE_2, SD_MISSILE2);
+            WeaponsData.Add(e_WeaponType.Mine1, SD_MISSILE2);
             SD_MISSILE2.ItemName = "Stellar Mine";
 
             SalesData SD_MISSILE3;
@@ -322,7 +322,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE3.Description = "A mid sized chemical explosive cored rocket that wears away shields and hull in equal measures.";
             SD_MISSILE3.Mass = 45;
             SD_MISSILE3.BaseValue = 35000;
-            WeaponsData.Add(e_WeaponType.MISSILE_3, SD_MISSILE3);
+            WeaponsData.Add(e_WeaponType.RavenMissle2, SD_MISSILE3);
             SD_MISSILE3.ItemName = "Cougar Rocket";
 
             SalesData SD_MISSILE4;
@@ -330,7 +330,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE4.Description = "A powerfull high yield direct fire rocket. A few well aimed shots will convert even the largest ships to dust.";
             SD_MISSILE4.Mass = 55;
             SD_MISSILE4.BaseValue = 50000;
-            WeaponsData.Add(e_WeaponType.MISSILE_4, SD_MISSILE4);
+            WeaponsData.Add(e_WeaponType.RavenMissle3, SD_MISSILE4);
             SD_MISSILE4.ItemName = "Puma Rocket";
 
             SalesData SD_MISSILE5;
@@ -338,7 +338,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE5.Description = "The supercooled EMP core within this Adamuntum shelled rocket wreaks absolute havok on all but the best shielding systems. Very slow fire rate.";
             SD_MISSILE5.Mass = 60;
             SD_MISSILE5.BaseValue = 70000;
-            WeaponsData.Add(e_WeaponType.MISSILE_5, SD_MISSILE5);
+            WeaponsData.Add(e_WeaponType.RavenMissle4, SD_MISSILE5);
             SD_MISSILE5.ItemName = "Tesla Rocket";
 
             SalesData SD_MISSILE6;
@@ -346,7 +346,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE6.Description = "While this may be the cheapest heat seaking missile system, but do not understimate the awesome power of unleashing hoards of these at your foes.";
             SD_MISSILE6.Mass = 25;
             SD_MISSILE6.BaseValue = 30000;
-            WeaponsData.Add(e_WeaponType.MISSILE_6, SD_MISSILE6);
+            WeaponsData.Add(e_WeaponType.Missle1, SD_MISSILE6);
             SD_MISSILE6.ItemName = "Swarm Missile";
 
             SalesData SD_MISSILE7;
@@ -354,7 +354,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE7.Description = "Rumored to be a pirate invention, these mid-range missiles use radar to track their targets.";
             SD_MISSILE7.Mass = 35;
             SD_MISSILE7.BaseValue = 38000;
-            WeaponsData.Add(e_WeaponType.MISSILE_7, SD_MISSILE7);
+            WeaponsData.Add(e_WeaponType.Missle2, SD_MISSILE7);
             SD_MISSILE7.ItemName = "Reaver Missile";
 
             SalesData SD_MISSILE8;
@@ -362,7 +362,7 @@ namespace Library.SalesDataLibrary
             SD_MISSILE8.Description = "Named after the Terran God of War, due to their knack for starting them. Pirates love their equal damage to shields and hull.";
             SD_MISSILE8.Mass = 45;
             SD_MISSILE8.BaseValue = 55000;
-            WeaponsData.Add(e_WeaponType.MISSILE_8, SD_MISSILE8);
+            WeaponsData.Add(e_WeaponType.Missle3, SD_MISSILE8);
             SD_MISSILE8.ItemName = "Hades Missile";
 
             SalesData SD_MISSILE9;
@@ -370,17 +370,17 @@ namespace Library.SalesDataLibrary
             SD_MISSILE9.Description = "With a large payload and a powerful tracking system, these missiles will chase down most targets for thousands of kilometers with deadly persistance.";
             SD_MISSILE9.Mass = 55;
             SD_MISSILE9.BaseValue = 78000;
-            WeaponsData.Add(e_WeaponType.MISSILE_9, SD_MISSILE9);
+            WeaponsData.Add(e_WeaponType.Missle4, SD_MISSILE9);
             SD_MISSILE9.ItemName = "Thor Missile";
 
-            // Railguns run from RAILGUN_1 to RAILGUN_3. RAILGUN_3 at Mass 75 is the heaviest real
+            // Railguns run from Railgun1 to Railgun3. Railgun3 at Mass 75 is the heaviest real
             // weapon.
             SalesData SD_RAILGUN1;
             SD_RAILGUN1 = new SalesData();
             SD_RAILGUN1.Description = "The smallest of the rail gun series, accelerates a small titanium shell with a copper core to deadly velocities.";
             SD_RAILGUN1.Mass = 30;
             SD_RAILGUN1.BaseValue = 30000;
-            WeaponsData.Add(e_WeaponType.RAILGUN_1, SD_RAILGUN1);
+            WeaponsData.Add(e_WeaponType.Railgun1, SD_RAILGUN1);
             SD_RAILGUN1.ItemName = "120mm Railgun";
 
             SalesData SD_RAILGUN2;
@@ -388,7 +388,7 @@ namespace Library.SalesDataLibrary
             SD_RAILGUN2.Description = "Despite the great mass of this highly damaging concussive weapon, it is highly effective at putting new windows in ships.";
             SD_RAILGUN2.Mass = 55;
             SD_RAILGUN2.BaseValue = 42000;
-            WeaponsData.Add(e_WeaponType.RAILGUN_2, SD_RAILGUN2);
+            WeaponsData.Add(e_WeaponType.Railgun2, SD_RAILGUN2);
             SD_RAILGUN2.ItemName = "180mm Railgun";
 
             SalesData SD_RAILGUN3;
@@ -396,7 +396,7 @@ namespace Library.SalesDataLibrary
             SD_RAILGUN3.Description = "One of the most powerful weapons currently in existance, dealing great damage to both shields and hull without mercy.";
             SD_RAILGUN3.Mass = 75;
             SD_RAILGUN3.BaseValue = 59000;
-            WeaponsData.Add(e_WeaponType.RAILGUN_3, SD_RAILGUN3);
+            WeaponsData.Add(e_WeaponType.Railgun3, SD_RAILGUN3);
             SD_RAILGUN3.ItemName = "240mm Railgun";
 #endregion
 #region Ship Data

@@ -61,7 +61,7 @@ namespace Library.Weapon
                         {
                             switch (g_Hud.GET.InterfaceState)
                             {
-                                case Project_Universe_XNA.Interface.e_InterfaceState.TARGETSHIP:
+                                case Project_Universe_XNA.Interface.e_InterfaceState.TARGETATTACK:
                                     if (g_Hud.GET.CurrentTargetedShip >= 0)
                                     {
                                         HeatSeekTarget = true;
@@ -120,7 +120,7 @@ namespace Library.Weapon
                         {
                             switch (g_Hud.GET.InterfaceState)
                             {
-                                case Project_Universe_XNA.Interface.e_InterfaceState.TARGETSHIP:
+                                case Project_Universe_XNA.Interface.e_InterfaceState.TARGETATTACK:
                                     if (g_Hud.GET.CurrentTargetedShip >= 0)
                                     {
                                         HeatSeekTarget = true;

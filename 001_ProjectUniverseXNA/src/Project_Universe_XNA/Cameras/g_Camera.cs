@@ -666,7 +666,7 @@ namespace Project_Universe_XNA.Cameras
         public Vector2 ScreenOffset;
         private readonly Rectangle MiniMapBounds;
         private readonly float ScreenWidth;
-        private readonly float ScreenHeight;
+        public readonly float ScreenHeight;
         private readonly float ScreenWidthDiv2;
         private readonly float ScreenHeightDiv2;
         public Vector2 ScreenSizeDiv2;

@@ -251,7 +251,7 @@ namespace Project_Universe_XNA.ContentLoader
         /// </summary>
         /// <param name="in_TypeWanted"> The string value of the sprite type, also known as sprite book.</param>
         /// <param name="in_SpriteName">Take a guess.</param>
-        private void LoadASprite(e_SpriteTypes in_TypeWanted,string in_SpriteName)
+        public void LoadASprite(e_SpriteTypes in_TypeWanted,string in_SpriteName)
         {
             LoadASprite(in_TypeWanted, in_SpriteName,null);
         }

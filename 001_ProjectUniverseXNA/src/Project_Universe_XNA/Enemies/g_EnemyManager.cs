@@ -176,17 +176,17 @@ namespace Project_Universe_XNA.Enemies
 
                     switch (in_AI.GetFaction)
                     {
-                        case e_ShipFaction.Pirate:
+                        case e_ShipFaction.PIRATE:
                             {
                                 TempTillFlee = 0.0f;
                             }
                             break;
-                        case e_ShipFaction.Federation:
+                        case e_ShipFaction.FEDERATION:
                             {
                                 TempTillFlee = 0.3f;
                             }
                             break;
-                        case e_ShipFaction.Trader:
+                        case e_ShipFaction.TRADE:
                             {
                                 TempTillFlee = 0.7f;
                             }
@@ -210,13 +210,13 @@ namespace Project_Universe_XNA.Enemies
 
                         switch (in_AI.Ship.Data.ShipType)
                         {
-                            case e_ShipType.BatteryShip:
+                            case e_ShipType.SHUTTLE:
                                 {
                                     FleeSystem(ref in_AI);
 
                                 }
                                 break;
-                            case e_ShipType.Fighter:
+                            case e_ShipType.FIGHTER:
                                 {
                                     SeekTarget(ref in_AI, TargetPosition +
                                         g_Math.GET.GetOffset(TempAngle, in_AI.AdverageWeaponsrange * 0.2f) +
@@ -224,7 +224,7 @@ namespace Project_Universe_XNA.Enemies
                                         -(in_AI.Ship.AttackingTargetShip->CurrentOffset * (1f)));
                                 }
                                 break;
-                            case e_ShipType.Adamant:
+                            case e_ShipType.GUNSHIP:
                                 {
                                     SeekTarget(ref in_AI, TargetPosition +
                                         g_Math.GET.GetOffset(TempAngle, in_AI.AdverageWeaponsrange * 0.25f) +
@@ -232,21 +232,21 @@ namespace Project_Universe_XNA.Enemies
                                         -(in_AI.Ship.AttackingTargetShip->CurrentOffset * (0.5f)));
                                 }
                                 break;
-                            case e_ShipType.Vanguard:
+                            case e_ShipType.FRIGATE:
                                 {
                                     SeekTarget(ref in_AI, TargetPosition +
                                         g_Math.GET.GetOffset(TempAngle, in_AI.AdverageWeaponsrange * 0.30f),
                                         in_AI.Ship.AttackingTargetShip->CurrentOffset);
                                 }
                                 break;
-                            case e_ShipType.Centurion:
+                            case e_ShipType.CRUISER:
                                 {
                                     SeekTarget(ref in_AI, TargetPosition +
                                         g_Math.GET.GetOffset(TempAngle, in_AI.AdverageWeaponsrange * 0.35f),
                                         in_AI.Ship.AttackingTargetShip->CurrentOffset);
                                 }
                                 break;
-                            case e_ShipType.Destroyer:
+                            case e_ShipType.DESTROYER:
                                 {
                                     SeekTarget(ref in_AI, TargetPosition +
                                         g_Math.GET.GetOffset(TempAngle, in_AI.AdverageWeaponsrange * 0.40f) +
@@ -254,7 +254,7 @@ namespace Project_Universe_XNA.Enemies
                                         in_AI.Ship.AttackingTargetShip->CurrentOffset);
                                 }
                                 break;
-                            case e_ShipType.Battleship:
+                            case e_ShipType.DREADNAUGHT:
                                 {
                                     SeekTarget(ref in_AI, TargetPosition +
                                         g_Math.GET.GetOffset(TempAngle, in_AI.AdverageWeaponsrange * 0.45f) +
@@ -405,22 +405,22 @@ namespace Project_Universe_XNA.Enemies
                     str_AIData TemporaryAIData = new str_AIData();
                     switch (FactionWanted)
                     {
-                        case e_ShipFaction.Empire:
+                        case e_ShipFaction.EMPIRE:
                             {
                                 TemporaryAIData.SetAsEmpire();
                             }
                             break;
-                        case e_ShipFaction.Pirate:
+                        case e_ShipFaction.PIRATE:
                             {
                                 TemporaryAIData.SetAsPirate();
                             }
                             break;
-                        case e_ShipFaction.Trader:
+                        case e_ShipFaction.TRADE:
                             {
                                 TemporaryAIData.SetAsTrader();
                             }
                             break;
-                        case e_ShipFaction.Federation:
+                        case e_ShipFaction.FEDERATION:
                             {
                                 TemporaryAIData.SetAsFederation();
                             }
@@ -486,25 +486,25 @@ namespace Project_Universe_XNA.Enemies
 
             e_ShipType TempShipWanted = (e_ShipType)g_Math.GET.GameRandom.Next(0, 6);
 
-            if (TempShipWanted == e_ShipType.BatteryShip && FactionWanted == e_ShipFaction.Federation)
+            if (TempShipWanted == e_ShipType.SHUTTLE && FactionWanted == e_ShipFaction.FEDERATION)
             {
                 SpawnWarpInEnemy(FactionWanted);
                 return;
             }
 
-            if (TempShipWanted == e_ShipType.Fighter && FactionWanted == e_ShipFaction.Trader)
+            if (TempShipWanted == e_ShipType.FIGHTER && FactionWanted == e_ShipFaction.TRADE)
             {
                 SpawnWarpInEnemy(FactionWanted);
                 return;
             }
 
-            if (TempShipWanted == e_ShipType.Centurion && FactionWanted == e_ShipFaction.Pirate)
+            if (TempShipWanted == e_ShipType.CRUISER && FactionWanted == e_ShipFaction.PIRATE)
             {
                 SpawnWarpInEnemy(FactionWanted);
                 return;
             }
 
-            if (TempShipWanted == e_ShipType.Destroyer && FactionWanted == e_ShipFaction.Pirate)
+            if (TempShipWanted == e_ShipType.DESTROYER && FactionWanted == e_ShipFaction.PIRATE)
             {
                 SpawnWarpInEnemy(FactionWanted);
                 return;

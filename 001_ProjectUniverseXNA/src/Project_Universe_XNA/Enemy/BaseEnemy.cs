@@ -59,7 +59,7 @@ namespace Project_Universe_XNA.Enemy
                 actual = Vector2.Zero;
             }
 
-            if (Pos < Ship.Weapons.GetAdverageRange(e_WeaponLocation.PRIMARY) / 2.5f)
+            if (Pos < Ship.Weapons.GetAdverageRange(e_WeaponLocation.Turret) / 2.5f)
             {
                 actual = Vector2.Zero;
             }
@@ -166,7 +166,7 @@ namespace Project_Universe_XNA.Enemy
                 WanderTime = g_Math.GET.GetRandomFloat(3000, 8000);
             }
 
-            AdverageWeaponsrange = Ship.Weapons.GetAdverageRange(e_WeaponLocation.PRIMARY) * 1.8f;
+            AdverageWeaponsrange = Ship.Weapons.GetAdverageRange(e_WeaponLocation.Turret) * 1.8f;
             HasMissle = Ship.Weapons.HasMissle();
         }
 

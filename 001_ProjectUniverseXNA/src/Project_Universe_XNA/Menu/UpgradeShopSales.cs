@@ -95,7 +95,7 @@ namespace Project_Universe_XNA.Menu
                         SalesIndex = e_UpgradeType.AFTERBURNER ;
                         break;
                     case ("ARMORHIGH"):
-                        SalesIndex = e_UpgradeType.ARMORHIGH ;
+                        SalesIndex = e_UpgradeType.ARMORHI ;
                         break;
                     case ("ARMORLOW"):
                         SalesIndex = e_UpgradeType.ARMORLOW ;
@@ -110,7 +110,7 @@ namespace Project_Universe_XNA.Menu
                         SalesIndex = e_UpgradeType.COMPUTERUPGRADEMED;
                         break;
                     case ("COMPUTERUPGRADES"):
-                        SalesIndex = e_UpgradeType.COMPUTERUPGRADES;
+                        SalesIndex = e_UpgradeType.COMPUTERUPGRADELOW;
                         break;
                     case("FUELLARGE"):
                         SalesIndex = e_UpgradeType.FUELLARGE;
@@ -128,7 +128,7 @@ namespace Project_Universe_XNA.Menu
                         SalesIndex = e_UpgradeType.SHIELDBATTERY ;
                         break;
                     case ("SHIELDRECHARGER"):
-                        SalesIndex = e_UpgradeType.SHIELDRECHARGER ;
+                        SalesIndex = e_UpgradeType.SHIELDCHARGER ;
                         break;
                     case ("TUNEUP"):
                         SalesIndex = e_UpgradeType.TUNEUP ;
@@ -137,7 +137,7 @@ namespace Project_Universe_XNA.Menu
                         SalesIndex = e_UpgradeType.TURNRATEBOOST ;
                         break;
                     case ("UPGRADEREACTOR"):
-                        SalesIndex = e_UpgradeType.UPGRADEREACTOR ;
+                        SalesIndex = e_UpgradeType.REACTOR ;
                         break;
                     default:
                         SalesIndex = e_UpgradeType.UNSET;

@@ -40,7 +40,7 @@ namespace Project_Universe_XNA.Menu
             SubDirectory = null;
             UseValueLabel = false;
             NumericLabel = -99;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         //Primary label
@@ -55,7 +55,7 @@ namespace Project_Universe_XNA.Menu
             SubDirectory = null;
             UseValueLabel = false;
             NumericLabel = -99;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         //Primary label and custom sprite
@@ -70,7 +70,7 @@ namespace Project_Universe_XNA.Menu
             SubDirectory = null;
             UseValueLabel = false;
             NumericLabel = -99;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         //2 labels and custom sprite.
@@ -87,7 +87,7 @@ namespace Project_Universe_XNA.Menu
             SubDirectory = null;
             UseValueLabel = false;
             NumericLabel = -99;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
         //2 labels and custom sprite.
         public ValueBox(Vector2 in_HostSize, Vector2 in_Position, string in_PrimaryLabel, int in_SecondLabel,
@@ -103,7 +103,7 @@ namespace Project_Universe_XNA.Menu
             SubDirectory = null;
             UseValueLabel = true;
             SecondaryLabel = in_SecondLabel.ToString();
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         public void Update(Vector2 in_HostPosition)
@@ -217,7 +217,7 @@ namespace Project_Universe_XNA.Menu
         public void ChangeLabel(string in_NewLabel)
         {
             PrimaryLabel = in_NewLabel;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         ///<summary>changes the label at the end of string</summary>
@@ -225,7 +225,7 @@ namespace Project_Universe_XNA.Menu
         {
             UseValueLabel = false;
             SecondaryLabel = in_NewSecondaryLabel;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         ///<summary>changes the label at the end of string</summary>
@@ -234,7 +234,7 @@ namespace Project_Universe_XNA.Menu
             UseValueLabel = true;
             SecondaryLabel = in_NewSecondaryLabel.ToString();
             NumericLabel = in_NewSecondaryLabel;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         ///<summary>changes both the labels</summary>
@@ -242,7 +242,7 @@ namespace Project_Universe_XNA.Menu
         {
             PrimaryLabel = in_NewPrimaryLabel;
             SecondaryLabel = in_NewSecondaryLabel;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
 
         ///<summary>changes both the labels</summary>
@@ -252,7 +252,7 @@ namespace Project_Universe_XNA.Menu
             PrimaryLabel = in_NewPrimaryLabel;
             SecondaryLabel = in_NewSecondaryLabel.ToString();
             NumericLabel = in_NewSecondaryLabel;
-            MarketItemType = e_MarketItemType._INVALID_;
+            MarketItemType = e_MarketItemType.NONE;
         }
     }
 }

@@ -87,14 +87,14 @@ namespace Project_Universe_XNA.Menu
                         Players.Player.GET.PurchaseGun
                         ((*g_WindowManager.GET.WeaponItemIndex).MyType,
                         SalesDataLibrary.g_SalesDataLibrary.GET.WeaponsData[(*g_WindowManager.GET.WeaponItemIndex).Get_Type()].BaseValue,
-                        Library.Galaxy_Stuff.e_WeaponLocation.LEFT);
+                        Library.Galaxy_Stuff.e_WeaponLocation.Right);
                     }
                     else
                     {
                         Players.Player.GET.PurchaseGun
                         ((*g_WindowManager.GET.WeaponItemIndex).MyType,
                         SalesDataLibrary.g_SalesDataLibrary.GET.WeaponsData[(*g_WindowManager.GET.WeaponItemIndex).Get_Type()].BaseValue,
-                        Library.Galaxy_Stuff.e_WeaponLocation.RIGHT);
+                        Library.Galaxy_Stuff.e_WeaponLocation.Turret);
                     }
                 }
                 Price.Update(Position);

@@ -97,14 +97,14 @@ namespace Project_Universe_XNA.Players
         {
             TutLoadTimer = -99;
             this.CargoHold = new str_CargoPile[10];
-            this.QuickModState = e_QuickModState.NONE;
+            this.QuickModState = e_QuickModState.Nuetral;
             for (int i = 0; i < 10; i++)
             {
                 this.CargoHold[i].Kill();
             }
             Credits = 20000;
             g_Textor.GET.AddAndMoveAllDown("Credits :" + Credits.ToString());
-            Alliance = e_ShipFaction.NONE;
+            Alliance = e_ShipFaction.UNSET;
             Position = new Vector3(0, 0, 0);
             MyShip = new Ship(Microsoft.Xna.Framework.Vector2.Zero, 0, default(str_ShipData), true);
           
@@ -318,7 +318,7 @@ namespace Project_Universe_XNA.Players
                     rightStick.Normalize();
                     float desiredAngle = (float)System.Math.Atan2(rightStick.X, rightStick.Y);
                     MyShip.Weapons.CueTurret(desiredAngle);
-                    if (MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.TURRET) > 0)
+                    if (MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Turret) > 0)
                     {
                         TimeSinceWeaponFireing = 0;
                     }
@@ -329,7 +329,7 @@ namespace Project_Universe_XNA.Players
                     {
                         MyShip.Weapons.CueRightWeapon();
                     }
-                    if (MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.ROOF) > 0)
+                    if (MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Right) > 0)
                     {
                         TimeSinceWeaponFireing = 0;
                     }
@@ -645,7 +645,7 @@ namespace Project_Universe_XNA.Players
                     for (int j = 0; j < 23; j++)
                     {
                         if (g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(j)->Get_Type() ==
-                            e_UpgradeType.NONE)
+                            e_UpgradeType.UNSET)
                         {
                             str_UpgradeItem newData = new str_UpgradeItem();
                             newData.AmountGainedPerDay = 0;
@@ -1263,8 +1263,8 @@ namespace Project_Universe_XNA.Players
                     g_Camera.GET.MiniMapScale = 7.5f + opple;
                     g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.SHIPMENU, "Traded in for a " + g_EnumTranslator.GetShipName(g_WindowManager.GET.ShipItemIndex->MyData.ShipFaction, g_WindowManager.GET.ShipItemIndex->MyData.ShipType) +
                                                                                      " and you have $" + Credits + " left.", "Ship Purchased!");
-                    MyShip.Data.UsedCargoSpace += g_SalesDataLibrary.GET.WeaponsData[e_WeaponType.SMALLLASER].Mass;
-                    MyShip.Weapons.AddWeapon(e_WeaponType.SMALLLASER, true, e_WeaponLocation.TURRET);
+                    MyShip.Data.UsedCargoSpace += g_SalesDataLibrary.GET.WeaponsData[e_WeaponType.Blaster1].Mass;
+                    MyShip.Weapons.AddWeapon(e_WeaponType.Blaster1, true, e_WeaponLocation.Turret);
                     if (TutTradeShipWeapon == false)
                     {
                         TutTradeShipWeapon = true;

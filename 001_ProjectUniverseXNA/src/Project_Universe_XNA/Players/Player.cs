@@ -16,7 +16,7 @@ namespace Project_Universe_XNA.Players
 
         public void Kill()
         {
-            this.StockType = e_MarketItemType.UNSET;
+            this.StockType = e_MarketItemType.NONE;
             this.Ammount = 0;
         }
     }

@@ -67,7 +67,7 @@ namespace Project_Universe_XNA.ProjectDelta
                     {
                         return "Uranium";
                     }
-                case e_MarketItemType.UNSET:
+                case e_MarketItemType.NONE:
                     {
                         return "UNSET";
                     }
@@ -86,31 +86,31 @@ namespace Project_Universe_XNA.ProjectDelta
         {
             switch (in_Type)
             {
-                case e_ShipType.Cruiser:
+                case e_ShipType.CRUISER:
                     {
                         return "Cruiser";
                     }
-                case e_ShipType.Destroyer:
+                case e_ShipType.DESTROYER:
                     {
                         return "Destroyer";
                     }
-                case e_ShipType.Dreadnaught:
+                case e_ShipType.DREADNAUGHT:
                     {
                         return "Dreadnaught";
                     }
-                case e_ShipType.Fighter:
+                case e_ShipType.FIGHTER:
                     {
                         return "Fighter";
                     }
-                case e_ShipType.Frigate:
+                case e_ShipType.FRIGATE:
                     {
                         return "Frigate";
                     }
-                case e_ShipType.Gunship:
+                case e_ShipType.GUNSHIP:
                     {
                         return "Gunship";
                     }
-                case e_ShipType.Shuttle:
+                case e_ShipType.SHUTTLE:
                     {
                         return "Shuttle";
                     }
@@ -129,110 +129,110 @@ namespace Project_Universe_XNA.ProjectDelta
         {
             string Name = string.Empty;
 
-            if (ShipFaction == e_ShipFaction.Feds)
+            if (ShipFaction == e_ShipFaction.FEDERATION)
             {
-                if (ShipType == e_ShipType.Shuttle)
+                if (ShipType == e_ShipType.SHUTTLE)
                 {
                     return "THIS IS AN ERROR Fed Shuttle";
                 }
-                else if (ShipType == e_ShipType.Fighter)
+                else if (ShipType == e_ShipType.FIGHTER)
                 {
                     return "Hawk";
                 }
-                else if (ShipType == e_ShipType.Gunship)
+                else if (ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Falcon";
                 }
-                else if (ShipType == e_ShipType.Frigate)
+                else if (ShipType == e_ShipType.FRIGATE)
                 {
                     return "Harrier";
                 }
-                else if (ShipType == e_ShipType.Destroyer)
+                else if (ShipType == e_ShipType.DESTROYER)
                 {
                     return "Vulture";
                 }
-                else if (ShipType == e_ShipType.Cruiser)
+                else if (ShipType == e_ShipType.CRUISER)
                 {
                     return "Eagle";
                 }
             }
-            else if (ShipFaction == e_ShipFaction.Mutineers)
+            else if (ShipFaction == e_ShipFaction.EMPIRE)
             {
-                if (ShipType == e_ShipType.Shuttle)
+                if (ShipType == e_ShipType.SHUTTLE)
                 {
                     return "Shade";
                 }
-                else if (ShipType == e_ShipType.Fighter)
+                else if (ShipType == e_ShipType.FIGHTER)
                 {
                     return "Spook";
                 }
-                else if (ShipType == e_ShipType.Gunship)
+                else if (ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Eidolon";
                 }
-                else if (ShipType == e_ShipType.Frigate)
+                else if (ShipType == e_ShipType.FRIGATE)
                 {
                     return "Ghost";
                 }
-                else if (ShipType == e_ShipType.Destroyer)
+                else if (ShipType == e_ShipType.DESTROYER)
                 {
                     return "Specter";
                 }
-                else if (ShipType == e_ShipType.Cruiser)
+                else if (ShipType == e_ShipType.CRUISER)
                 {
                     return "Revenant";
                 }
             }
-            else if (ShipFaction == e_ShipFaction.Pirates)
+            else if (ShipFaction == e_ShipFaction.PIRATE)
             {
-                if (ShipType == e_ShipType.Shuttle)
+                if (ShipType == e_ShipType.SHUTTLE)
                 {
                     return "Boar";
                 }
-                else if (ShipType == e_ShipType.Fighter)
+                else if (ShipType == e_ShipType.FIGHTER)
                 {
                     return "Pirate Hawk";
                 }
-                else if (ShipType == e_ShipType.Gunship)
+                else if (ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Reaver";
                 }
-                else if (ShipType == e_ShipType.Frigate)
+                else if (ShipType == e_ShipType.FRIGATE)
                 {
                     return "Pirate Esvien";
                 }
-                else if (ShipType == e_ShipType.Destroyer)
+                else if (ShipType == e_ShipType.DESTROYER)
                 {
                     return "THIS IS AN ERROR Pirate Destroyer";
                 }
-                else if (ShipType == e_ShipType.Cruiser)
+                else if (ShipType == e_ShipType.CRUISER)
                 {
                     return "THIS IS AN ERROR Pirate Cruiser";
                 }
             }
-            else if (ShipFaction == e_ShipFaction.Traders)
+            else if (ShipFaction == e_ShipFaction.TRADE)
             {
-                if (ShipType == e_ShipType.Shuttle)
+                if (ShipType == e_ShipType.SHUTTLE)
                 {
                     return "T-1000";
                 }
-                else if (ShipType == e_ShipType.Fighter)
+                else if (ShipType == e_ShipType.FIGHTER)
                 {
                     return "THIS IS AN ERROR Trade Fighter";
                 }
-                else if (ShipType == e_ShipType.Gunship)
+                else if (ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Darleck";
                 }
-                else if (ShipType == e_ShipType.Frigate)
+                else if (ShipType == e_ShipType.FRIGATE)
                 {
                     return "Exenay";
                 }
-                else if (ShipType == e_ShipType.Destroyer)
+                else if (ShipType == e_ShipType.DESTROYER)
                 {
                     return "Esvien";
                 }
-                else if (ShipType == e_ShipType.Cruiser)
+                else if (ShipType == e_ShipType.CRUISER)
                 {
                     return "Maverick";
                 }
@@ -250,11 +250,11 @@ namespace Project_Universe_XNA.ProjectDelta
         {
             switch (in_Weapon)
             {
-                case e_WeaponType.ARMING_STELLAR_MINE:
+                case e_WeaponType.Mine1:
                     {
                         return "Stellar Mine";
                     }
-                case e_WeaponType.COUGAR_ROCKET:
+                case e_WeaponType.RavenMissle2:
                     {
                         return "Cougar Rocket";
                     }
@@ -262,75 +262,75 @@ namespace Project_Universe_XNA.ProjectDelta
                     {
                         return "UNSET";
                     }
-                case e_WeaponType.HADES_MISSILE:
+                case e_WeaponType.Missle3:
                     {
                         return "Hades Missile";
                     }
-                case e_WeaponType.LARGE_CHAINGUN_9MM:
+                case e_WeaponType.MachineGun2:
                     {
                         return "9mm Chaingun";
                     }
-                case e_WeaponType.LARGE_LASER:
+                case e_WeaponType.Blaster3:
                     {
                         return "Large Laser";
                     }
-                case e_WeaponType.MEDIUM_LASER:
+                case e_WeaponType.Blaster2:
                     {
                         return "Medium Laser";
                     }
-                case e_WeaponType.SMALL_LASER:
+                case e_WeaponType.Blaster1:
                     {
                         return "Small Laser";
                     }
-                case e_WeaponType.MEDIUM_CHAINGUN_762MM:
+                case e_WeaponType.MachineGun1:
                     {
                         return "7.62mm Chaingun";
                     }
-                case e_WeaponType.SWARM_MISSILE:
+                case e_WeaponType.Missle1:
                     {
                         return "Swarm Missile";
                     }
-                case e_WeaponType.PULSE_CANNON:
+                case e_WeaponType.Blaster5:
                     {
                         return "Pulse Cannon";
                     }
-                case e_WeaponType.PULSE_LASER:
+                case e_WeaponType.Blaster4:
                     {
                         return "Pulse Laser";
                     }
-                case e_WeaponType.PUMA_ROCKET:
+                case e_WeaponType.RavenMissle3:
                     {
                         return "Puma Rocket";
                     }
-                case e_WeaponType.RAIL_GUN_240MM:
+                case e_WeaponType.Railgun3:
                     {
                         return "240mm Rail Gun";
                     }
-                case e_WeaponType.RAIL_GUN_180MM:
+                case e_WeaponType.Railgun2:
                     {
                         return "180mm Rail Gun";
                     }
-                case e_WeaponType.RAIL_GUN_120MM:
+                case e_WeaponType.Railgun1:
                     {
                         return "120mm Rail Gun";
                     }
-                case e_WeaponType.REVEAR_MISSILE:
+                case e_WeaponType.Missle2:
                     {
                         return "Revear Missile";
                     }
-                case e_WeaponType.SMALL_ROCKET:
+                case e_WeaponType.RavenMissle1:
                     {
                         return "Micro Rocket";
                     }
-                case e_WeaponType.SMALL_CHAINGUN_762MM:
+                case e_WeaponType.MachineGun3:
                     {
                         return "12.6mm Chaingun";
                     }
-                case e_WeaponType.TESLA_ROCKET:
+                case e_WeaponType.RavenMissle4:
                     {
                         return "Tesla Rocket";
                     }
-                case e_WeaponType.THOR_MISILE:
+                case e_WeaponType.Missle4:
                     {
                         return "Thor Missile";
                     }
@@ -349,11 +349,11 @@ namespace Project_Universe_XNA.ProjectDelta
         {
             switch (in_Location)
             {
-                case e_WeaponLocation.CANNON:
+                case e_WeaponLocation.Right:
                     {
                         return "Cannon";
                     }
-                case e_WeaponLocation.TURRET:
+                case e_WeaponLocation.Turret:
                     {
                         return "Turret";
                     }
@@ -372,71 +372,71 @@ namespace Project_Universe_XNA.ProjectDelta
         {
             switch (in_Upgrade)
             {
-                case e_UpgradeType.ARMOUR_MEGA:
+                case e_UpgradeType.ARMORHI:
                     {
                         return "Mega Armour";
                     }
-                case e_UpgradeType.ARMOUR_REACTIVE:
+                case e_UpgradeType.ARMORMED:
                     {
                         return "Reactive Plate";
                     }
-                case e_UpgradeType.ARMOUR_SCRAP:
+                case e_UpgradeType.ARMORLOW:
                     {
                         return "Scrap Armour";
                     }
-                case e_UpgradeType.COMPUTER_MAINFRAME_7:
+                case e_UpgradeType.COMPUTERUPGRADEHIGH:
                     {
                         return "Mainframe v7";
                     }
-                case e_UpgradeType.COMPUTER_MAINFRAME:
+                case e_UpgradeType.COMPUTERUPGRADEMED:
                     {
                         return "Mainframe";
                     }
-                case e_UpgradeType.COMPUTER_TARGERTING:
+                case e_UpgradeType.COMPUTERUPGRADELOW:
                     {
                         return "3D Targeting";
                     }
-                case e_UpgradeType.COMPUTER_WARFRAREANAL:
+                case e_UpgradeType.SENSORBOOSTLOW:
                     {
                         return "E-Sensors";
                     }
-                case e_UpgradeType.COMPUTER_WARFRAREDISORT:
+                case e_UpgradeType.SENSORBOOSTHIGH:
                     {
                         return "Distort Filter";
                     }
-                case e_UpgradeType.FUELTANK_MINI:
+                case e_UpgradeType.FUELSMALL:
                     {
                         return "Mini fueltank";
                     }
-                case e_UpgradeType.FUELTANK_NORMAL:
+                case e_UpgradeType.FUELLARGE:
                     {
                         return "Large Fueltank";
                     }
-                case e_UpgradeType.POWER_BATTERIES:
+                case e_UpgradeType.SHIELDBATTERY:
                     {
                         return "Batteries";
                     }
-                case e_UpgradeType.POWER_BATTERYCHARGER:
+                case e_UpgradeType.SHIELDCHARGER:
                     {
                         return "Charger";
                     }
-                case e_UpgradeType.PROPULSION_THRUSTFOCUS:
+                case e_UpgradeType.ACCELERATIONBOOST:
                     {
                         return "Thrust Focus";
                     }
-                case e_UpgradeType.PROPULSION_AFTERBURNER:
+                case e_UpgradeType.AFTERBURNER:
                     {
                         return "Afterburner";
                     }
-                case e_UpgradeType.PROPULSION_VECTORTHRUST:
+                case e_UpgradeType.TURNRATEBOOST:
                     {
                         return "Vector Thrust";
                     }
-                case e_UpgradeType.RAEACTOR:
+                case e_UpgradeType.REACTOR:
                     {
                         return "Reactor";
                     }
-                case e_UpgradeType.TURBINES_TUNED:
+                case e_UpgradeType.TUNEUP:
                     {
                         return "Tune-Up";
                     }

@@ -293,16 +293,16 @@ namespace Project_Universe_XNA.SolarSystems
             switch (g_Math.GET.GameRandom.Next(0, 4))
             {
                 case 0:
-                    g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.FED);
+                    g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.FEDERATION);
                     break;
                 case 1:
                     g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.GEA);
                     break;
                 case 2:
-                    g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.PIR);
+                    g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.PIRATE);
                     break;
                 case 3:
-                    g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.TRA);
+                    g_EnemyManager.GET.SpawnWarpInEnemy(e_ShipFaction.TRADE);
                     break;
             }
         }
@@ -353,7 +353,7 @@ namespace Project_Universe_XNA.SolarSystems
                             break;
                         }
 
-                    case e_PlanetType.GATE:
+                    case e_PlanetType.SPACESTATION:
                         {
                             Prefix = "Spa_";
                             break;

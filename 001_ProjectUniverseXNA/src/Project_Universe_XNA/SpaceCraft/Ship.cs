@@ -201,7 +201,7 @@ namespace Project_Universe_XNA.SpaceCraft
 
         public void Update(GameTime in_GameTime, Vector2 in_Input)
         {
-            this.Update(in_GameTime, in_Input, e_QuickModState.Normal);
+            this.Update(in_GameTime, in_Input, e_QuickModState.Nuetral);
         }
 
         public unsafe void Update(GameTime in_GameTime, Vector2 in_Input, e_QuickModState in_QuickModState)
@@ -277,11 +277,11 @@ namespace Project_Universe_XNA.SpaceCraft
                 {
                     switch (in_QuickModState)
                     {
-                        case e_QuickModState.Normal:
+                        case e_QuickModState.Nuetral:
                             turnSpeed *= 1f;
                             break;
 
-                        case e_QuickModState.Speed:
+                        case e_QuickModState.Engine:
                             turnSpeed *= 1.6f;
                             break;
 
@@ -307,11 +307,11 @@ namespace Project_Universe_XNA.SpaceCraft
                 {
                     switch (in_QuickModState)
                     {
-                        case e_QuickModState.Normal:
+                        case e_QuickModState.Nuetral:
                             accelerationMultiplier *= 1f;
                             break;
 
-                        case e_QuickModState.Speed:
+                        case e_QuickModState.Engine:
                             accelerationMultiplier *= 1.6f;
                             break;
 
@@ -417,110 +417,110 @@ namespace Project_Universe_XNA.SpaceCraft
         public string GetRealName()
         {
             string name = string.Empty;
-            if (this.Data.ShipFaction == e_ShipFaction.GREEN)
+            if (this.Data.ShipFaction == e_ShipFaction.FEDERATION)
             {
-                if (this.Data.ShipType == e_ShipType.Nothing)
+                if (this.Data.ShipType == e_ShipType.SHUTTLE)
                 {
                     return "THIS IS AN ERROR Fed Shuttle";
                 }
-                if (this.Data.ShipType == e_ShipType.One)
+                if (this.Data.ShipType == e_ShipType.FIGHTER)
                 {
                     return "Hawk";
                 }
-                if (this.Data.ShipType == e_ShipType.Two)
+                if (this.Data.ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Falcon";
                 }
-                if (this.Data.ShipType == e_ShipType.Three)
+                if (this.Data.ShipType == e_ShipType.FRIGATE)
                 {
                     return "Harrier";
                 }
-                if (this.Data.ShipType == e_ShipType.Four)
+                if (this.Data.ShipType == e_ShipType.DESTROYER)
                 {
                     return "Vulture";
                 }
-                if (this.Data.ShipType == e_ShipType.Five)
+                if (this.Data.ShipType == e_ShipType.CRUISER)
                 {
                     return "Eagle";
                 }
             }
-            else if (this.Data.ShipFaction == e_ShipFaction.BLACK)
+            else if (this.Data.ShipFaction == e_ShipFaction.EMPIRE)
             {
-                if (this.Data.ShipType == e_ShipType.Nothing)
+                if (this.Data.ShipType == e_ShipType.SHUTTLE)
                 {
                     return "Shade";
                 }
-                if (this.Data.ShipType == e_ShipType.One)
+                if (this.Data.ShipType == e_ShipType.FIGHTER)
                 {
                     return "Spook";
                 }
-                if (this.Data.ShipType == e_ShipType.Two)
+                if (this.Data.ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Eidolon";
                 }
-                if (this.Data.ShipType == e_ShipType.Three)
+                if (this.Data.ShipType == e_ShipType.FRIGATE)
                 {
                     return "Ghost";
                 }
-                if (this.Data.ShipType == e_ShipType.Four)
+                if (this.Data.ShipType == e_ShipType.DESTROYER)
                 {
                     return "Specter";
                 }
-                if (this.Data.ShipType == e_ShipType.Five)
+                if (this.Data.ShipType == e_ShipType.CRUISER)
                 {
                     return "Revenant";
                 }
             }
-            else if (this.Data.ShipFaction == e_ShipFaction.RED)
+            else if (this.Data.ShipFaction == e_ShipFaction.PIRATE)
             {
-                if (this.Data.ShipType == e_ShipType.Nothing)
+                if (this.Data.ShipType == e_ShipType.SHUTTLE)
                 {
                     return "Boar";
                 }
-                if (this.Data.ShipType == e_ShipType.One)
+                if (this.Data.ShipType == e_ShipType.FIGHTER)
                 {
                     return "Pirate Hawk";
                 }
-                if (this.Data.ShipType == e_ShipType.Two)
+                if (this.Data.ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Reaver";
                 }
-                if (this.Data.ShipType == e_ShipType.Three)
+                if (this.Data.ShipType == e_ShipType.FRIGATE)
                 {
                     return "Pirate Esvien";
                 }
-                if (this.Data.ShipType == e_ShipType.Four)
+                if (this.Data.ShipType == e_ShipType.DESTROYER)
                 {
                     return "THIS IS AN ERROR Pirate Destroyer";
                 }
-                if (this.Data.ShipType == e_ShipType.Five)
+                if (this.Data.ShipType == e_ShipType.CRUISER)
                 {
                     return "THIS IS AN ERROR Pirate Cruiser";
                 }
             }
-            else if (this.Data.ShipFaction == e_ShipFaction.WHITE)
+            else if (this.Data.ShipFaction == e_ShipFaction.TRADE)
             {
-                if (this.Data.ShipType == e_ShipType.Nothing)
+                if (this.Data.ShipType == e_ShipType.SHUTTLE)
                 {
                     return "T-1000";
                 }
-                if (this.Data.ShipType == e_ShipType.One)
+                if (this.Data.ShipType == e_ShipType.FIGHTER)
                 {
                     return "THIS IS AN ERROR Trade Fighter";
                 }
-                if (this.Data.ShipType == e_ShipType.Two)
+                if (this.Data.ShipType == e_ShipType.GUNSHIP)
                 {
                     return "Darleck";
                 }
-                if (this.Data.ShipType == e_ShipType.Three)
+                if (this.Data.ShipType == e_ShipType.FRIGATE)
                 {
                     return "Exenay";
                 }
-                if (this.Data.ShipType == e_ShipType.Four)
+                if (this.Data.ShipType == e_ShipType.DESTROYER)
                 {
                     return "Esvien";
                 }
-                if (this.Data.ShipType == e_ShipType.Five)
+                if (this.Data.ShipType == e_ShipType.CRUISER)
                 {
                     return "Maverick";
                 }
@@ -610,7 +610,7 @@ namespace Project_Universe_XNA.SpaceCraft
             this.Weapons = new WeaponGroup(default(e_ShipFaction));
             this.assd = 0f;
             this.IsShipDisabled = false;
-            this.Data.ShipType = e_ShipType.Deactive;
+            this.Data.ShipType = e_ShipType.OFFLINE;
             if (Sounds)
             {
                 if (!this.runOnce)
@@ -898,7 +898,7 @@ namespace Project_Universe_XNA.SpaceCraft
                     myPlanet = (Planet) geom2.Body.Tag;
 
                     if (this.PlayerOwned && !Player.GET.MyShip.WARPIsHyperDriveActive && !g_WindowManager.GET.AnyWindowsOpen() && (Player.GET.PlanetLandingHeat <= 0f) 
-                        && myPlanet.PlanetInfo.MyType != e_PlanetType.BlackHole && myPlanet.PlanetInfo.MyType != e_PlanetType.Asteroids
+                        && myPlanet.PlanetInfo.MyType != e_PlanetType.BLACKHOLE && myPlanet.PlanetInfo.MyType != e_PlanetType.Asteroids
                         && (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed))
                     {
                         if (Player.GET.MyShip.Body.LinearVelocity.Length() < 2f)
@@ -1238,24 +1238,32 @@ namespace Project_Universe_XNA.SpaceCraft
 
                         switch (myAsteroid.Type)
                         {
-                            case e_AsteroidTypes.Helium3:
-                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.Helium3, (int)(myAsteroid.SpriteSize * 10f)));
+                            case e_AsteroidTypes.FUEL_TANK:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.UNPROCESSED_FUEL, (int)(myAsteroid.SpriteSize * 10f)));
                                 break;
 
-                            case e_AsteroidTypes.Iron:
-                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.Iron, (int)(myAsteroid.SpriteSize * 10f)));
+                            case e_AsteroidTypes.ORE:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.ORE, (int)(myAsteroid.SpriteSize * 10f)));
                                 break;
 
-                            case e_AsteroidTypes.DarkMatter:
-                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.DarkMatter, (int)(myAsteroid.SpriteSize * 10f)));
+                            case e_AsteroidTypes.URANIUM:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.URANIUM, (int)(myAsteroid.SpriteSize * 10f)));
                                 break;
 
-                            case e_AsteroidTypes.Cobalt:
-                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.Cobalt, (int)(myAsteroid.SpriteSize * 10f)));
+                            case e_AsteroidTypes.ADAMANTUM:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.ADAMANTUM, (int)(myAsteroid.SpriteSize * 10f)));
                                 break;
 
-                            case e_AsteroidTypes.OmegatiumParticals:
-                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.OmegatiumParticals, (int)(myAsteroid.SpriteSize * 10f)));
+                            case e_AsteroidTypes.CRYSTAL:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.CRYSTAL, (int)(myAsteroid.SpriteSize * 10f)));
+                                break;
+
+                            case e_AsteroidTypes.TRINIUM:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.TRINIUM, (int)(myAsteroid.SpriteSize * 10f)));
+                                break;
+
+                            case e_AsteroidTypes.ARALDYTE:
+                                this.KillAsteroid(myAsteroid, Player.GET.AddStockFromAsteroids(e_MarketItemType.ARALDYTE_ORE, (int)(myAsteroid.SpriteSize * 10f)));
                                 break;
                         }
                     }
@@ -1268,31 +1276,31 @@ namespace Project_Universe_XNA.SpaceCraft
         {
             switch (Data.ShipType)
             {
-                case e_ShipType.Nothing:
+                case e_ShipType.SHUTTLE:
                     MoneyToGive *= 0.7f;
                     break;
 
-                case e_ShipType.One:
+                case e_ShipType.FIGHTER:
                     MoneyToGive *= 1.1f;
                     break;
 
-                case e_ShipType.Two:
+                case e_ShipType.GUNSHIP:
                     MoneyToGive *= 1.3f;
                     break;
 
-                case e_ShipType.Three:
+                case e_ShipType.FRIGATE:
                     MoneyToGive *= 1.7f;
                     break;
 
-                case e_ShipType.Four:
+                case e_ShipType.DESTROYER:
                     MoneyToGive *= 2f;
                     break;
 
-                case e_ShipType.Five:
+                case e_ShipType.CRUISER:
                     MoneyToGive *= 2.2f;
                     break;
 
-                case e_ShipType.Six:
+                case e_ShipType.DREADNAUGHT:
                     MoneyToGive *= 4f;
                     break;
             }

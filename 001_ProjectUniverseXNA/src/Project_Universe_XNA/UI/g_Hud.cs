@@ -682,7 +682,7 @@ namespace Project_Universe_XNA.UI
             PlanetName = string.Empty;
             PlanetPath = string.Empty;
             PlanetFaction = Temp.Faction;
-            PlanetType = e_PlanetType.NULL;
+            PlanetType = e_PlanetType.UNSET;
         }
 
         public void RenderEnemiesPane()

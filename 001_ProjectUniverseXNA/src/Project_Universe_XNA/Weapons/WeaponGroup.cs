@@ -66,7 +66,7 @@ namespace Project_Universe_XNA.Weapons
 
         public unsafe int Update(str_ShipData* in_Host, GameTime in_GameTime)
         {
-            return Update(in_Host, in_GameTime, e_QuickModState.Off);
+            return Update(in_Host, in_GameTime, e_QuickModState.Nuetral);
         }
 
         public unsafe int Update(str_ShipData* in_Host, GameTime in_GameTime, e_QuickModState in_QuickModState)
@@ -355,7 +355,7 @@ namespace Project_Universe_XNA.Weapons
 
             for (int i = 0; i < 18; ++i)
             {
-                if (MountedWeapons[i].WeaponLocation ==  in_Location && MountedWeapons[i].WeaponType != e_WeaponType.EmptySlot)
+                if (MountedWeapons[i].WeaponLocation ==  in_Location && MountedWeapons[i].WeaponType != e_WeaponType.EMPTYSLOT)
                 {
                     ReturnValue += MountedWeapons[i].StackQuantity;
                 }

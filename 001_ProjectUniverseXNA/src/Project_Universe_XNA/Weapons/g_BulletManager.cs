@@ -70,7 +70,7 @@ namespace Project_Universe_XNA.Weapons
                 g_Camera.GET.PrimitiveBatch.Begin(Microsoft.Xna.Framework.Graphics.PrimitiveType.LineList);
                 for (int i = 0; i < Max_Bullets; i++)
                 {
-                    if (Bullets[i].Name == e_WeaponType.THOR_MISILE || Bullets[i].Name == e_WeaponType.REVEAR_MISSILE || Bullets[i].Name == e_WeaponType.HADES_MISSILE || Bullets[i].Name == e_WeaponType.SWARM_MISSILE)
+                    if (Bullets[i].Name == e_WeaponType.Missle4 || Bullets[i].Name == e_WeaponType.Missle2 || Bullets[i].Name == e_WeaponType.Missle3 || Bullets[i].Name == e_WeaponType.Missle1)
                     {
                         g_Camera.GET.CamDrawLine(Bullets[i].Get_Position, Bullets[i].Get_Position + (Bullets[i].WantedDirction * (20 / 2)), Microsoft.Xna.Framework.Color.White);
                     }

@@ -306,7 +306,7 @@ namespace Zombies.Awards
 
             #region Gunslinger 4 guns slots
 
-            if (Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.WINGS_HARDPOINTS) + Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.FRONT_HARDPOINTS) >= 4)
+            if (Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Left) + Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Right) >= 4)
             {
                 ActivateAward(AwardName.Gunslinger);
             }
@@ -314,7 +314,7 @@ namespace Zombies.Awards
 
             #region Do a barrel role not the starter ship
 
-            if (Player.GET.MyShip.Data.ShipType != e_ShipType.Stock && Player.GET.MyShip.Data.ShipFaction != e_ShipFaction.Player)
+            if (Player.GET.MyShip.Data.ShipType != e_ShipType.Kestrel && Player.GET.MyShip.Data.ShipFaction != e_ShipFaction.PLAYER)
             {
                 ActivateAward(AwardName.DoaBarrelRoll);
             }
@@ -337,7 +337,7 @@ namespace Zombies.Awards
 
             #region King of the Seas
 
-            if (Player.GET.MyShip.Data.ShipType == e_ShipType.Model5 && Player.GET.MyShip.Data.ShipFaction == e_ShipFaction.Pirate)
+            if (Player.GET.MyShip.Data.ShipType == e_ShipType.CRUISER && Player.GET.MyShip.Data.ShipFaction == e_ShipFaction.PIRATE)
             {
                 ActivateAward(AwardName.KingoftheSeas);
             }

@@ -136,8 +136,8 @@ namespace Project_Universe_XNA.Menu.Planet
         {
             this.OpenWindowReal(in_CalledBy);
 
-            this.SlotsRight.ChangeSecondaryLabel(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.RIGHT) + " / " + Player.GET.MyShip.Weapons.RightSlots);
-            this.SlotsTurret.ChangeSecondaryLabel(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.TURRET) + " / " + Player.GET.MyShip.Weapons.CenterSlots);
+            this.SlotsRight.ChangeSecondaryLabel(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Right) + " / " + Player.GET.MyShip.Weapons.RightSlots);
+            this.SlotsTurret.ChangeSecondaryLabel(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Turret) + " / " + Player.GET.MyShip.Weapons.CenterSlots);
             this.MaxSpeed.ChangeSecondaryLabel(Player.GET.MyShip.Data.GetMaxSpeedForMenus() + " km/s");
             this.MaxAcceleration.ChangeSecondaryLabel(Player.GET.MyShip.Data.MaxSpeed + " m/s");
             this.MaxFuel.ChangeSecondaryLabel((int)Player.GET.MyShip.Data.CurrentFuel + " / " + Player.GET.MyShip.Data.FuelMax + " kL");

@@ -302,7 +302,7 @@ namespace Project_Universe_XNA.Menu.Planet
             {
                 switch (Player.GET.MyShip.Weapons.MountedWeapons[i].WeaponLocation)
                 {
-                    case Library.Galaxy_Stuff.e_WeaponLocation.CANNON:
+                    case Library.Galaxy_Stuff.e_WeaponLocation.Right:
                         {
                             // If we can reach this for one, we can reach this for all.
                             Check = false;
@@ -374,7 +374,7 @@ namespace Project_Universe_XNA.Menu.Planet
                             break;
                         }
 
-                    case Library.Galaxy_Stuff.e_WeaponLocation.TURRET:
+                    case Library.Galaxy_Stuff.e_WeaponLocation.Turret:
                         {
                             // If we can reach this for one, we can reach this for all.
                             Check = false;

@@ -221,9 +221,9 @@ namespace Project_Universe_XNA.Menu.Planet
             CargoSpace.ChangeSecondaryLabel(": " + (Player.GET.MyShip.Data.CargoSpace - Player.GET.Get_FreeSpace()) + " / " +
                                                             Player.GET.MyShip.Data.CargoSpace + "t");
 
-            TurretSlots.ChangeSecondaryLabel(": " + Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.TURRET) + "/" +
+            TurretSlots.ChangeSecondaryLabel(": " + Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Turret) + "/" +
                                                             Player.GET.MyShip.Weapons.CenterSlots);
-            CannonSlots.ChangeSecondaryLabel(": " + Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.CANNON) + "/" +
+            CannonSlots.ChangeSecondaryLabel(": " + Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Right) + "/" +
                                                             Player.GET.MyShip.Weapons.RightSlots);
             ShipHull.ChangeSecondaryLabel(": " + Player.GET.MyShip.Data.Hull.ToString() + "/" + Player.GET.MyShip.Data.HullMax.ToString());
 

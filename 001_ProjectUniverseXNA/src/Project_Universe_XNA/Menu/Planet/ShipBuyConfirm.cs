@@ -122,15 +122,15 @@ namespace Project_Universe_XNA.Menu.Planet
             {
                 Description.ChangeText("Cannot load description for: " + g_WindowManager.GET.ShipItemIndex[0].GetLongName());
             }
-            WeaponGroup WG = new WeaponGroup(e_ShipFaction.Beyonder);
+            WeaponGroup WG = new WeaponGroup(e_ShipFaction.BASE);
             try
             {
                 WG.SetWeaponGroup(g_ContentLoader.GET.XMLContentManager.Load<str_WeaponGroupItem>(@"Ships//" + g_WindowManager.GET.ShipItemIndex[0].MyType + @"//" +
-                    g_WindowManager.GET.ShipItemIndex[0].MyData.ShipFaction + g_WindowManager.GET.ShipItemIndex[0].MyType + "weaponset"), e_ShipFaction.Beyonder);
+                    g_WindowManager.GET.ShipItemIndex[0].MyData.ShipFaction + g_WindowManager.GET.ShipItemIndex[0].MyType + "weaponset"), e_ShipFaction.BASE);
             }
             catch
             {
-                WG.SetWeaponGroup(g_ContentLoader.GET.XMLContentManager.Load<str_WeaponGroupItem>(@"Ships//ERRORweaponset"), e_ShipFaction.Beyonder);
+                WG.SetWeaponGroup(g_ContentLoader.GET.XMLContentManager.Load<str_WeaponGroupItem>(@"Ships//ERRORweaponset"), e_ShipFaction.BASE);
             }
 
             if (g_SalesDataLibrary.GET.ShipsData.ContainsKey(g_WindowManager.GET.ShipItemIndex[0].GetLongName()))
