@@ -14,51 +14,104 @@ namespace Library.Galaxy_Stuff
         SPACESTATION,
         BLACKHOLE,
         OTHER,
+        Asteroids,
         MAX_TYPES
     }
+
     public enum e_MarketItemType
     {
-        UNSET,
+        NONE,
         CRYSTAL,
         TRINIUM,
         ADAMANTUM,
         ORE,
-        ARALDYTEORE,
-        MEDICALSUPPLIES,
-        COMPUTERSUPPLIES,
-        ENGINEERINGSUPPLIES,
-        UNPROCESSEDFUEL,
-        SCRAPMETAL,
+        ARALDYTE_ORE,
+        MEDICAL_SUPPLIES,
+        COMPUTER_SUPPLIES,
+        ENGINEERING_SUPPLIES,
+        UNPROCESSED_FUEL,
+        SCRAP_METAL,
         URANIUM,
-        MAX_MARKET_TYPES
+        WATER,
+        MAX
     }
+
     public enum e_WeaponType
     {
         UNSET,
-        LASERSMALL,
-        LASERMEDIUM,
-        LASERLARGE,
-        PULSESMALL,
-        PULSELARGE,
-        MACHINEGUN,
-        STORMCHAINGUN,
-        HELLFIRECHAINGUN,
-        ROCKET,
-        BOBCATROCKETPOD,
-        COUGARROCKETPOD,
-        PUMAROCKETPOD,
-        TESLAROCKETPOD,
-        MISSILE,
-        REAVERMISSILE,
-        HADESMISSILE,
-        THORMISSILE,
-        RAILSMALL,
-        RAILMEDIUM,
-        RAILLARGE,
+        Blaster1,
+        Blaster2,
+        Blaster3,
+        Blaster4,
+        Blaster5,
+        MachineGun1,
+        MachineGun2,
+        MachineGun3,
+        RavenMissle1,
+        Mine1,
+        RavenMissle2,
+        RavenMissle3,
+        RavenMissle4,
+        Missle1,
+        Missle2,
+        Missle3,
+        Missle4,
+        Railgun1,
+        Railgun2,
+        Railgun3,
         ERROR,
         EMPTYSLOT,
+        // Named by the translator and the AI only
+        CROW_ROCKET_NO_LAUNCHER,
+        DumbFire1,
+        DumbFire2,
+        Tarpedo1,
+        Tarpedo2,
+        // Enemy weapons (the hit sounds in Ship)
+        EnemyLaserRed,
+        EnemyLaserBlue,
+        EnemyLaserYellow,
+        EnemyLaserGreen,
+        EnemyLaserReallyBlue,
+        EnemyRailBlue,
+        EnemyRailRed,
+        EnemyRailYellow,
+        EnemyMachineRed,
+        EnemyMachineBlue,
+        EnemyMachineGreen,
+        EnemyPCTorpedoBlue,
+        EnemyPCTorpedoRed,
+        EnemyPCTorpedoGreen,
+        EnemyGravGen,
+        EnemyKineticGrenadeLauncher,
+        EnemyRocketBlue,
+        EnemyRocketGreen,
+        EnemyRocketRed,
+        EnemyRocketYellow,
+        // Bullet sprites LoadingMain loads by name
+        BlackHole,
+        Blizzard,
+        Bullets,
+        Crushed,
+        Earthquake,
+        Flamethrower,
+        Freeze,
+        Gas,
+        Hologram,
+        Ice,
+        Inferno,
+        Lightning,
+        LightningBolt,
+        Particle,
+        Planet,
+        PlanetDebris,
+        ProccessingW,
+        Quantum,
+        Radiation,
+        Railgun,
         MAX_WEAPON_TYPES
     }
+
     public enum e_ShipType
     {
         SHUTTLE,
@@ -69,8 +122,12 @@ namespace Library.Galaxy_Stuff
         CRUISER,
         DREADNAUGHT,
         UNSET,
+        Kestrel,
+        ASTEROID,
+        OFFLINE,
         MAX_WEAPON_TYPES
     }
+
     public enum e_ShipFaction
     {
         UNSET,
@@ -82,30 +139,35 @@ namespace Library.Galaxy_Stuff
         GEA,
         PLAYER,
         PLAYERESCORTS,
+        ALIEN,
+        REBELS,
+        BASE,
         MaxShipNames
     }
+
     public enum e_UpgradeType
     {
         UNSET,
         SENSORBOOSTLOW,
         SENSORBOOSTHIGH,
-        COMPUTERUPGRADES,
+        COMPUTERUPGRADELOW,
         COMPUTERUPGRADEMED,
         COMPUTERUPGRADEHIGH,
         FUELSMALL,
         FUELLARGE,
         SHIELDBATTERY,
-        SHIELDRECHARGER,
+        SHIELDCHARGER,
         ARMORLOW,
         ARMORMED,
-        ARMORHIGH,
+        ARMORHI,
         TUNEUP,
         AFTERBURNER,
         ACCELERATIONBOOST,
         TURNRATEBOOST,
-        UPGRADEREACTOR,
-        MAX_WEAPON_TYPES
+        REACTOR,
+        COUNT
     }
+
     public enum e_IllegalRatings
     {
         ALL_LEGAL,

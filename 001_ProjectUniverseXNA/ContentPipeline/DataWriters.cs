@@ -73,7 +73,7 @@ namespace ContentPipeline
 
     public class DataMarketItem
     {
-        public e_MarketItemType MyType = e_MarketItemType.UNSET;
+        public e_MarketItemType MyType = e_MarketItemType.NONE;
         public int AveStock;
         public int AmountGainedPerDay;
         public int PricePerTonneNorm;

@@ -1,0 +1,84 @@
+// Runs the real game on a thread of its own and steps it frame by frame for the tests.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Project_Universe_XNA.Controllers;
+using Project_Universe_XNA.GameManager;
+using Project_Universe_XNA.Source.Main;
+using Xunit;
+
+namespace Tests
+{
+    public sealed class GameFixture : IDisposable
+    {
+        readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+        public ProjectUniverse Game;
+
+        public GameFixture()
+        {
+            Environment.SetEnvironmentVariable("PU_STORAGE_DIR", Path.Combine(Path.GetTempPath(), "pu-tests-" + Environment.ProcessId));
+            new Thread(() => { foreach (Action action in Work.GetConsumingEnumerable()) action(); }) { IsBackground = true }.Start();
+            On(() => Game = new ProjectUniverse());
+        }
+
+        /// <summary>Runs the action on the game's thread and waits for it.</summary>
+        public void On(Action action)
+        {
+            var done = new TaskCompletionSource();
+            Work.Add(() => { try { action(); done.SetResult(); } catch (Exception e) { done.SetException(e); } });
+            done.Task.GetAwaiter().GetResult();
+        }
+
+        public void Frames(int count)
+        {
+            On(() => { for (int i = 0; i < count; i++) Game.RunOneFrame(); });
+        }
+
+        /// <summary>Steps frames until the condition holds, at most the given count.</summary>
+        public bool FramesUntil(Func<bool> condition, int count)
+        {
+            bool met = false;
+            On(() => { for (int i = 0; i < count && !(met = condition()); i++) Game.RunOneFrame(); });
+            return met;
+        }
+
+        /// <summary>Holds the pad state for some frames, then lets go for some frames (with no pad connected the game keeps what is set).</summary>
+        public void Press(GamePadState state, int holdFrames = 2, int releaseFrames = 4)
+        {
+            On(() => g_Controller.Get.currentGamePadState = state);
+            Frames(holdFrames);
+            On(() => g_Controller.Get.currentGamePadState = new GamePadState());
+            Frames(releaseFrames);
+        }
+
+        public void Press(params Buttons[] buttons)
+        {
+            Press(new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons));
+        }
+
+        /// <summary>From start-up through the intro and the loading screen into play.</summary>
+        public void StartPlaying()
+        {
+            if (g_GameStateManager.GET.Get_GameState == e_GameStates.GAME)
+                return;
+            // A skips the intro and, once loading is done, continues into play.
+            On(() => g_Controller.Get.currentGamePadState = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, Buttons.A));
+            Assert.True(FramesUntil(() => g_GameStateManager.GET.Get_GameState == e_GameStates.GAME, 20000));
+            On(() => g_Controller.Get.currentGamePadState = new GamePadState());
+            Frames(10);
+        }
+
+        public void Dispose()
+        {
+            On(() => Game.Dispose());
+            Work.CompleteAdding();
+        }
+    }
+
+    [CollectionDefinition("Game")]
+    public class GameCollection : ICollectionFixture<GameFixture> { }
+}
