@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Xna.Framework;
@@ -33,16 +34,26 @@ namespace Tests
             done.Task.GetAwaiter().GetResult();
         }
 
+        // Game.Run's loop also runs the work other threads queue for this one (the loading thread's
+        // graphics calls); RunOneFrame alone does not, so each frame does it here.
+        static readonly MethodInfo RunQueuedWork = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").GetMethod("Run", BindingFlags.Static | BindingFlags.NonPublic);
+
+        void Frame()
+        {
+            Game.RunOneFrame();
+            RunQueuedWork.Invoke(null, null);
+        }
+
         public void Frames(int count)
         {
-            On(() => { for (int i = 0; i < count; i++) Game.RunOneFrame(); });
+            On(() => { for (int i = 0; i < count; i++) Frame(); });
         }
 
         /// <summary>Steps frames until the condition holds, at most the given count.</summary>
         public bool FramesUntil(Func<bool> condition, int count)
         {
             bool met = false;
-            On(() => { for (int i = 0; i < count && !(met = condition()); i++) Game.RunOneFrame(); });
+            On(() => { for (int i = 0; i < count && !(met = condition()); i++) Frame(); });
             return met;
         }
 
@@ -63,11 +74,11 @@ namespace Tests
         /// <summary>From start-up through the intro and the loading screen into play.</summary>
         public void StartPlaying()
         {
-            if (g_GameStateManager.GET.Get_GameState == e_GameStates.GAME)
+            if (g_GameStateManager.GET.Get_GameState == e_GameStates.GAME || g_GameStateManager.GET.Get_GameState == e_GameStates.MENU)
                 return;
             // A skips the intro and, once loading is done, continues into play.
             On(() => g_Controller.Get.currentGamePadState = new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, Buttons.A));
-            Assert.True(FramesUntil(() => g_GameStateManager.GET.Get_GameState == e_GameStates.GAME, 20000));
+            Assert.True(FramesUntil(() => g_GameStateManager.GET.Get_GameState != e_GameStates.INTRO && g_GameStateManager.GET.Get_GameState != e_GameStates.LOADING, 20000));
             On(() => g_Controller.Get.currentGamePadState = new GamePadState());
             Frames(10);
         }

@@ -10,7 +10,8 @@ using Project_Universe_XNA.Source.Main;
 
 namespace VirtualController
 {
-    public class VirtualPad : GameComponent
+    // The real game, with the pad fed before each of its updates (its own Update runs the components only in play).
+    public class VirtualPad : ProjectUniverse
     {
         const string SDL = "libSDL2-2.0.so.0";
         [DllImport(SDL)] static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
@@ -23,12 +24,10 @@ namespace VirtualController
 
         IntPtr Joystick;
 
-        public VirtualPad(Game game) : base(game) { }
-
-        public override void Initialize()
+        protected override void Initialize()
         {
-            Joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, ButtonKeys.Length, 0));
             base.Initialize();
+            Joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, ButtonKeys.Length, 0));
         }
 
         static short Axis(KeyboardState keys, Keys negative, Keys positive)
@@ -36,7 +35,7 @@ namespace VirtualController
             return (short)((keys.IsKeyDown(positive) ? short.MaxValue : 0) - (keys.IsKeyDown(negative) ? short.MaxValue : 0));
         }
 
-        public override void Update(GameTime gameTime)
+        protected override void Update(GameTime gameTime)
         {
             KeyboardState keys = Keyboard.GetState();
             for (int i = 0; i < ButtonKeys.Length; i++)
@@ -48,13 +47,13 @@ namespace VirtualController
             SDL_JoystickSetVirtualAxis(Joystick, 3, Axis(keys, Keys.W, Keys.S));
             SDL_JoystickSetVirtualAxis(Joystick, 4, keys.IsKeyDown(Keys.D1) ? short.MaxValue : (short)0);
             SDL_JoystickSetVirtualAxis(Joystick, 5, keys.IsKeyDown(Keys.D3) ? short.MaxValue : (short)0);
+            base.Update(gameTime);
         }
 
         static void Main()
         {
-            using (var game = new ProjectUniverse())
+            using (var game = new VirtualPad())
             {
-                game.Components.Add(new VirtualPad(game));
                 game.Run();
             }
         }
