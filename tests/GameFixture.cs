@@ -9,6 +9,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.GameManager;
+using Project_Universe_XNA.Menu;
+using Project_Universe.Source;
 using Project_Universe_XNA.Source.Main;
 using Xunit;
 
@@ -81,6 +83,19 @@ namespace Tests
             Assert.True(FramesUntil(() => g_GameStateManager.GET.Get_GameState != e_GameStates.INTRO && g_GameStateManager.GET.Get_GameState != e_GameStates.LOADING, 20000));
             On(() => g_Controller.Get.currentGamePadState = new GamePadState());
             Frames(10);
+        }
+
+        /// <summary>Into play, every window closed, and a new game as the pause menu's New Game makes it.</summary>
+        public void NewGame()
+        {
+            StartPlaying();
+            On(() =>
+            {
+                g_WindowManager.GET.CloseAllWindows();
+                g_WindowManager.GET.CloseMenu();
+                g_SaveState.GET.NewGame();
+            });
+            Frames(2);
         }
 
         public void Dispose()
