@@ -138,23 +138,23 @@ namespace Project_Universe_XNA.Menu
                         break;
                     }
             }
-            if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && (this.SelectedButton == 0 && this.ButtonGunShop.Activate()))
+            if (this.SelectedButton == 0 && g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.ButtonGunShop.Activate())
             {
                 this.SwapWindow(e_WindowType.WEAPONSHOP);
             }
-            else if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && (this.SelectedButton == 1 && this.ButtonMarket.Activate()))
+            else if (this.SelectedButton == 1 && g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.ButtonMarket.Activate())
             {
                 this.SwapWindow(e_WindowType.MARKET);
             }
-            else if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && (this.SelectedButton == 2 && this.ButtonOutfitter.Activate()))
+            else if (this.SelectedButton == 2 && g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.ButtonOutfitter.Activate())
             {
                 this.SwapWindow(e_WindowType.UPGRADESHOP);
             }
-            else if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && (this.SelectedButton == 3 && this.ButtonShipYard.Activate()))
+            else if (this.SelectedButton == 3 && g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.ButtonShipYard.Activate())
             {
                 this.SwapWindow(e_WindowType.SHIPMENU);
             }
-            else if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.SelectedButton == 4 && this.ButtonLeave.Activate())
+            else if (this.SelectedButton == 4 && g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.ButtonLeave.Activate())
             {
                 this.CloseWindow();
             }

@@ -94,7 +94,7 @@ namespace Project_Universe_XNA.Menu
                     case ("AFTERBURNER"):
                         SalesIndex = e_UpgradeType.AFTERBURNER ;
                         break;
-                    case ("ARMORHIGH"):
+                    case ("ARMORHI"):
                         SalesIndex = e_UpgradeType.ARMORHI ;
                         break;
                     case ("ARMORLOW"):
@@ -109,7 +109,7 @@ namespace Project_Universe_XNA.Menu
                     case ("COMPUTERUPGRADEMED"):
                         SalesIndex = e_UpgradeType.COMPUTERUPGRADEMED;
                         break;
-                    case ("COMPUTERUPGRADES"):
+                    case ("COMPUTERUPGRADELOW"):
                         SalesIndex = e_UpgradeType.COMPUTERUPGRADELOW;
                         break;
                     case("FUELLARGE"):
@@ -127,7 +127,7 @@ namespace Project_Universe_XNA.Menu
                     case ("SHIELDBATTERY"):
                         SalesIndex = e_UpgradeType.SHIELDBATTERY ;
                         break;
-                    case ("SHIELDRECHARGER"):
+                    case ("SHIELDCHARGER"):
                         SalesIndex = e_UpgradeType.SHIELDCHARGER ;
                         break;
                     case ("TUNEUP"):
@@ -136,7 +136,7 @@ namespace Project_Universe_XNA.Menu
                     case ("TURNRATEBOOST"):
                         SalesIndex = e_UpgradeType.TURNRATEBOOST ;
                         break;
-                    case ("UPGRADEREACTOR"):
+                    case ("REACTOR"):
                         SalesIndex = e_UpgradeType.REACTOR ;
                         break;
                     default:

@@ -73,6 +73,74 @@ namespace Project_Universe_XNA.Menu
 
         #region Public Methods
 
+        public override void Update()
+        {
+            if (IsActive)
+            {
+                if (g_Controller.Get.DDown.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.DOWN.Get_State_Menu == ButtonPressed.Pressed)
+                {
+                    if (Selection.Y + 1 <= ButtonsY - 1 && SaleWeapons[Selection.X, Selection.Y + 1].Get_Sprite() != "UNSET")
+                        Selection.Y += 1;
+                }
+                if (g_Controller.Get.DUp.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.UP.Get_State_Menu == ButtonPressed.Pressed)
+                {
+                    if (Selection.Y - 1 >= 0 && SaleWeapons[Selection.X, Selection.Y - 1].Get_Sprite() != "UNSET")
+                        Selection.Y -= 1;
+                }
+                if (g_Controller.Get.DLeft.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.LEFT.Get_State_Menu == ButtonPressed.Pressed)
+                {
+                    if (Selection.X - 1 >= 0 && SaleWeapons[Selection.X - 1, Selection.Y].Get_Sprite() != "UNSET")
+                        Selection.X -= 1;
+                }
+                if (g_Controller.Get.DRight.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.RIGHT.Get_State_Menu == ButtonPressed.Pressed)
+                {
+                    if (Selection.X + 1 <= ButtonsX - 1 && SaleWeapons[Selection.X + 1, Selection.Y].Get_Sprite() != "UNSET")
+                        Selection.X += 1;
+                }
+
+                for (int i = 0; i < ButtonsX; i++)
+                {
+                    for (int j = 0; j < ButtonsY; j++)
+                    {
+                        SaleWeapons[i, j].Deselect();
+                    }
+                }
+                SaleWeapons[Selection.X, Selection.Y].Select();
+                WeaponBigView.ChangeMe(SaleWeapons[Selection.X, Selection.Y].Get_Sprite());
+
+                if (SaleWeapons[Selection.X, Selection.Y].Get_Sprite() != "UNSET")
+                {
+                    str_Weapon ThisWeapon = Player.GET.MyShip.Weapons.MountedWeapons[PlayerIndexArray[Selection.X, Selection.Y]];
+                    WeaponType.ChangeLabel(Library.SalesDataLibrary.g_SalesDataLibrary.GET.WeaponsData[ThisWeapon.GetWeaponType()].ItemName);
+                    AmmonBased.ChangeSecondaryLabel(ThisWeapon.IsAmmoBased ? ThisWeapon.GetAmmoLeft.ToString() : "No");
+                    Damage.ChangeSecondaryLabel(ThisWeapon.BulletReference.Damage.ToString());
+                    FireRate.ChangeSecondaryLabel(Math.Round(ThisWeapon.GetFireRatePerSecondFloat(), 2).ToString());
+                    Range.ChangeSecondaryLabel(ThisWeapon.GetBulletRange().ToString());
+
+                    if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed)
+                        OpenSellingWindow(PlayerIndexArray[Selection.X, Selection.Y]);
+                }
+                if (g_Controller.Get.LeftBumper == ButtonPressed.Pressed || g_Controller.Get.LeftTigger >= .5f)
+                    SwapWindow(e_WindowType.WEAPONSHOP);
+
+                WeaponBigView.Update(Position);
+                for (int i = 0; i < ButtonsX; i++)
+                {
+                    for (int j = 0; j < ButtonsY; j++)
+                    {
+                        SaleWeapons[i, j].Update(Position);
+                    }
+                }
+                AmmonBased.Update(Position);
+                Damage.Update(Position);
+                WeaponType.Update(Position);
+                FireRate.Update(Position);
+                Range.Update(Position);
+
+                base.Update();
+            }
+        }
+
         public override void Render()
         {
             if (IsActive)

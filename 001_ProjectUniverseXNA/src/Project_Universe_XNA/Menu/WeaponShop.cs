@@ -104,7 +104,7 @@ namespace Project_Universe_XNA.Menu
                     int NumberOfWeapons = 0;
                     for (int i = 0; i < 18; i++)
                     {
-                        if (Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType() != e_WeaponType.EMPTYSLOT)
+                        if (!Player.GET.MyShip.Weapons.MountedWeapons[i].IsEmpty())
                             NumberOfWeapons++;
                     }
                     if (NumberOfWeapons > 0)

@@ -161,10 +161,11 @@ StockAveradge.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.MarketI
 public unsafe void ConfirmTransaction()
 {
 // The market item's AmountToSell drops only when the player's SellStock call reports success, so a
-// failed sale leaves the market unchanged.
+// failed sale leaves the market unchanged. The item is found first: the alert SellStock opens cleans
+// every window, and cleaning the purchase window sets MarketIndex back to 0.
+var itemToSell = g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(g_WindowManager.GET.MarketIndex);
 if (Player.GET.SellStock(TransactionType, AmountToSell))
 {
-var itemToSell = g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(g_WindowManager.GET.MarketIndex);
 itemToSell->AmountToSell -= AmountToSell;
 }
 }

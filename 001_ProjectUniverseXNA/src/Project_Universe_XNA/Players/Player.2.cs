@@ -137,7 +137,7 @@ namespace Project_Universe_XNA.Players
                 TutPirate = true;
                 g_Textor.GET.CueTutorialText("Lower a ship's health to disable it.", "Fly over, press (A) to take it's cash");
             }
-            if (MyShip.Data.CurrentFuel == 0 && TutFuel == false)
+            if (MyShip.Data.CurrentFuel <= 0 && TutFuel == false)
             {
                 TutFuel = true;
                
@@ -401,8 +401,10 @@ namespace Project_Universe_XNA.Players
             else
             {
 
-                float fuelForCast = Credits * 30;
+                float fuelForCast = Credits / 30f;
                 MyShip.Data.CurrentFuel += fuelForCast;
+                costToRefuel = Credits;
+                Credits = 0;
                 g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.PLANETLAND, "Topped up the tanks for: $" + costToRefuel, "Servo");
                 GET.PlayerActions.Add(new PlayerAction(DateTime.Now, "Topped up your ships fuel for $" + costToRefuel));
                 return true;
@@ -429,8 +431,10 @@ namespace Project_Universe_XNA.Players
             else
             {
 
-                float HullForCast = Credits * 20;
+                float HullForCast = Credits / 20f;
                 MyShip.Data.Hull += HullForCast;
+                costToRepair = Credits;
+                Credits = 0;
                 g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.PLANETLAND, "Partially repaired for: $" + costToRepair, "RepairShop");
                 GET.PlayerActions.Add(new PlayerAction(DateTime.Now, "Partially repaired your ship for $" + costToRepair));
                 return true;
