@@ -59,8 +59,8 @@ namespace Tests
             return met;
         }
 
-        /// <summary>Holds the pad state for some frames, then lets go for some frames (with no pad connected the game keeps what is set).</summary>
-        public void Press(GamePadState state, int holdFrames = 2, int releaseFrames = 4)
+        /// <summary>Holds the pad state for some frames, one by default as a held button repeats once a slow frame passes 200 ms, then lets go for some frames (with no pad connected the game keeps what is set).</summary>
+        public void Press(GamePadState state, int holdFrames = 1, int releaseFrames = 4)
         {
             On(() => g_Controller.Get.currentGamePadState = state);
             Frames(holdFrames);
@@ -92,10 +92,25 @@ namespace Tests
             On(() =>
             {
                 g_WindowManager.GET.CloseAllWindows();
+                g_WindowManager.GET.ErrorBox.CleanWindow();
                 g_WindowManager.GET.CloseMenu();
                 g_SaveState.GET.NewGame();
             });
             Frames(2);
+        }
+
+        internal e_WindowType Open()
+        {
+            e_WindowType open = e_WindowType.UNSET;
+            On(() => open = g_WindowManager.GET.WhoIsOpen());
+            return open;
+        }
+
+        /// <summary>The text of the alert box when it shows, else null.</summary>
+        internal static string Alert()
+        {
+            object text = typeof(ErrorBox).GetField("ErrorText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g_WindowManager.GET.ErrorBox);
+            return g_WindowManager.GET.ErrorBox.IsActive ? ((TextBox)text).TextOriginal : null;
         }
 
         public void Dispose()

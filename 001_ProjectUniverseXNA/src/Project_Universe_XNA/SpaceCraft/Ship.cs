@@ -954,7 +954,7 @@ namespace Project_Universe_XNA.SpaceCraft
                     }
                     if (this.PlayerOwned)
                     {
-                        if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && attackingShip.IsShipDisabled)
+                        if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && attackingShip.IsShipDisabled && attackingShip.Data.Hull >= 0f)
                         {
                             float moneyToGive = attackingShip.Data.ShieldMax*5f + attackingShip.Data.HullMax*3f +
                                                 attackingShip.Data.MaxSpeed*attackingShip.Data.TurnSpeed*3f;
@@ -965,7 +965,7 @@ namespace Project_Universe_XNA.SpaceCraft
                             attackingShip.Data.Hull = -1f;
                         }
                     }
-                    else if (attackingShip.PlayerOwned && (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed) && this.IsShipDisabled)
+                    else if (attackingShip.PlayerOwned && (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed) && this.IsShipDisabled && this.Data.Hull >= 0f)
                     {
                         float boardingValue = (this.Data.ShieldMax*5f) + (this.Data.HullMax*3f);
                         boardingValue += (this.Data.MaxSpeed*this.Data.TurnSpeed)*3f;
