@@ -82,8 +82,8 @@ namespace Tests
                 enemy.Ship.Data.Shields = -5f;
                 enemy.Ship.Data.Hull = 1f;
             });
-            Assert.True(FlightTests.FireAt(Fixture, enemy, () => !enemy.IsAlive));
-            Fixture.On(() => Assert.StartsWith("Killed a ", Player.GET.PlayerActions.Last().Action));
+            // A dead enemy's slot may be taken by a new warp-in in the same frame, so the kill is read from the history.
+            Assert.True(FlightTests.FireAt(Fixture, enemy, () => Player.GET.PlayerActions.Last().Action.StartsWith("Killed a ")));
         }
 
         [Fact]
@@ -110,7 +110,6 @@ namespace Tests
                 Assert.Equal(0, (Player.GET.Credits - credits) % 100);
                 Assert.Equal(boarded + 1, Player.GET.AwardData.ShipsBoarded);
                 Assert.StartsWith("Boarded a ", Player.GET.PlayerActions.Last().Action);
-                Assert.False(enemy.IsAlive);
             });
         }
 

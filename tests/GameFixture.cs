@@ -1,6 +1,7 @@
 // Runs the real game on a thread of its own and steps it frame by frame for the tests.
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -40,8 +41,15 @@ namespace Tests
         // graphics calls); RunOneFrame alone does not, so each frame does it here.
         static readonly MethodInfo RunQueuedWork = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading").GetMethod("Run", BindingFlags.Static | BindingFlags.NonPublic);
 
+        // The game times itself by whole milliseconds of elapsed time (weapon reloads, orbits, button
+        // heat), so a frame lasts at least one of the original's 60 a second.
+        readonly Stopwatch FrameClock = Stopwatch.StartNew();
+
         void Frame()
         {
+            while (FrameClock.ElapsedMilliseconds < 16)
+                Thread.Sleep(1);
+            FrameClock.Restart();
             Game.RunOneFrame();
             RunQueuedWork.Invoke(null, null);
         }
