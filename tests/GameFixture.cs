@@ -11,6 +11,8 @@ using Microsoft.Xna.Framework.Input;
 using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Menu;
+using Project_Universe_XNA.Players;
+using Project_Universe_XNA.SolarSystems;
 using Project_Universe.Source;
 using Project_Universe_XNA.Source.Main;
 using Xunit;
@@ -105,6 +107,21 @@ namespace Tests
                 g_SaveState.GET.NewGame();
             });
             Frames(2);
+        }
+
+        /// <summary>A new game with these credits landed on Terra (the window the ship's landing opens), then Shops.</summary>
+        internal void OpenTerraShops(int credits = 20000)
+        {
+            NewGame();
+            On(() =>
+            {
+                Player.GET.Credits = credits;
+                g_WindowManager.GET.OpenPlanetMenu(ref g_GalaxyManager.GET.SolarSystem.MyPlanets[7].PlanetInfo);
+            });
+            Frames(2);
+            Press(Buttons.DPadDown);
+            Press(Buttons.A);
+            Assert.Equal(e_WindowType.SHOPSMENU, Open());
         }
 
         internal e_WindowType Open()

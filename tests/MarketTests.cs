@@ -26,7 +26,7 @@ namespace Tests
             Fixture.Press(Buttons.A);
             Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.MARKET, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.MARKET, Fixture.Open());
         }
 
         /// <summary>Pushes the left stick right for some frames: the purchase and sales sliders.</summary>
@@ -45,7 +45,7 @@ namespace Tests
         {
             OpenTerraMarket();
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.MARKETPURCHASE, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.MARKETPURCHASE, Fixture.Open());
             Slide(1);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
@@ -59,7 +59,7 @@ namespace Tests
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.MARKET, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.MARKET, Fixture.Open());
         }
 
         [Fact]
@@ -78,7 +78,7 @@ namespace Tests
             for (int i = 0; i < 4; i++)
                 Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.X);
-            Fixture.On(() => Assert.Equal(e_WindowType.MARKETSALES, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.MARKETSALES, Fixture.Open());
             Slide(20);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>

@@ -97,7 +97,7 @@ namespace Tests
             Fixture.NewGame();
             Fixture.On(() => Player.GET.AddStockFromAsteroids(e_MarketItemType.CRYSTAL, 7));
             Fixture.Press(Buttons.Back);
-            Fixture.On(() => Assert.Equal(e_WindowType.CARGOWINDOW, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.CARGOWINDOW, Fixture.Open());
             Fixture.Press(Buttons.X);
             Fixture.On(() =>
             {

@@ -44,7 +44,7 @@ namespace Tests
             }
             park();
             fixture.Press(Buttons.A);
-            fixture.On(() => Assert.Equal(e_WindowType.PLANETLAND, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.PLANETLAND, fixture.Open());
         }
 
         [Fact]
@@ -121,7 +121,7 @@ namespace Tests
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.PLANETLAND, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.PLANETLAND, Fixture.Open());
         }
 
         [Fact]
@@ -155,9 +155,9 @@ namespace Tests
         {
             LandOnTerra(Fixture);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.EXTENDEDDESCRIPTION, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.EXTENDEDDESCRIPTION, Fixture.Open());
             Fixture.Press(Buttons.B);
-            Fixture.On(() => Assert.Equal(e_WindowType.PLANETLAND, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.PLANETLAND, Fixture.Open());
         }
 
         [Fact]
@@ -166,14 +166,14 @@ namespace Tests
             LandOnTerra(Fixture);
             Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.SHOPSMENU, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.SHOPSMENU, Fixture.Open());
             Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.MARKET, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.MARKET, Fixture.Open());
             Fixture.Press(Buttons.B);
-            Fixture.On(() => Assert.Equal(e_WindowType.SHOPSMENU, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.SHOPSMENU, Fixture.Open());
             Fixture.Press(Buttons.B);
-            Fixture.On(() => Assert.Equal(e_WindowType.PLANETLAND, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.PLANETLAND, Fixture.Open());
         }
 
         [Fact]

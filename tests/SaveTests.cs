@@ -51,7 +51,7 @@ namespace Tests
         void PauseMenuItem(int downPresses)
         {
             Fixture.Press(Buttons.Start);
-            Fixture.On(() => Assert.Equal(e_WindowType.PAUSEMENU, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.PAUSEMENU, Fixture.Open());
             Down(downPresses);
             Fixture.Press(Buttons.A);
         }
@@ -88,7 +88,7 @@ namespace Tests
             });
             Fixture.Frames(2);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.TWEAKMENU, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.TWEAKMENU, Fixture.Open());
             Fixture.Press(Buttons.DPadRight);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
@@ -192,7 +192,7 @@ namespace Tests
             Fixture.On(() => before = StorageDeviceManager.GetDevice);
             Assert.NotNull(before);
             PauseMenuItem(3);
-            Fixture.On(() => Assert.Equal(e_WindowType.OPTIONSMENU, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.OPTIONSMENU, Fixture.Open());
             Down(5);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>

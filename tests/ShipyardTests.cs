@@ -28,17 +28,7 @@ namespace Tests
         /// <summary>A new game with the given credits, landed on Terra, through Shops into the Ship Yard, the ship at the given place of its list chosen.</summary>
         void ChooseShipOnTerra(int credits, int place)
         {
-            Fixture.NewGame();
-            Fixture.On(() =>
-            {
-                g_WindowManager.GET.ErrorBox.CleanWindow();
-                Player.GET.Credits = credits;
-                g_WindowManager.GET.OpenPlanetMenu(ref g_GalaxyManager.GET.SolarSystem.MyPlanets[7].PlanetInfo);
-            });
-            Fixture.Frames(2);
-            Fixture.Press(Buttons.DPadDown);
-            Fixture.Press(Buttons.A);
-            Assert.Equal(e_WindowType.SHOPSMENU, Fixture.Open());
+            Fixture.OpenTerraShops(credits);
             for (int i = 0; i < 3; i++)
                 Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.A);

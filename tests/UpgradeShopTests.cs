@@ -33,19 +33,11 @@ namespace Tests
         /// <summary>A new game landed on Terra (as the ship's landing does), then Shops → Outfitter.</summary>
         void OpenOutfitter(int credits)
         {
-            Fixture.NewGame();
-            Fixture.On(() =>
-            {
-                Player.GET.Credits = credits;
-                g_WindowManager.GET.OpenPlanetMenu(ref g_GalaxyManager.GET.SolarSystem.MyPlanets[7].PlanetInfo);
-            });
-            Fixture.Frames(2);
-            Fixture.Press(Buttons.DPadDown);
-            Fixture.Press(Buttons.A);
+            Fixture.OpenTerraShops(credits);
             Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.UPGRADESHOP, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.UPGRADESHOP, Fixture.Open());
         }
 
         /// <summary>In the outfitter: walks right to the item, A for the buy window, A to buy.</summary>
@@ -54,7 +46,7 @@ namespace Tests
             for (int i = 0; i < in_Item; i++)
                 Fixture.Press(Buttons.DPadRight);
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.UPGRADEBUY, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.UPGRADEBUY, Fixture.Open());
             Fixture.Press(Buttons.A);
         }
 
@@ -119,7 +111,7 @@ namespace Tests
             OpenOutfitter(20000);
             // With no upgrade owned the sell side stays shut.
             Fixture.Press(new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, Buttons.RightShoulder));
-            Fixture.On(() => Assert.Equal(e_WindowType.UPGRADESHOP, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.UPGRADESHOP, Fixture.Open());
             Buy(FuelSmall);
             int credits = 0, stock = 0, cargo = 0;
             float fuel = 0;
@@ -129,9 +121,9 @@ namespace Tests
             });
             Fixture.Press(Buttons.A);
             Fixture.Press(new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, Buttons.RightShoulder));
-            Fixture.On(() => Assert.Equal(e_WindowType.UPGRADESALES, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.UPGRADESALES, Fixture.Open());
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.UPGRADESELL, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.UPGRADESELL, Fixture.Open());
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
             {

@@ -30,13 +30,9 @@ namespace Tests
         /// <summary>A new game landed on Terra (as the ship's landing does), then Shops → Gun Shop.</summary>
         void OpenGunShop()
         {
-            Fixture.NewGame();
-            Fixture.On(() => g_WindowManager.GET.OpenPlanetMenu(ref g_GalaxyManager.GET.SolarSystem.MyPlanets[7].PlanetInfo));
-            Fixture.Frames(2);
-            Fixture.Press(Buttons.DPadDown);
+            Fixture.OpenTerraShops();
             Fixture.Press(Buttons.A);
-            Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.WEAPONSHOP, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.WEAPONSHOP, Fixture.Open());
         }
 
         static int Mounted(e_WeaponType type, e_WeaponLocation location)
@@ -82,9 +78,9 @@ namespace Tests
         {
             OpenGunShop();
             Fixture.Press(RightBumper);
-            Fixture.On(() => Assert.Equal(e_WindowType.WEAPONSALESSHOP, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.WEAPONSALESSHOP, Fixture.Open());
             Fixture.Press(Buttons.A);
-            Fixture.On(() => Assert.Equal(e_WindowType.WEAPONSHOPSELLING, g_WindowManager.GET.WhoIsOpen()));
+            Assert.Equal(e_WindowType.WEAPONSHOPSELLING, Fixture.Open());
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
             {

@@ -77,35 +77,7 @@ namespace Project_Universe_XNA.Menu
         {
             if (IsActive)
             {
-                if (g_Controller.Get.DDown.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.DOWN.Get_State_Menu == ButtonPressed.Pressed)
-                {
-                    if (Selection.Y + 1 <= ButtonsY - 1 && SaleWeapons[Selection.X, Selection.Y + 1].Get_Sprite() != "UNSET")
-                        Selection.Y += 1;
-                }
-                if (g_Controller.Get.DUp.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.UP.Get_State_Menu == ButtonPressed.Pressed)
-                {
-                    if (Selection.Y - 1 >= 0 && SaleWeapons[Selection.X, Selection.Y - 1].Get_Sprite() != "UNSET")
-                        Selection.Y -= 1;
-                }
-                if (g_Controller.Get.DLeft.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.LEFT.Get_State_Menu == ButtonPressed.Pressed)
-                {
-                    if (Selection.X - 1 >= 0 && SaleWeapons[Selection.X - 1, Selection.Y].Get_Sprite() != "UNSET")
-                        Selection.X -= 1;
-                }
-                if (g_Controller.Get.DRight.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.RIGHT.Get_State_Menu == ButtonPressed.Pressed)
-                {
-                    if (Selection.X + 1 <= ButtonsX - 1 && SaleWeapons[Selection.X + 1, Selection.Y].Get_Sprite() != "UNSET")
-                        Selection.X += 1;
-                }
-
-                for (int i = 0; i < ButtonsX; i++)
-                {
-                    for (int j = 0; j < ButtonsY; j++)
-                    {
-                        SaleWeapons[i, j].Deselect();
-                    }
-                }
-                SaleWeapons[Selection.X, Selection.Y].Select();
+                WeaponShop.MoveSelection(ref Selection, SaleWeapons);
                 WeaponBigView.ChangeMe(SaleWeapons[Selection.X, Selection.Y].Get_Sprite());
 
                 if (SaleWeapons[Selection.X, Selection.Y].Get_Sprite() != "UNSET")
