@@ -1,4 +1,4 @@
-// Enemies, boarding a disabled ship and the player's death in play (issue 9).
+// Enemies, boarding a disabled ship and the player's death in play.
 using System.Linq;
 using Library.Galaxy_Stuff;
 using Microsoft.Xna.Framework;

@@ -1,4 +1,4 @@
-// Flying, firing, targeting and quick mods in play (issue 8).
+// Flying, firing, targeting and quick mods in play.
 using System;
 using Library.Galaxy_Stuff;
 using Library.Helper;
@@ -142,6 +142,7 @@ namespace Tests
                 nearest = Array.IndexOf(g_EnemyManager.GET.EnemiesArray, enemy);
                 enemy.Ship.Body.Position = Player.GET.MyShip.Body.Position + new Vector2(400f, 0f);
                 enemy.Ship.Body.LinearVelocity = Vector2.Zero;
+                Assert.True(g_EnemyManager.GET.SpawnEnemy(e_ShipFaction.PIRATE, e_ShipType.FIGHTER, Player.GET.MyShip.Body.Position + new Vector2(800f, 0f)));
             });
             Tap(Buttons.LeftShoulder);
             Fixture.On(() =>
@@ -150,11 +151,7 @@ namespace Tests
                 Assert.Equal(nearest, g_Hud.GET.CurrentTargetedShip);
             });
             Tap(Buttons.LeftShoulder);
-            Fixture.On(() =>
-            {
-                if (g_EnemyManager.GET.TotalGameEnemys() > 1)
-                    Assert.NotEqual(nearest, g_Hud.GET.CurrentTargetedShip);
-            });
+            Fixture.On(() => Assert.NotEqual(nearest, g_Hud.GET.CurrentTargetedShip));
             Tap(Buttons.B);
             Fixture.On(() => Assert.Equal(e_InterfaceState.EMPTYSPACE, g_Hud.GET.InterfaceState));
         }

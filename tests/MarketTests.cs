@@ -1,4 +1,4 @@
-// Issue 12: the market on a planet, buying and selling goods.
+// The market on a planet: buying and selling goods.
 using Library.Galaxy_Stuff;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -44,6 +44,8 @@ namespace Tests
         public void BuyingTakesPriceTimesTonnesAndFillsACargoSlot()
         {
             OpenTerraMarket();
+            int used = 0;
+            Fixture.On(() => used = Player.GET.MyShip.Data.UsedCargoSpace);
             Fixture.Press(Buttons.A);
             Assert.Equal(e_WindowType.MARKETPURCHASE, Fixture.Open());
             Slide(1);
@@ -54,7 +56,7 @@ namespace Tests
                 Assert.True(bought > 0);
                 Assert.Equal(20000 - bought * Price(0), Player.GET.Credits);
                 Assert.Equal(e_MarketItemType.CRYSTAL, Player.GET.CargoHold[0].StockType);
-                Assert.Equal(bought, Player.GET.MyShip.Data.UsedCargoSpace);
+                Assert.Equal(used + bought, Player.GET.MyShip.Data.UsedCargoSpace);
                 Assert.StartsWith("Purchased " + bought + " tonnes of Crystal", Player.GET.PlayerActions[Player.GET.PlayerActions.Count - 1].Action);
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });
@@ -66,12 +68,13 @@ namespace Tests
         public void SellingReturnsCreditsAtTheSellPriceAndEmptiesTheSlot()
         {
             OpenTerraMarket();
-            int held = 0, soldBefore = 0;
+            int held = 0, soldBefore = 0, used = 0;
             Fixture.On(() =>
             {
+                used = Player.GET.MyShip.Data.UsedCargoSpace;
                 Player.GET.CargoHold[0].StockType = e_MarketItemType.ORE;
                 Player.GET.CargoHold[0].Ammount = 20;
-                Player.GET.MyShip.Data.UsedCargoSpace = 20;
+                Player.GET.MyShip.Data.UsedCargoSpace += 20;
                 held = 20;
                 soldBefore = Player.GET.AwardData.TonnesOfCargoSold;
             });
@@ -85,7 +88,7 @@ namespace Tests
             {
                 Assert.Equal(20000 + held * Price(4), Player.GET.Credits);
                 Assert.Equal(0, Player.GET.CheckStock(e_MarketItemType.ORE));
-                Assert.Equal(0, Player.GET.MyShip.Data.UsedCargoSpace);
+                Assert.Equal(used, Player.GET.MyShip.Data.UsedCargoSpace);
                 Assert.Equal(soldBefore + held, Player.GET.AwardData.TonnesOfCargoSold);
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });
@@ -106,10 +109,11 @@ namespace Tests
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
 
                 Player.GET.Credits = 20000;
+                int used = Player.GET.MyShip.Data.UsedCargoSpace;
                 Assert.False(Player.GET.BuyStockLimited(e_MarketItemType.CRYSTAL, Player.GET.Get_FreeSpace() + 1, 0));
                 Assert.False(Player.GET.SellStock(e_MarketItemType.ORE, 5));
                 Assert.Equal(20000, Player.GET.Credits);
-                Assert.Equal(0, Player.GET.MyShip.Data.UsedCargoSpace);
+                Assert.Equal(used, Player.GET.MyShip.Data.UsedCargoSpace);
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });
         }

@@ -1,4 +1,4 @@
-// Issue 10: asteroid belts, splitting by bullet hits, harvesting fragments into the cargo hold, and the cargo window.
+// Asteroid belts, splitting by bullet hits, harvesting fragments into the cargo hold, and the cargo window.
 using System.Linq;
 using Library.Galaxy_Stuff;
 using Library.Helper;
@@ -78,15 +78,19 @@ namespace Tests
                 g_AsteroidsManager.GET.AddNewAsteroid(at, Vector2.Zero, Vector2.Zero, 0.5f, e_AsteroidTypes.URANIUM);
                 fragment = g_AsteroidsManager.GET.GameAsteroids.First(a => a.IsAlive && a.Type == e_AsteroidTypes.URANIUM && a.Body.Position == at);
             });
-            int roidsBefore = 0;
-            Fixture.On(() => roidsBefore = Player.GET.AwardData.TonnesOfRoids);
+            int roidsBefore = 0, used = 0;
+            Fixture.On(() =>
+            {
+                roidsBefore = Player.GET.AwardData.TonnesOfRoids;
+                used = Player.GET.MyShip.Data.UsedCargoSpace;
+            });
             Assert.True(Fixture.FramesUntil(() => !fragment.IsAlive, 10));
             Fixture.On(() =>
             {
                 int tonnes = Player.GET.CheckStock(e_MarketItemType.URANIUM);
                 Assert.True(tonnes > 0);
                 Assert.Equal(roidsBefore + tonnes, Player.GET.AwardData.TonnesOfRoids);
-                Assert.Equal(tonnes, Player.GET.MyShip.Data.UsedCargoSpace);
+                Assert.Equal(used + tonnes, Player.GET.MyShip.Data.UsedCargoSpace);
                 Assert.True(Player.GET.TutGoHarvestSell);
             });
         }
@@ -95,14 +99,19 @@ namespace Tests
         public void BackOpensTheCargoWindowAndXDumpsTheSelectedStock()
         {
             Fixture.NewGame();
-            Fixture.On(() => Player.GET.AddStockFromAsteroids(e_MarketItemType.CRYSTAL, 7));
+            int used = 0;
+            Fixture.On(() =>
+            {
+                used = Player.GET.MyShip.Data.UsedCargoSpace;
+                Player.GET.AddStockFromAsteroids(e_MarketItemType.CRYSTAL, 7);
+            });
             Fixture.Press(Buttons.Back);
             Assert.Equal(e_WindowType.CARGOWINDOW, Fixture.Open());
             Fixture.Press(Buttons.X);
             Fixture.On(() =>
             {
                 Assert.Equal(0, Player.GET.CheckStock(e_MarketItemType.CRYSTAL));
-                Assert.Equal(0, Player.GET.MyShip.Data.UsedCargoSpace);
+                Assert.Equal(used, Player.GET.MyShip.Data.UsedCargoSpace);
                 Assert.StartsWith("Dumped 7", Player.GET.PlayerActions[Player.GET.PlayerActions.Count - 1].Action);
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });

@@ -1,7 +1,6 @@
-// Pause menu, options and their windows (issue 17): driven with the pad through the game's own windows.
+// Pause menu, options and their windows, driven with the pad through the game's own windows.
 using System;
 using System.IO;
-using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
@@ -110,9 +109,6 @@ namespace Tests
             {
                 Assert.True(g_Camera.GET.ShouldGameDie);
                 g_Camera.GET.ShouldGameDie = false;
-                object platform = typeof(Game).GetField("Platform", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(Fixture.Game);
-                foreach (FieldInfo f in typeof(Game).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)) Console.WriteLine("G " + f.Name + " = " + f.GetValue(Fixture.Game));
-                if (platform != null) foreach (FieldInfo f in platform.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)) Console.WriteLine("P " + f.Name + " = " + f.GetValue(platform));
             });
         }
     }

@@ -1,4 +1,4 @@
-// Issue 11: Domus and its planets, landing on a planet, and the planet and shops windows.
+// Domus and its planets, landing on a planet, and the planet and shops windows.
 using System;
 using Library.Galaxy_Stuff;
 using Microsoft.Xna.Framework;

@@ -1,4 +1,4 @@
-// Tests of issue 18: new game, saving, loading, the settings file Save.dat and the storage device, behind the trial check.
+// New game, saving, loading, the settings file Save.dat and the storage device, behind the trial check.
 using System;
 using System.IO;
 using Library.Galaxy_Stuff;
@@ -7,6 +7,7 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Project_Universe.Source;
 using Project_Universe.Source.Save_and_load_system;
+using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Menu;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.UI;
@@ -75,7 +76,7 @@ namespace Tests
         }
 
         [Fact]
-        public void WithoutASaveTheWelcomeWindowLeadsToTheHudTweakWhichWritesSaveDat()
+        public void WithoutASaveTheWelcomeWindowLeadsToTheHudTweakWhichWritesSaveDatThenTheShipFlies()
         {
             Fixture.NewGame();
             Fixture.On(() =>
@@ -91,12 +92,18 @@ namespace Tests
             Assert.Equal(e_WindowType.TWEAKMENU, Fixture.Open());
             Fixture.Press(Buttons.DPadRight);
             Fixture.Press(Buttons.A);
+            Vector2 start = Vector2.Zero;
             Fixture.On(() =>
             {
                 Assert.False(g_WindowManager.GET.AnyWindowsOpen());
                 string[] lines = File.ReadAllLines(Path.Combine(Container, "Save.dat"));
                 Assert.Equal(((int)g_Hud.GET.HudOffset.X).ToString(), lines[13]);
+                start = Player.GET.MyShip.Body.Position;
+                g_Controller.Get.currentGamePadState = new GamePadState(new Vector2(1f, 0f), Vector2.Zero, 0f, 0f, new Buttons[0]);
             });
+            // The welcome window's clean-up near the origin spares the player's ship: the left stick flies it.
+            Assert.True(Fixture.FramesUntil(() => Vector2.Distance(start, Player.GET.MyShip.Body.Position) > 50f, 120));
+            Fixture.Press(new GamePadState());
         }
 
         [Fact]

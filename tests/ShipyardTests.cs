@@ -1,4 +1,4 @@
-// Shipyard (issue 15): Terra → Shops → Ship Yard → ShipBuyConfirm(2) → Player.TradeShip, behind the trial check.
+// Shipyard: Terra → Shops → Ship Yard → ShipBuyConfirm(2) → Player.TradeShip, behind the trial check.
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Library.Galaxy_Stuff;

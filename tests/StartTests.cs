@@ -1,3 +1,4 @@
+// Start-up: the intro and the loading screen lead into Domus with a new game.
 using System.Linq;
 using Microsoft.Xna.Framework.Graphics;
 using Project_Universe_XNA.Cameras;

@@ -1,4 +1,4 @@
-// Statistics pages and awards (issue 16): the carousel from the cargo window, the side panel, and the awards with Save.dat.
+// Statistics pages and awards: the carousel from the cargo window, the side panel, and the awards with Save.dat.
 using System;
 using System.IO;
 using System.Reflection;

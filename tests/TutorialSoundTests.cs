@@ -1,4 +1,4 @@
-// Tutorial banners and sound cues (issue 19): the tutorial through the game's intro, HUD tweak and landing windows; every cue from its bank.
+// Tutorial banners and sound cues: the tutorial through the game's intro, HUD tweak and landing windows; every cue from its bank.
 using System;
 using System.Reflection;
 using Microsoft.Xna.Framework.Audio;

@@ -1,4 +1,4 @@
-// Issue 14 (job J21): the outfitter on Terra, buying and selling upgrades in play, behind the trial check.
+// The outfitter on Terra: buying and selling upgrades in play, behind the trial check.
 using System.Reflection;
 using Library.Galaxy_Stuff;
 using Library.SalesDataLibrary;

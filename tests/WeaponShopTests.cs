@@ -1,4 +1,4 @@
-// Issue 13 (job J20): the gun shop on Terra, buying and selling weapons in play.
+// The gun shop on Terra: buying and selling weapons in play.
 using System.Linq;
 using System.Reflection;
 using Library.Galaxy_Stuff;
@@ -77,6 +77,8 @@ namespace Tests
         public void SellingAWeaponFreesItsSlotAndPaysSixtyPercent()
         {
             OpenGunShop();
+            int used = 0;
+            Fixture.On(() => used = Player.GET.MyShip.Data.UsedCargoSpace);
             Fixture.Press(RightBumper);
             Assert.Equal(e_WindowType.WEAPONSALESSHOP, Fixture.Open());
             Fixture.Press(Buttons.A);
@@ -84,10 +86,12 @@ namespace Tests
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
             {
-                // The first weapon listed is the new ship's small laser on the left.
+                // The first weapon listed is the new ship's small laser on the right, its cannon.
                 Assert.Equal(20000 + (int)(g_SalesDataLibrary.GET.WeaponsData[e_WeaponType.Blaster1].BaseValue * 0.6f), Player.GET.Credits);
-                Assert.Equal(0, Mounted(e_WeaponType.Blaster1, e_WeaponLocation.Left));
-                Assert.Equal(0, Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Left));
+                Assert.Equal(0, Mounted(e_WeaponType.Blaster1, e_WeaponLocation.Right));
+                Assert.Equal(0, Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Right));
+                Assert.Equal(used - g_SalesDataLibrary.GET.WeaponsData[e_WeaponType.Blaster1].Mass, Player.GET.MyShip.Data.UsedCargoSpace);
+                Assert.True(Player.GET.MyShip.Data.UsedCargoSpace >= 0);
             });
         }
 
@@ -113,7 +117,8 @@ namespace Tests
             {
                 Assert.Equal("Insufficiant funds for Small Laser", GameFixture.Alert());
                 Assert.Equal(100, Player.GET.Credits);
-                Assert.Equal(0, Mounted(e_WeaponType.Blaster1, e_WeaponLocation.Turret));
+                // Only the new ship's own turret laser.
+                Assert.Equal(1, Mounted(e_WeaponType.Blaster1, e_WeaponLocation.Turret));
             });
         }
     }

@@ -49,30 +49,30 @@ namespace Project_Universe_XNA.Menu
         /// Moves the selection one step on a grid of buttons with the D-pad or the left stick, onto filled
         /// buttons only, and selects that button alone. The sell-side WeaponSalesShop moves the same way.
         /// </summary>
-        internal static void MoveSelection(ref Point io_Selection, Button[,] in_Buttons)
+        internal static void MoveSelection(ref Point in_Selection, Button[,] in_Buttons)
         {
             int ButtonsX = in_Buttons.GetLength(0);
             int ButtonsY = in_Buttons.GetLength(1);
 
             if (g_Controller.Get.DDown.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.DOWN.Get_State_Menu == ButtonPressed.Pressed)
             {
-                if (io_Selection.Y + 1 <= ButtonsY - 1 && in_Buttons[io_Selection.X, io_Selection.Y + 1].Get_Sprite() != "UNSET")
-                    io_Selection.Y += 1;
+                if (in_Selection.Y + 1 <= ButtonsY - 1 && in_Buttons[in_Selection.X, in_Selection.Y + 1].Get_Sprite() != "UNSET")
+                    in_Selection.Y += 1;
             }
             if (g_Controller.Get.DUp.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.UP.Get_State_Menu == ButtonPressed.Pressed)
             {
-                if (io_Selection.Y - 1 >= 0 && in_Buttons[io_Selection.X, io_Selection.Y - 1].Get_Sprite() != "UNSET")
-                    io_Selection.Y -= 1;
+                if (in_Selection.Y - 1 >= 0 && in_Buttons[in_Selection.X, in_Selection.Y - 1].Get_Sprite() != "UNSET")
+                    in_Selection.Y -= 1;
             }
             if (g_Controller.Get.DLeft.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.LEFT.Get_State_Menu == ButtonPressed.Pressed)
             {
-                if (io_Selection.X - 1 >= 0 && in_Buttons[io_Selection.X - 1, io_Selection.Y].Get_Sprite() != "UNSET")
-                    io_Selection.X -= 1;
+                if (in_Selection.X - 1 >= 0 && in_Buttons[in_Selection.X - 1, in_Selection.Y].Get_Sprite() != "UNSET")
+                    in_Selection.X -= 1;
             }
             if (g_Controller.Get.DRight.Get_State_Menu == ButtonPressed.Pressed || g_Controller.Get.MenuLeftStick.RIGHT.Get_State_Menu == ButtonPressed.Pressed)
             {
-                if (io_Selection.X + 1 <= ButtonsX - 1 && in_Buttons[io_Selection.X + 1, io_Selection.Y].Get_Sprite() != "UNSET")
-                    io_Selection.X += 1;
+                if (in_Selection.X + 1 <= ButtonsX - 1 && in_Buttons[in_Selection.X + 1, in_Selection.Y].Get_Sprite() != "UNSET")
+                    in_Selection.X += 1;
             }
 
             for (int X = 0; X < ButtonsX; X++)
@@ -82,7 +82,7 @@ namespace Project_Universe_XNA.Menu
                     in_Buttons[X, Y].Deselect();
                 }
             }
-            in_Buttons[io_Selection.X, io_Selection.Y].Select();
+            in_Buttons[in_Selection.X, in_Selection.Y].Select();
         }
 
         public unsafe override void Update()

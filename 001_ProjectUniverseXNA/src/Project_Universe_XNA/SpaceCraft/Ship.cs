@@ -10,6 +10,7 @@ namespace Project_Universe_XNA.SpaceCraft
     using Library.Galaxy_Stuff;
     using Library.Helper;
     using Library.Props;
+    using Library.SalesDataLibrary;
     using Library.Ships;
     using Library.Weapon;
     using Microsoft.Xna.Framework;
@@ -174,6 +175,11 @@ namespace Project_Universe_XNA.SpaceCraft
             {
                 this.Weapons.SetWeaponGroup(g_ContentLoader.GET.XMLContentManager.Load<str_WeaponGroupItem>("Ships//ERRORweaponset"), in_ShipFaction);
             }
+            // Mounted guns take cargo space, as a bought or complimentary one does.
+            foreach (str_Weapon weapon in this.Weapons.MountedWeapons)
+            {
+                this.Data.UsedCargoSpace += g_SalesDataLibrary.GET.WeaponsData[weapon.GetWeaponType()].Mass * weapon.StackQuantity;
+            }
 
             //shields up the ship is a circle, shields down its smaller hull
             this.CircleVerts = new Vertices();
@@ -186,8 +192,7 @@ namespace Project_Universe_XNA.SpaceCraft
             this.Body = BodyFactory.Instance.CreateCircleBody(64f * this.Data.Scale, 100);
             this.Body.ResetDynamics();
             this.Body.Tag = this;
-            this.Geom = GeomFactory.Instance.CreatePolygonGeom(this.Body, this.CircleVerts, 0, PUGameTypes.Ship);
-            this.Geom.MyObjectType = PUGameTypes.Ship;
+            this.Geom = GeomFactory.Instance.CreatePolygonGeom(this.Body, this.CircleVerts, 0, this.PlayerOwned ? PUGameTypes.PLAYER : PUGameTypes.ENEMY);
             this.Geom.CollisionEnabled = true;
             this.Geom.Body.Enabled = true;
             this.Geom.CollisionCategories = CollisionCategory.Cat31;
