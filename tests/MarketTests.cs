@@ -29,7 +29,7 @@ namespace Tests
             Assert.Equal(e_WindowType.MARKET, Fixture.Open());
         }
 
-        /// <summary>Pushes the left stick right for some frames: the purchase and sales sliders.</summary>
+        /// <summary>Pushes the left stick right for some frames: the purchase and sales sliders, whose nub moves a unit a frame along a rail 28/32 of the window's width.</summary>
         void Slide(int frames)
         {
             Fixture.Press(new GamePadState(new Vector2(1f, 0f), Vector2.Zero, 0, 0, new Buttons[0]), frames);
@@ -48,7 +48,7 @@ namespace Tests
             Fixture.On(() => used = Player.GET.MyShip.Data.UsedCargoSpace);
             Fixture.Press(Buttons.A);
             Assert.Equal(e_WindowType.MARKETPURCHASE, Fixture.Open());
-            Slide(1);
+            Slide(5);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
             {
@@ -82,7 +82,7 @@ namespace Tests
                 Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.X);
             Assert.Equal(e_WindowType.MARKETSALES, Fixture.Open());
-            Slide(20);
+            Slide(100);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
             {
@@ -100,7 +100,7 @@ namespace Tests
             OpenTerraMarket();
             Fixture.Press(Buttons.A);
             Fixture.On(() => Player.GET.Credits = 5);
-            Slide(1);
+            Slide(5);
             Fixture.Press(Buttons.A);
             Fixture.On(() =>
             {
