@@ -141,8 +141,15 @@ namespace Tests
                 BaseEnemy enemy = FirstEnemy();
                 nearest = Array.IndexOf(g_EnemyManager.GET.EnemiesArray, enemy);
                 enemy.Ship.Body.Position = Player.GET.MyShip.Body.Position + new Vector2(400f, 0f);
-                enemy.Ship.Body.LinearVelocity = Vector2.Zero;
+                // A second enemy further out, in the first free slot, which SpawnEnemy fills.
+                BaseEnemy second = Array.Find(g_EnemyManager.GET.EnemiesArray, e => !e.IsAlive);
                 Assert.True(g_EnemyManager.GET.SpawnEnemy(e_ShipFaction.PIRATE, e_ShipType.FIGHTER, Player.GET.MyShip.Body.Position + new Vector2(800f, 0f)));
+                // Both held still (a disabled ship does not thrust), so the nearest stays the nearest between the taps.
+                foreach (BaseEnemy held in new[] { enemy, second })
+                {
+                    held.Ship.IsShipDisabled = true;
+                    held.Ship.Body.LinearVelocity = Vector2.Zero;
+                }
             });
             Tap(Buttons.LeftShoulder);
             Fixture.On(() =>
