@@ -1,7 +1,7 @@
 // Stand-in for an Xbox 360 controller (a device this machine lacks): starts the real game, the same
 // ProjectUniverse that Program.Main creates, with an SDL virtual game controller attached and fed from the keyboard.
 // Z/X/C/V = A/B/X/Y, Enter = Start, Escape = Back, arrows = left stick, W/A/S/D = right stick,
-// Q/E = bumpers, 1/3 = triggers, I/J/K/L = D-pad. The game reads it through GamePad.GetState as it would a real pad.
+// Q/E = bumpers, R/F = left/right trigger, I/J/K/L = D-pad. The game reads it through GamePad.GetState as it would a real pad.
 using System;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
@@ -45,8 +45,9 @@ namespace VirtualController
             SDL_JoystickSetVirtualAxis(Joystick, 1, Axis(keys, Keys.Up, Keys.Down));
             SDL_JoystickSetVirtualAxis(Joystick, 2, Axis(keys, Keys.A, Keys.D));
             SDL_JoystickSetVirtualAxis(Joystick, 3, Axis(keys, Keys.W, Keys.S));
-            SDL_JoystickSetVirtualAxis(Joystick, 4, keys.IsKeyDown(Keys.D1) ? short.MaxValue : (short)0);
-            SDL_JoystickSetVirtualAxis(Joystick, 5, keys.IsKeyDown(Keys.D3) ? short.MaxValue : (short)0);
+            // a released trigger is the axis minimum (0 reads as half pressed)
+            SDL_JoystickSetVirtualAxis(Joystick, 4, keys.IsKeyDown(Keys.R) ? short.MaxValue : short.MinValue);
+            SDL_JoystickSetVirtualAxis(Joystick, 5, keys.IsKeyDown(Keys.F) ? short.MaxValue : short.MinValue);
             base.Update(gameTime);
         }
 
