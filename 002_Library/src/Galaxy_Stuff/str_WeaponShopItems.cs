@@ -66,7 +66,7 @@ namespace Library.Galaxy_Stuff
             if (this.isInitialised != 99999)
                 this.Initialise();
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < 24; i++)
             {
                 this.GetWeaponItem(i)->Update();
             }

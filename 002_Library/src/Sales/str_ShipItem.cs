@@ -76,10 +76,11 @@ namespace Library.Sales
 
         public void SetStocks(e_ShipFaction in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int m_NormPrice)
         {
+            this.MyData.ShipFaction = in_Type;
             this.AmountToSell = in_Amount;
             this.AveStock = in_AveStock;
             this.AmountGainedPerDay = in_GainedPerDay; ;
-            this.PricePerShip = m_NormPrice;
+            this.PricePerTonneNorm = m_NormPrice;
         }
 
         public void Kill()

@@ -70,7 +70,7 @@ namespace Library.Sales
             this.AmountToSell = g_Math.GET.GameRandom.Next(1, 10);
             this.AveStock = g_Math.GET.GameRandom.Next(1, 10);
             this.AmountGainedPerDay = g_Math.GET.GameRandom.Next(3);
-            this.PricePerWeapon = g_Math.GET.GameRandom.Next(100) * 10;
+            this.PricePerTonneNorm = g_Math.GET.GameRandom.Next(100) * 10;
 
         }
 
@@ -80,7 +80,7 @@ namespace Library.Sales
             this.AmountToSell = in_Amount;
             this.AveStock = in_AveStock;
             this.AmountGainedPerDay = in_GainedPerDay; ;
-            this.PricePerWeapon = m_NormPrice;
+            this.PricePerTonneNorm = m_NormPrice;
 
         }
 

@@ -344,7 +344,7 @@ namespace Library.Weapon
 
         /// <summary>
         /// With at least one copy, a call first undoes one deactivation. The active flag and rating
-        /// 1 are set only when no copy is switched off.
+        /// 1 are set, as at least one copy is then switched on.
         /// </summary>
         public void Activate()
         {
@@ -354,27 +354,24 @@ namespace Library.Weapon
                 {
                     m_DeactivatedInStack--;
                 }
-                else
-                {
-                    m_IsActive = true;
-                    IsActiveRating = 1;
-                }
+                m_IsActive = true;
+                IsActiveRating = 1;
             }
         }
 
         /// <summary>
-        /// Each call adds one to the switched-off count while it is not above the stack size. The
-        /// active flag and rating drop to 0 only once it is above.
+        /// Each call adds one to the switched-off count while it is below the stack size. The
+        /// active flag and rating drop to 0 once every copy is switched off.
         /// </summary>
         public void Deactivate()
         {
                 if (StackQuantity >= 1)
                 {
-                    if (m_DeactivatedInStack <= StackQuantity)
+                    if (m_DeactivatedInStack < StackQuantity)
                     {
                         m_DeactivatedInStack++;
                     }
-                    else
+                    if (m_DeactivatedInStack == StackQuantity)
                     {
                         m_IsActive = false;
                         IsActiveRating = 0;

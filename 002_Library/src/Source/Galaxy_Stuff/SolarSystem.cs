@@ -98,9 +98,9 @@ namespace Library.Source.Galaxy_Stuff
             // Matching is by name string. If several planets share the parent's name, the last
             // match in index order supplies the host position. A planet whose parent name matches
             // nothing keeps its previous host position.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < 17; i++)
             {
-                for (int j = 0; j < 16; j++)
+                for (int j = 0; j < 17; j++)
                 {
                     if (null != MyPlanets[i] && null != MyPlanets[j] && MyPlanets[i].GetParentName == MyPlanets[j].GetMyName)
                     {
@@ -111,7 +111,7 @@ namespace Library.Source.Galaxy_Stuff
 
             // Runs after the host pass, so each planet adds the host position copied above to its
             // own new orbit offset.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < 17; i++)
             {
                 if (null != MyPlanets[i])
                 {
