@@ -1,5 +1,7 @@
 // Flying, firing, targeting and quick mods in play.
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Library.Galaxy_Stuff;
 using Library.Helper;
 using Microsoft.Xna.Framework;
@@ -87,6 +89,31 @@ namespace Tests
                 Assert.NotEqual(0f, ship.Data.AngleRadians);
                 Assert.True(ship.Data.CurrentFuel < fuel);
                 Assert.Equal(ship.Data.Position, ship.Body.Position);
+            });
+        }
+
+        /// <summary>The arrow keys push the ship as the left stick does while the pad's stick is at rest (the keys MonoGame reads are set as its window would).</summary>
+        [Fact]
+        public void ArrowKeysSteerTheShipWhenThePadStickRests()
+        {
+            Fixture.NewGame();
+            var keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Vector2 start = Vector2.Zero;
+            Fixture.On(() => { start = Player.GET.MyShip.Body.Position; keys.Add(Keys.Up); });
+            try
+            {
+                Fixture.Frames(30);
+            }
+            finally
+            {
+                Fixture.On(() => keys.Remove(Keys.Up));
+            }
+            Fixture.On(() =>
+            {
+                Ship ship = Player.GET.MyShip;
+                Output.WriteLine($"moved {ship.Body.Position - start} fuel {ship.Data.CurrentFuel} of {ship.Data.FuelMax}");
+                Assert.True(ship.Body.Position.Y < start.Y - 20f, "the ship flies up the screen");
+                Assert.True(ship.Data.CurrentFuel > ship.Data.FuelMax * 0.9f, "a key burns fuel as a full stick does");
             });
         }
 

@@ -22,6 +22,11 @@ namespace Tests
         void OpenTerraMarket()
         {
             PlanetTests.LandOnTerra(Fixture);
+            OpenMarketHere();
+        }
+
+        void OpenMarketHere()
+        {
             Fixture.Press(Buttons.DPadDown);
             Fixture.Press(Buttons.A);
             Fixture.Press(Buttons.DPadDown);
@@ -92,6 +97,27 @@ namespace Tests
                 Assert.Equal(soldBefore + held, Player.GET.AwardData.TonnesOfCargoSold);
                 Assert.True(g_WindowManager.GET.ErrorBox.Get_Active);
             });
+        }
+
+        /// <summary>Terra's five empty slots stocked with water for a market of ten goods, whose last one opens its purchase window.</summary>
+        [Fact]
+        public unsafe void TheTenthGoodOpensItsPurchaseWindow()
+        {
+            PlanetTests.LandOnTerra(Fixture);
+            Fixture.On(() => { for (int i = 5; i < 10; i++) g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->SetStocks(e_MarketItemType.WATER, 100, 100, 5, 20); });
+            try
+            {
+                OpenMarketHere();
+                for (int i = 0; i < 9; i++)
+                    Fixture.Press(Buttons.DPadDown);
+                Fixture.Press(Buttons.A);
+                Assert.Equal(e_WindowType.MARKETPURCHASE, Fixture.Open());
+                Fixture.On(() => Assert.Equal(9, g_WindowManager.GET.MarketIndex));
+            }
+            finally
+            {
+                Fixture.On(() => { for (int i = 5; i < 10; i++) g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Kill(); });
+            }
         }
 
         [Fact]

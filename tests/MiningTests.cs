@@ -60,7 +60,12 @@ namespace Tests
             {
                 // The rock is gone and two or three pieces took its place.
                 Assert.True(Alive() > before);
+                // An unfixed step can last under a millisecond: the drifting pieces stay where they can be drawn.
+                foreach (Asteroid each in g_AsteroidsManager.GET.GameAsteroids)
+                    each.Update(new GameTime());
             });
+            Fixture.Frames(2);
+            Fixture.On(() => Assert.All(g_AsteroidsManager.GET.GameAsteroids.Where(a => a.IsAlive), a => Assert.False(float.IsNaN(a.Body.Position.X))));
         }
 
         [Fact]

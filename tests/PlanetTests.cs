@@ -70,6 +70,41 @@ namespace Tests
             Fixture.On(() => Assert.NotEqual(terraBefore, g_GalaxyManager.GET.SolarSystem.MyPlanets[Terra].Position));
         }
 
+        /// <summary>A planet's faction is the one of most influence: pirates over an empire that has more than the traders.</summary>
+        [Fact]
+        public void APlanetsFactionIsTheOneWithTheMostInfluence()
+        {
+            Fixture.StartPlaying();
+            Fixture.On(() =>
+            {
+                PlanetInfo terra = g_GalaxyManager.GET.SolarSystem.MyPlanets[Terra].PlanetInfo;
+                int[] before = { terra.InfluenceFederation, terra.InfluenceGEA, terra.InfluencePirates, terra.InfluenceTraders, terra.InfluenceEmpire };
+                terra.InfluenceFederation = terra.InfluenceGEA = terra.InfluenceTraders = 0;
+                terra.InfluencePirates = 50;
+                terra.InfluenceEmpire = 20;
+                string faction = g_GalaxyManager.GET.GetStats(Terra).Faction;
+                terra.InfluenceFederation = before[0]; terra.InfluenceGEA = before[1]; terra.InfluencePirates = before[2]; terra.InfluenceTraders = before[3]; terra.InfluenceEmpire = before[4];
+                Assert.Equal("Pirate", faction);
+            });
+        }
+
+        /// <summary>The daily update of a planet's gun, upgrade and ship lists prices each item, the last of the 24 too, at the normal price its stock was set with.</summary>
+        [Fact]
+        public unsafe void TheDailyUpdatePricesEveryShopItemAtItsNormalPrice()
+        {
+            var guns = new str_WeaponShopItems();
+            var upgrades = new str_UpgradeShopItems();
+            var ships = new str_ShipShopItems();
+            guns.Update(); upgrades.Update(); ships.Update();
+            guns.GetWeaponItem(23)->SetStocks(e_WeaponType.Blaster1, 4, 4, 1, 9000);
+            upgrades.GetUpgradeItem(23)->SetStocks(e_UpgradeType.FUELSMALL, 4, 4, 1, 2000);
+            ships.GetShipItem(23)->SetStocks(e_ShipFaction.TRADE, 2, 2, 1, 48000);
+            guns.Update(); upgrades.Update(); ships.Update();
+            Assert.Equal(9000, guns.GetWeaponItem(23)->Get_PricePerWeapon());
+            Assert.Equal(2000, upgrades.GetUpgradeItem(23)->Get_PricePerTonne());
+            Assert.Equal(48000, ships.GetShipItem(23)->Get_PricePerShip());
+        }
+
         [Fact]
         public void LandingOnTerraOpensThePlanetWindow()
         {

@@ -2,12 +2,14 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Library.Galaxy_Stuff;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Menu;
 using Project_Universe_XNA.Players;
+using Project_Universe_XNA.Weapons;
 using Zombies.Awards;
 using Xunit;
 using Xunit.Abstractions;
@@ -72,9 +74,30 @@ namespace Tests
                 string Label(string box) => ((ValueBox)details.GetType().GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(details)).SecondaryLabel;
                 Out.WriteLine(Label("HullMax") + " | " + Label("SlotsTurret") + " | " + Label("CargoSpace") + " | " + Label("SheildsMax"));
                 Assert.Equal("123 / " + Player.GET.MyShip.Data.HullMax, Label("HullMax"));
-                Assert.Equal(Player.GET.MyShip.Weapons.GetUsedGunSlots(Library.Galaxy_Stuff.e_WeaponLocation.Turret) + " / " + Player.GET.MyShip.Weapons.CenterSlots, Label("SlotsTurret"));
+                Assert.Equal(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Turret) + " / " + Player.GET.MyShip.Weapons.CenterSlots, Label("SlotsTurret"));
                 Assert.Equal(Player.GET.MyShip.Data.ShieldChargeRate + " p/s", Label("SheildChargeRate"));
                 Assert.Equal(Player.GET.MyShip.Data.TurnSpeed + " m/s", Label("MaxTurnSpeed"));
+                Assert.Equal(Player.GET.MyShip.Data.Acceleration + " m/s", Label("MaxAcceleration"));
+            });
+        }
+
+        /// <summary>A second cannon and a second turret gun, each two copies, mounted beside the new ship's lasers: the weapons page lists a row for every copy.</summary>
+        [Fact]
+        public void TheWeaponsPageListsARowForEachMountedCopy()
+        {
+            NewGame();
+            Fixture.On(() =>
+            {
+                WeaponGroup weapons = Player.GET.MyShip.Weapons;
+                weapons.RightSlots = weapons.CenterSlots = 4;
+                foreach (e_WeaponLocation location in new[] { e_WeaponLocation.Right, e_WeaponLocation.Turret })
+                    for (int copy = 0; copy < 2; copy++)
+                        Assert.True(weapons.AddWeapon(e_WeaponType.MachineGun1, true, location));
+                g_WindowManager.GET.ChangeWindow(e_WindowType.GAMELOOP, e_WindowType.PLAYERSTATSWINDOW3);
+                Window page = g_WindowManager.GET.GetWindow(e_WindowType.PLAYERSTATSWINDOW3);
+                string Row(string box) => ((ValueBox)page.GetType().GetField(box, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).PrimaryLabel;
+                foreach (string row in new[] { "Cannon", "Turret" })
+                    Assert.Equal(new[] { "Small Laser", "7.62mm Chaingun", "7.62mm Chaingun", "UNSET" }, new[] { Row(row + "1"), Row(row + "2"), Row(row + "3"), Row(row + "4") });
             });
         }
 

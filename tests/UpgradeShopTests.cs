@@ -1,4 +1,5 @@
 // The outfitter on Terra: buying and selling upgrades in play, behind the trial check.
+using System.Collections.Generic;
 using System.Reflection;
 using Library.Galaxy_Stuff;
 using Library.SalesDataLibrary;
@@ -103,6 +104,43 @@ namespace Tests
                 Assert.Equal(shields + 200, Player.GET.MyShip.Data.ShieldMax);
                 Assert.Equal(1, Player.GET.GetUpgradeQuantity(e_UpgradeType.SHIELDBATTERY));
             });
+        }
+
+        /// <summary>The upgrades the sale grid lists, row by row.</summary>
+        e_UpgradeType[] Listed()
+        {
+            var listed = new List<e_UpgradeType>();
+            Fixture.On(() =>
+            {
+                Window grid = g_WindowManager.GET.GetWindow(e_WindowType.UPGRADESALES);
+                var buttons = (Button[,])grid.GetType().GetField("UpgradeButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+                for (int j = 0; j < buttons.GetLength(1); j++)
+                    for (int i = 0; i < buttons.GetLength(0); i++)
+                        if (buttons[i, j].Get_Sprite() != "UNSET")
+                            listed.Add(buttons[i, j].UpgradeHACK);
+            });
+            return listed.ToArray();
+        }
+
+        /// <summary>Five kinds of upgrade owned: the sale grid, four to a row, lists all five; once the first is sold the reopened grid lists the other four and no more.</summary>
+        [Fact]
+        public void TheSaleGridListsEachOwnedUpgradeAndDropsASoldOne()
+        {
+            OpenOutfitter(20000);
+            Fixture.On(() =>
+            {
+                Player.GET.MyShip.UpgradeSensorBoostLow = Player.GET.MyShip.UpgradeSensorBoostHigh = 1;
+                Player.GET.MyShip.UpgradeComputerUpgrades = Player.GET.MyShip.UpgradeComputerUpgradeMed = Player.GET.MyShip.UpgradeComputerUpgradeHigh = 1;
+            });
+            Fixture.Press(new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, Buttons.RightShoulder));
+            Assert.Equal(e_WindowType.UPGRADESALES, Fixture.Open());
+            Assert.Equal(new[] { e_UpgradeType.SENSORBOOSTLOW, e_UpgradeType.SENSORBOOSTHIGH, e_UpgradeType.COMPUTERUPGRADELOW, e_UpgradeType.COMPUTERUPGRADEMED, e_UpgradeType.COMPUTERUPGRADEHIGH }, Listed());
+            Fixture.Press(Buttons.A);
+            Assert.Equal(e_WindowType.UPGRADESELL, Fixture.Open());
+            Fixture.Press(Buttons.A);
+            Fixture.Press(Buttons.A);
+            Assert.Equal(e_WindowType.UPGRADESALES, Fixture.Open());
+            Assert.Equal(new[] { e_UpgradeType.SENSORBOOSTHIGH, e_UpgradeType.COMPUTERUPGRADELOW, e_UpgradeType.COMPUTERUPGRADEMED, e_UpgradeType.COMPUTERUPGRADEHIGH }, Listed());
         }
 
         [Fact]

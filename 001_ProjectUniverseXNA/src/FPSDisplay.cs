@@ -46,7 +46,7 @@ public class FPSDisplay : DrawableGameComponent
 
             if (spriteBatch != null)
             {
-                videoFont = Game.Content.Load<SpriteFont>(fontName);
+                videoFont = Game.Content.Load<SpriteFont>("Fonts\\" + fontName);
             }
         }
     }

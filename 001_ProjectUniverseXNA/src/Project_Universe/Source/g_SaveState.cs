@@ -259,14 +259,14 @@ namespace Project_Universe.Source
                         data = new str_PlayerSaveData();
                         data.SavePlayerState();
 
-                        StorageContainer container = device.OpenContainer("ProjectDelta");
+                        using StorageContainer container = device.OpenContainer("ProjectDelta");
 
                         string filename = Path.Combine(container.Path, "ProjectDeltaSave.sav");
 
                         if (File.Exists(filename) == true)
                             File.Delete(filename);
 
-                        FileStream stream = File.Open(filename, FileMode.Create);
+                        using FileStream stream = File.Open(filename, FileMode.Create);
                         XmlSerializer serializer = new XmlSerializer(typeof(str_PlayerSaveData));
                         serializer.Serialize(stream, data);
                         stream.Close();
@@ -306,7 +306,7 @@ namespace Project_Universe.Source
 
                     Zombies.Awards.g_Award.GET.LoadAwards();
 
-                    StorageContainer container = device.OpenContainer("ProjectDelta");
+                    using StorageContainer container = device.OpenContainer("ProjectDelta");
 
                     string filename = Path.Combine(container.Path, "ProjectDeltaSave.sav");
 
@@ -326,7 +326,7 @@ namespace Project_Universe.Source
                     }
 
                     hasLoaded = true;
-                    FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read);
+                    using FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read);
                     XmlSerializer serializer = new XmlSerializer(typeof(str_PlayerSaveData));
                     str_PlayerSaveData data = (str_PlayerSaveData)serializer.Deserialize(stream);
                     if (Microsoft.Xna.Framework.GamerServices.Guide.IsTrialMode == false)

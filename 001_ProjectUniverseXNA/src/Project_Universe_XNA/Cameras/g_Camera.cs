@@ -340,7 +340,7 @@ namespace Project_Universe_XNA.Cameras
             //Correct for when the sprite starts from the Upper Left by adding half the size of the window to the Upper left corner to find the Center.
             //Subtract half of the Window size since our window sprite is not the same size as our UI elements....
             in_RelativePosition += (in_HostWindowPosition - in_WindowSize / 2);
-            SpriteBatch.Draw(in_Texture, in_RelativePosition, null, in_SelectColor, 0.0f, new Vector2((in_Texture.Width / 2 * size), (in_Texture.Height / 2 * size)), size, SpriteEffects.None, 0);
+            SpriteBatch.Draw(in_Texture, in_RelativePosition, null, in_SelectColor, 0.0f, new Vector2(in_Texture.Width / 2, in_Texture.Height / 2), size, SpriteEffects.None, 0);
         }
         public void HudRenderWindowText(string in_Text, Vector2 in_HostWindowPosition,Vector2 in_WindowSize ,Vector2 in_RelativePosition,Color in_Color,int in_FontSize)
         {
@@ -566,14 +566,14 @@ namespace Project_Universe_XNA.Cameras
         }
         #endregion
         /// <summary>
-        /// draws a white line on the screen
+        /// draws a line of the given colour on the screen
         /// </summary>
         /// <param name="start">starting point</param>
         /// <param name="end">ending point</param>
         public void HudDrawLine(Vector2 start, Vector2 end, Color color)
         {
-            PrimitiveBatch.AddVertex(start, Color.White);
-            PrimitiveBatch.AddVertex(end, Color.White);
+            PrimitiveBatch.AddVertex(start, color);
+            PrimitiveBatch.AddVertex(end, color);
         }
         #endregion
         #region MiniMapHelper

@@ -370,6 +370,7 @@ namespace Project_Universe_XNA.ContentLoader
                     DebugSpriteBook.PurgeBook();
                     break;
                 case e_SpriteTypes.EFFECTS:
+                    EffectsSpriteBook.PurgeBook();
                     break;
             }
         }
@@ -385,6 +386,7 @@ namespace Project_Universe_XNA.ContentLoader
                 BulletSpriteBook.PurgeBook();
                 ParticleSpriteBook.PurgeBook();
                 MenuSpriteBook.PurgeBook();
+                EffectsSpriteBook.PurgeBook();
                 DebugSpriteBook.PurgeBook();
             }
         }

@@ -268,11 +268,10 @@ namespace Project_Universe_XNA.Controllers
             }
 
             ClearButtons();
-            AreButtonsDown();
-            AreButtonsHeld();
-
             mLeftStick = currentGamePadState.ThumbSticks.Left;
             mRightStick = currentGamePadState.ThumbSticks.Right;
+            AreButtonsDown();
+            AreButtonsHeld();
         }
 
         public void AddForce(float large, float small)
@@ -332,25 +331,25 @@ namespace Project_Universe_XNA.Controllers
             if (LeftStick == Vector2.Zero)
             {
                 if (currentKeyboardState.IsKeyDown(Keys.Up))
-                    mLeftStick.Y += 1000;
+                    mLeftStick.Y += 1;
                 if (currentKeyboardState.IsKeyDown(Keys.Down))
-                    mLeftStick.Y -= 1000;
+                    mLeftStick.Y -= 1;
                 if (currentKeyboardState.IsKeyDown(Keys.Left))
-                    mLeftStick.X -= 1000;
+                    mLeftStick.X -= 1;
                 if (currentKeyboardState.IsKeyDown(Keys.Right))
-                    mLeftStick.X += 1000;
+                    mLeftStick.X += 1;
             }
 
             if (RightStick == Vector2.Zero)
             {
                 if (currentKeyboardState.IsKeyDown(Keys.W))
-                    mRightStick.Y += 1000;
+                    mRightStick.Y += 1;
                 if (currentKeyboardState.IsKeyDown(Keys.S))
-                    mRightStick.Y -= 1000;
+                    mRightStick.Y -= 1;
                 if (currentKeyboardState.IsKeyDown(Keys.A))
-                    mRightStick.X -= 1000;
+                    mRightStick.X -= 1;
                 if (currentKeyboardState.IsKeyDown(Keys.D))
-                    mRightStick.X += 1000;
+                    mRightStick.X += 1;
             }
             #endregion THUMBSTICKS
 

@@ -179,7 +179,7 @@ namespace Project_Universe_XNA.Controllers
         {
             if (in_ButtonState == ButtonState.Pressed)
             {
-                HoldTime += in_GameTime.ElapsedGameTime.Milliseconds / 10;
+                HoldTime += (float)in_GameTime.ElapsedGameTime.Milliseconds / 10;
 
                 State = ButtonPressed.Pressed;
             }
@@ -207,7 +207,7 @@ namespace Project_Universe_XNA.Controllers
                 Heat = 0;
             }
 
-            if (HoldTime > 75.0f)
+            if (HoldTime > 75.0f && in_ButtonState == ButtonState.Pressed)
             {
                 State = ButtonPressed.Held;
 

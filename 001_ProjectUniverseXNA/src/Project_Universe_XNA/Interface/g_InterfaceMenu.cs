@@ -235,9 +235,10 @@ namespace Project_Universe_XNA.Interface
                         {
                             for (int i = 0; i < 16; i++ )
                             {
-                                if (g_GalaxyManager.GetInstance.GetStats(CurrentTargetedPlanet).Faction != "Theres been an error")
+                                if (g_GalaxyManager.GetInstance.GetStats(i).Faction != "Theres been an error")
                                 {
-                                    stats = g_GalaxyManager.GetInstance.GetStats(CurrentTargetedPlanet);
+                                    stats = g_GalaxyManager.GetInstance.GetStats(i);
+                                    CurrentTargetedPlanet = i;
                                     found = true;
                                     break;
                                 }
@@ -253,6 +254,7 @@ namespace Project_Universe_XNA.Interface
                         {
                             CurrentTargetedPlanet = -1;
                         }
+                        haschanged = false;
                         #endregion
                     }
 
@@ -298,6 +300,7 @@ namespace Project_Universe_XNA.Interface
                             {
                                 if (g_EnemyManager.GetInstance.m_EnemiesArray[i] != null)
                                 {
+                                    CurrentTargetedShip = i;
                                     found = true;
                                     break;
                                 }

@@ -118,7 +118,7 @@ namespace Project_Universe_XNA.Interface
             {
                 m_RightPanePlayer.ToggleState();
             }
-            if (g_Controller.Get.DUp.Get_State_Heat == ButtonPressed.Pressed || g_Controller.Get.DUp.Get_State_Heat == ButtonPressed.Pressed)
+            if (g_Controller.Get.DUp.Get_State_Heat == ButtonPressed.Pressed || g_Controller.Get.DDown.Get_State_Heat == ButtonPressed.Pressed)
             {
                 m_ShowEnemies = false;
                 m_LeftPanePlanets.m_PaneState = e_PaneState.MOVINGOUT;

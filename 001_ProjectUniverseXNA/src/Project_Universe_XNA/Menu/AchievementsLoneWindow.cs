@@ -41,10 +41,11 @@ namespace Project_Universe_XNA.Menu
 
         public override void Render()
         {
-            if (IsActive)
+            if (!IsActive)
             {
-                base.Render();
+                return;
             }
+            base.Render();
 
             for (int col = 0; col < 10/5; col++)
             {

@@ -73,8 +73,9 @@ namespace Project_Universe_XNA.Menu
 
         public override void Render()
         {
-            if (IsActive == true)
-                base.Render();
+            if (IsActive == false)
+                return;
+            base.Render();
             for (int Y = 0; Y < 2; Y++)
             {
                 for (int X = 0; X < 5; X++)

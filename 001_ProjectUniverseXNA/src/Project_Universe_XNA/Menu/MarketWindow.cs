@@ -74,7 +74,7 @@ namespace Project_Universe_XNA.Menu
 				this.MarketItemButtons[i].Deselect();
 			}
 			this.MarketItemButtons[this.Selection].Select();
-			if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.Selection != this.CurrentButtons)
+			if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.Selection <= this.CurrentButtons)
 			{
 				g_WindowManager.GET.MarketIndex = 0;
 				while (g_WindowManager.GET.MarketIndex < 10)
@@ -88,7 +88,7 @@ namespace Project_Universe_XNA.Menu
 					g_WindowManager.GET.MarketIndex++;
 				}
 			}
-			if (g_Controller.Get.X.Get_State_Menu == ButtonPressed.Pressed && this.Selection != this.CurrentButtons)
+			if (g_Controller.Get.X.Get_State_Menu == ButtonPressed.Pressed && this.Selection <= this.CurrentButtons)
 			{
 				g_WindowManager.GET.MarketIndex = 0;
 				while (g_WindowManager.GET.MarketIndex < 10)

@@ -44,6 +44,7 @@ namespace Project_Universe_XNA.Menu
             ManeValue += g_Controller.Get.LeftStick.X;
             if (RailLimit == 0)
             {
+                SliderValue = 0;
                 NubLocation.X = 0;
             }
             else
@@ -79,6 +80,7 @@ namespace Project_Universe_XNA.Menu
         {
             RailLimit = 0;
             ManeValue = 0;
+            SliderValue = 0;
             NubLocation.X = 0;
         }
     }

@@ -83,6 +83,7 @@ namespace Project_Universe_XNA.Menu
                 Description.Render(false);
                 Image.Render();
                 Price.RenderMergeLabels();
+                StockAveradge.RenderMergeLabels();
                 Mass.RenderMergeLabels();
             }
         }

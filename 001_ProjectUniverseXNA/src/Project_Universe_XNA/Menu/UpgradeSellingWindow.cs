@@ -49,6 +49,7 @@ namespace Project_Universe_XNA.Menu
                     g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->Get_PricePerTonne();
 
                     Player.GET.SellUpgrade(UpgradeType);
+                    Stock.ChangeSecondaryLabel(Player.GET.GetUpgradeQuantity(UpgradeType).ToString());
                 }
                 base.Update();
 

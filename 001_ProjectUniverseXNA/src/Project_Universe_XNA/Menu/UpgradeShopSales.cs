@@ -222,7 +222,7 @@ namespace Project_Universe_XNA.Menu
             {
                 for (int i = 0; i < Consts.GET.MaxHorizontalItems; i++)
                 {
-                    temp = i + j * Consts.GET.MaxVerticalItems;
+                    temp = i + j * Consts.GET.MaxHorizontalItems;
                     if (temp + starter <18 )
                     {
                         while (!PlayerUpgrades.ContainsKey((e_UpgradeType)(temp + starter)))
@@ -235,7 +235,11 @@ namespace Project_Universe_XNA.Menu
                         {
                             UpgradeButtons[i, j].EditButtonAppearance((((e_UpgradeType)(temp + starter))).ToString(), (e_UpgradeType)(temp + starter));
                             UpgradeButtons[i, j].Label = ' '.ToString();
-                        }                        
+                        }
+                        else
+                        {
+                            UpgradeButtons[i, j].EditButtonAppearance("UNSET");
+                        }
                     }
                     else
                     {

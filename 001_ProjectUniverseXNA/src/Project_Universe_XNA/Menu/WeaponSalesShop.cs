@@ -161,7 +161,7 @@ namespace Project_Universe_XNA.Menu
 
                     if (PlusIndex + YesWeapons < 18)
                     {
-                        while (Player.GET.MyShip.Weapons.MountedWeapons[YesWeapons + PlusIndex].GetWeaponType() == e_WeaponType.EMPTYSLOT)
+                        while (YesWeapons + PlusIndex < 18 && Player.GET.MyShip.Weapons.MountedWeapons[YesWeapons + PlusIndex].GetWeaponType() == e_WeaponType.EMPTYSLOT)
                         {
                             YesWeapons++;
                         }

@@ -120,6 +120,7 @@ base.Render();
 CurrentEarnt.Render();
 CurrentStockSale.Render();
 StockLeft.Render();
+StockAveradge.Render();
 Price.Render();
 SalesSlider.Render();
 }

@@ -179,9 +179,8 @@ namespace Project_Universe_XNA.Menu {
             PlayerStats.Update(in_GameTime);
             foreach (Window aWindow in WindowList) {
                 aWindow.Update(in_GameTime);
-
-                ErrorBox.Update();
             }
+            ErrorBox.Update();
         }
 
         public void Render() {

@@ -659,14 +659,14 @@ namespace Project_Universe_XNA.Players
                             newData.PricePerTonne = g_SalesDataLibrary.GET.UpgradesData[in_TypeToSell].BaseValue;
                             newData.PricePerTonneNorm = g_SalesDataLibrary.GET.UpgradesData[in_TypeToSell].BaseValue;
                             *g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(j) = newData;
-                            Credits += g_SalesDataLibrary.GET.UpgradesData[in_TypeToSell].BaseValue;
+                            Credits += (int)(g_SalesDataLibrary.GET.UpgradesData[in_TypeToSell].BaseValue * 0.6f);
                             MyShip.Data.UsedCargoSpace -=
                                 g_SalesDataLibrary.GET.UpgradesData[in_TypeToSell].Mass;
                             RemoveUpgrade(in_TypeToSell);
                             truth = true;
                             g_WindowManager.GET.OpenErrorWindowInMenu(e_WindowType.UPGRADESALES, "Sold!",
                                 "Thankyou!");
-                            return false;
+                            return true;
                         }
                         if (truth == false)
                         {
@@ -1320,7 +1320,7 @@ namespace Project_Universe_XNA.Players
             }
             else
             {
-                cash = 1337;
+                cash += 1337;
             }
 
             return cash;

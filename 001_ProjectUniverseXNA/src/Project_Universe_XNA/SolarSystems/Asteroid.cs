@@ -148,7 +148,8 @@ namespace Project_Universe_XNA.SolarSystems
 
                     float thetaAngleForRecalculation = g_Math.GET.AngleFromVectorRadians(base.Body.Position - newPOs2);
 
-                    Offset = g_Math.GET.GetOffset(thetaAngleForRecalculation, OldOffsetMagnitude / ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f));
+                    if (in_GameTime.ElapsedGameTime.Milliseconds > 0)
+                        Offset = g_Math.GET.GetOffset(thetaAngleForRecalculation, OldOffsetMagnitude / ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f));
                     if (currentDistance > OrbitDistance - 5
                         && currentDistance < OrbitDistance + 5)
                     {

@@ -85,7 +85,7 @@ namespace Project_Universe_XNA.SolarSystems
 
 
                             case e_AsteroidTypes.DIAMOND:
-                                Rectangle SourceRectangle4 = ContentLoader.g_ContentLoader.GET.SmallSpriteSheet.SourceRectangle((int)GameAsteroids[i].CurrentFrame);
+                                Rectangle SourceRectangle4 = ContentLoader.g_ContentLoader.GET.MetalSpriteSheet.SourceRectangle((int)GameAsteroids[i].CurrentFrame);
                                 origin = new Vector2(SourceRectangle4.Width / 2, SourceRectangle4.Height / 2);
                                 g_Camera.GET.SpriteBatch.Draw(ContentLoader.g_ContentLoader.GET.MetalSpriteSheet.Texture, GameAsteroids[i].Body.position, SourceRectangle4, GameAsteroids[i].MyColor,
                                     GameAsteroids[i].SpriteRotation, origin, GameAsteroids[i].SpriteSize, SpriteEffects.None, 0.5f);

@@ -979,31 +979,31 @@ namespace Project_Universe_XNA.SolarSystems
                 faction = "TRA";
             }
 
-            if (InfluenceCalcEMP > InfluenceCalcTRA)
+            if (InfluenceCalcEMP > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcEMP;
                 faction = "EMP";
             }
 
-            if (InfluenceCalcROB > InfluenceCalcEMP)
+            if (InfluenceCalcROB > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcROB;
                 faction = "ROB";
             }
 
-            if (InfluenceCalcGEA > InfluenceCalcROB)
+            if (InfluenceCalcGEA > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcGEA;
                 faction = "GEA";
             }
 
-            if (InfluenceCalcFED > InfluenceCalcGEA)
+            if (InfluenceCalcFED > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcFED;
                 faction = "FED";
             }
 
-            if (InfluenceCalcPLA > InfluenceCalcFED)
+            if (InfluenceCalcPLA > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcPLA;
                 faction = "PLA";
@@ -1091,31 +1091,31 @@ namespace Project_Universe_XNA.SolarSystems
                 faction = "Trade";
             }
 
-            if (InfluenceCalcEMP > InfluenceCalcTRA)
+            if (InfluenceCalcEMP > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcEMP;
                 faction = "Empire";
             }
 
-            if (InfluenceCalcROB > InfluenceCalcEMP)
+            if (InfluenceCalcROB > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcROB;
                 faction = "ROB";
             }
 
-            if (InfluenceCalcGEA > InfluenceCalcROB)
+            if (InfluenceCalcGEA > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcGEA;
                 faction = "GEA";
             }
 
-            if (InfluenceCalcFED > InfluenceCalcGEA)
+            if (InfluenceCalcFED > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcFED;
                 faction = "Federation";
             }
 
-            if (InfluenceCalcPLA > InfluenceCalcFED)
+            if (InfluenceCalcPLA > InfluenceFaction)
             {
                 InfluenceFaction = InfluenceCalcPLA;
                 faction = "PLA";

@@ -85,7 +85,7 @@ internal class g_Stars
 
                 // Adding 128 turns a signed cell into an array index; cells outside the grid are
                 // skipped, so the ship can travel past the field without an index error.
-                if (xPos > 0 && xPos < 256 && yPos > 0 && yPos < 256)
+                if (xPos >= 0 && xPos < 256 && yPos >= 0 && yPos < 256)
                 {
                     g_Camera.GET.CamRenderSpriteScaled(g_Camera.GET.WhiteBox, new Microsoft.Xna.Framework.Vector2(this.AllStars[xPos, yPos].X - SIZESTAR, this.AllStars[xPos, yPos].Y), counter);
                 }

@@ -147,9 +147,9 @@ namespace Project_Universe_XNA.SpaceCraft
         public unsafe Ship(Vector2 in_StartPosition, float in_StartAngle, str_ShipData in_ShipData, bool in_PlayerOwned)
         {
             this.PlayerOwned = in_PlayerOwned;
+            this.Data = in_ShipData;
             this.Data.Position = in_StartPosition;
             this.Data.AngleRadians = in_StartAngle;
-            this.Data = in_ShipData;
             this.ShieldDamageToBeApplyed = 0f;
             this.HullDamageToBeApplyed = 0f;
             this.Weapons = new WeaponGroup(default(e_ShipFaction));
@@ -211,14 +211,14 @@ namespace Project_Universe_XNA.SpaceCraft
 
         public unsafe void Update(GameTime in_GameTime, Vector2 in_Input, e_QuickModState in_QuickModState)
         {
-            this.backThrustFade = (byte)(100f*this.Body.LinearVelocity.Length());
+            this.backThrustFade = (byte)Math.Min(255f, 100f*this.Body.LinearVelocity.Length());
             if (g_GameStateManager.GET.Get_GameState != e_GameStates.GAME)
                 return;
             for (int i = 0; i < this.ShieldHits.Count; i++)
             {
                 this.ShieldHits[i].Strength -= ((float) in_GameTime.ElapsedGameTime.TotalMilliseconds)/500f;
                 if (this.ShieldHits[i].Strength < 0f)
-                    this.ShieldHits.RemoveAt(i);
+                    this.ShieldHits.RemoveAt(i--);
             }
             if (this.Data.Shields < 0f)
             {

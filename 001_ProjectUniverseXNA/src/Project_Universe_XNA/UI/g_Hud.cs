@@ -57,7 +57,7 @@ namespace Project_Universe_XNA.UI
         public bool IsPlayerDataActive = true;
         public bool IsQuickModActive = true;
 
-        private GameConstants MainConstants;
+        private GameConstants MainConstants = GameConstants.GET;
 
         private g_QuickModToggle QuickMod;
 
@@ -155,7 +155,7 @@ namespace Project_Universe_XNA.UI
         {
             public int Compare(g_Hud.CompareDistance x, g_Hud.CompareDistance y)
             {
-                return (int)(x.Distance - y.Distance);
+                return x.Distance.CompareTo(y.Distance);
             }
         }
 
@@ -244,6 +244,7 @@ namespace Project_Universe_XNA.UI
             Ring16 = g_ContentLoader.GET.SpriteContentManager.Load<Texture2D>(@"Menu\HUD\Ring16");
             Ring32 = g_ContentLoader.GET.SpriteContentManager.Load<Texture2D>(@"Menu\HUD\Ring32");
             Ring64 = g_ContentLoader.GET.SpriteContentManager.Load<Texture2D>(@"Menu\HUD\Ring64");
+            ResetInterface();
         }
 
         #endregion

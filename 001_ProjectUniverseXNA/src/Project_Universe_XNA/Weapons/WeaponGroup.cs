@@ -138,7 +138,7 @@ namespace Project_Universe_XNA.Weapons
         {
             int MostOldIndex = 99;
             int Old = 0;
-            for (int i = 0; i < 7; ++i)
+            for (int i = 0; i < 18; ++i)
             {
                 if (MountedWeapons[i].IsActiveRating > Old && MountedWeapons[i].IsActiveCheck())
                 {
@@ -166,7 +166,7 @@ namespace Project_Universe_XNA.Weapons
                 }
             }
 
-            return Range / Count;
+            return Count == 0 ? 0.0f : Range / Count;
         }
 
         public bool HasMissle()

@@ -274,23 +274,23 @@ namespace Zombies.Awards
             #region YAARGH 10 Ships Boarded
 
 
-            if(Player.GET.AwardData.ShipsBoarded > 10)
+            if(Player.GET.AwardData.ShipsBoarded >= 10)
             {
                 ActivateAward(AwardName.Yaargh);
             }
             #endregion
 
-            #region The Transporter 1000 tons of cargo has been sold
+            #region The Transporter 999 tons of cargo has been sold
 
-            if (Player.GET.AwardData.TonnesOfCargoSold > 1000)
+            if (Player.GET.AwardData.TonnesOfCargoSold >= 999)
             {
                 ActivateAward(AwardName.TheTransporter);
             }
             #endregion
 
-            #region Space Cash 1000 tons of rock has been harvested
+            #region Space Cash 999 tons of rock has been harvested
 
-            if (Player.GET.AwardData.TonnesOfRoids > 1000)
+            if (Player.GET.AwardData.TonnesOfRoids >= 999)
             {
                 ActivateAward(AwardName.SpaceCash);
             }
@@ -298,7 +298,7 @@ namespace Zombies.Awards
 
             #region Multi-Pass 10 Planets visited
 
-            if (Player.GET.AwardData.Planets > 10)
+            if (Player.GET.AwardData.Planets >= 10)
             {
                 ActivateAward(AwardName.MultiPass);
             }

@@ -139,7 +139,7 @@ namespace Project_Universe_XNA.Menu.Planet
             this.SlotsRight.ChangeSecondaryLabel(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Right) + " / " + Player.GET.MyShip.Weapons.RightSlots);
             this.SlotsTurret.ChangeSecondaryLabel(Player.GET.MyShip.Weapons.GetUsedGunSlots(e_WeaponLocation.Turret) + " / " + Player.GET.MyShip.Weapons.CenterSlots);
             this.MaxSpeed.ChangeSecondaryLabel(Player.GET.MyShip.Data.GetMaxSpeedForMenus() + " km/s");
-            this.MaxAcceleration.ChangeSecondaryLabel(Player.GET.MyShip.Data.MaxSpeed + " m/s");
+            this.MaxAcceleration.ChangeSecondaryLabel(Player.GET.MyShip.Data.Acceleration + " m/s");
             this.MaxFuel.ChangeSecondaryLabel((int)Player.GET.MyShip.Data.CurrentFuel + " / " + Player.GET.MyShip.Data.FuelMax + " kL");
             this.MaxTurnSpeed.ChangeSecondaryLabel(Player.GET.MyShip.Data.TurnSpeed + " m/s");
             this.CargoSpace.ChangeSecondaryLabel((Player.GET.MyShip.Data.CargoSpace - Player.GET.Get_FreeSpace()) + " / " + Player.GET.MyShip.Data.CargoSpace + "t");

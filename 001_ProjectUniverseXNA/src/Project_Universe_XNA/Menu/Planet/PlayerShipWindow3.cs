@@ -298,6 +298,7 @@ namespace Project_Universe_XNA.Menu.Planet
             Cannon7Damage.ChangeLabel(UNSET);
 
             bool Check = false;
+            int Listed = 0;
             for (int i = 0; i < Player.GET.MyShip.Weapons.MountedWeapons.Length; i++)
             {
                 switch (Player.GET.MyShip.Weapons.MountedWeapons[i].WeaponLocation)
@@ -306,13 +307,14 @@ namespace Project_Universe_XNA.Menu.Planet
                         {
                             // If we can reach this for one, we can reach this for all.
                             Check = false;
+                            Listed = 0;
                             if (Cannon1.PrimaryLabel == UNSET)
                             {
                                 Cannon1.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon1Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon1Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 2) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { break; }
                             }
 
@@ -322,7 +324,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Cannon2Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon2Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 3) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { Check = false; break; }
                             }
 
@@ -332,7 +334,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Cannon3Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon3Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 4) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { Check = false; break; }
                             }
 
@@ -342,7 +344,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Cannon4Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon4Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 5) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { Check = false; break; }
                             }
 
@@ -352,7 +354,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Cannon5Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon5Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 6) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { Check = false; break; }
                             }
 
@@ -361,7 +363,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Cannon6.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon6Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon6Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 7) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { Check = false; break; }
                             }
 
@@ -378,13 +380,14 @@ namespace Project_Universe_XNA.Menu.Planet
                         {
                             // If we can reach this for one, we can reach this for all.
                             Check = false;
+                            Listed = 0;
                             if (Turret1.PrimaryLabel == UNSET)
                             {
                                 Turret1.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Turret1Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Turret1Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 2) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { break; }
                             }
 
@@ -394,7 +397,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Turret2Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Turret2Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 3) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { break; }
                             }
 
@@ -404,7 +407,7 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Turret3Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Turret3Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity >= 4) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
                                 else { break; }
                             }
 

@@ -160,9 +160,8 @@ namespace Project_Universe_XNA.Source.Main
                     g_GameStateManager.GET.SetInGameState();
                 }
 
-                // SaveState makes End restore the device state that Begin changed. Texture sorting
-                // orders the draws by texture.
-                g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Texture, BlendState.AlphaBlend);
+                // Deferred sorting draws in the order given: the splash, then the button and prompt over it.
+                g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
                 // Half of 1280x720 gives (640, 360). The splash's alpha is Fadein.
                 g_Camera.GET.HudRenderSpriteScaledColored(LoadingImage, new Vector2(1280f, 720f) / 2f, Vector2.One, new Color(1f, 1f, 1f, Fadein));
                 g_Camera.GET.HudRenderSpriteScaledColored(AButton, new Vector2(640f, 530f), Vector2.One, new Color(1f, 1f, 1f, AFade));
