@@ -94,8 +94,8 @@ namespace Library.Galaxy_Stuff
             
                 // The offset from the host has length OrbitDistance. Example: distance 100 at
                 // angle 0 gives (100, 0).
-                Position.X = (float)(PlanetInfo.OrbitDistance * Math.Cos( (double)AngleRadians ) );
-                Position.Y = (float)(PlanetInfo.OrbitDistance * Math.Sin( (double)AngleRadians ));
+                Position.X = (float)(PlanetInfo.OrbitDistance * Math.Cos( AngleRadians ) );
+                Position.Y = (float)(PlanetInfo.OrbitDistance * Math.Sin( AngleRadians ));
 
                 PlanetInfo.Update();
 

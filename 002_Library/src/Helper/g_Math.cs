@@ -140,7 +140,7 @@ namespace Library.Helper
         public float AngleFromVectorRadians(Vector2 Vector)
         {
 
-            return (float)Math.Atan2((double)Vector.Y, (double)Vector.X);
+            return (float)Math.Atan2(Vector.Y, Vector.X);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace Library.Helper
             {
                 float p_Subber_of_Angles = 0;
 
-                p_Subber_of_Angles = (float)in_CurrentAngle - (float)in_DesiredAngle;
+                p_Subber_of_Angles = in_CurrentAngle - in_DesiredAngle;
 
                 if (Math.Abs(p_Subber_of_Angles) < TurnLow)
                 {
@@ -268,8 +268,8 @@ namespace Library.Helper
 
             Vector2 p_Offset = Vector2.Zero;
 
-            p_Offset.X = -(float)Math.Sin((float)in_AngleRadians);
-            p_Offset.Y = (float)Math.Cos((float)in_AngleRadians);
+            p_Offset.X = -(float)Math.Sin(in_AngleRadians);
+            p_Offset.Y = (float)Math.Cos(in_AngleRadians);
 
             p_Offset.Normalize();
             //now set it's speed
@@ -285,7 +285,7 @@ namespace Library.Helper
         {
             in_otherPosition -= in_MyPosition;
 
-            float angle = (float)Math.Atan2((float)in_otherPosition.Y, (float)in_otherPosition.X);
+            float angle = (float)Math.Atan2(in_otherPosition.Y, in_otherPosition.X);
 
             return angle;
         }
@@ -314,7 +314,7 @@ namespace Library.Helper
         public float AngleFromVectorDegrees(Vector2 Vector)
         {
 
-            return (float)MathHelper.ToDegrees((float)Math.Atan2((float)Vector.Y, (float)Vector.X));
+            return MathHelper.ToDegrees((float)Math.Atan2(Vector.Y, Vector.X));
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace Library.Helper
         public void ChangeDirectionDegrees(ref float in_CurrentAngle, float in_DesiredAngle, float in_TurnSpeed)
         {
 		   // get the turning tolerance in degrees
-            float radius = (float)MathHelper.ToDegrees(0.05f);
+            float radius = MathHelper.ToDegrees(0.05f);
 
 			// wrap the angles so they're in the 0-360 degrees if they're not already;
             WrapAngleDegrees(ref in_DesiredAngle);
@@ -335,7 +335,7 @@ namespace Library.Helper
             if (in_CurrentAngle <= in_DesiredAngle - radius || in_CurrentAngle >= in_DesiredAngle + radius)// we're under/above the angle turn hard !
             {
                 float angle = 0;
-                angle = (float)in_CurrentAngle - in_DesiredAngle;
+                angle = in_CurrentAngle - in_DesiredAngle;
 
                 if (angle <= 0) // it's a negative
                 {
@@ -369,9 +369,9 @@ namespace Library.Helper
         {
             in_OtherPosition -= in_MyPosition;
 
-            float angle = (float)Math.Atan2((float)in_OtherPosition.Y, (float)in_OtherPosition.X);
+            float angle = (float)Math.Atan2(in_OtherPosition.Y, in_OtherPosition.X);
 
-            angle = (float)MathHelper.ToDegrees(angle);
+            angle = MathHelper.ToDegrees(angle);
 
             return angle;
         }// Ends the AngleDegreeReleventTo :

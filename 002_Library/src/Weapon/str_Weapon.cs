@@ -331,7 +331,7 @@ namespace Library.Weapon
             float accuracy = MathHelper.ToRadians( Accuracy ); 
             float number = g_Math.GET.PercentMultiplier( MathHelper.Pi, accuracy );
             accuracy--;
-            number = (float)Math.Abs( accuracy );
+            number = Math.Abs( accuracy );
             number *= 100;
             return (int)number; 
         }
