@@ -70,9 +70,8 @@ namespace Library.Helper
             float middle = (min + max) / 2;
             float MiddleLeft = (min + middle) / 2;
             float MiddleRight = (max + middle) / 2;
-            float random = this.GetRandomFloat(min, max);
 
-            return random;
+            return this.GetRandomFloat(min, max);
         }
 
         /// <summary>
@@ -285,9 +284,8 @@ namespace Library.Helper
         {
             in_otherPosition -= in_MyPosition;
 
-            float angle = (float)Math.Atan2(in_otherPosition.Y, in_otherPosition.X);
 
-            return angle;
+            return (float)Math.Atan2(in_otherPosition.Y, in_otherPosition.X);
         }
       
 

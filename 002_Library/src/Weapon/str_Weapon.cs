@@ -200,15 +200,15 @@ namespace Library.Weapon
 
             //  Shoot a bullet.
 
-            float Accuracy = 0;
+            float MaxSpread = 0;
             // Only player-owned shots get random spread, of plus or minus (CurrentAccuracy times
             // Accuracy) degrees. Example: 2 and 3 give up to 6 degrees either way. Other hosts
             // fire exactly along in_DirectionRadians.
             if( (*in_Host).IsPlayer )
             {
-                Accuracy = MathHelper.ToRadians((*in_Host).CurrentAccuracy * this.Accuracy);
+                MaxSpread = MathHelper.ToRadians((*in_Host).CurrentAccuracy * this.Accuracy);
             }
-            float Spread = g_Math.GET.GetRandomFloat( -Accuracy, Accuracy );
+            float Spread = g_Math.GET.GetRandomFloat( -MaxSpread, MaxSpread );
 
             BulletReference.Offset = g_Math.GET.GetOffset( in_DirectionRadians + Spread, BulletSpeed );
             BulletReference.HostOffset = in_HostOffset;
@@ -315,7 +315,7 @@ namespace Library.Weapon
         /// <summary>
         /// Shots per second is 1000 divided by m_MaxHeat, truncated. Example: 250 gives 4.
         /// </summary>
-        public int GetFireRatePerSecond() { float number = 1000 / m_MaxHeat; return (int)number; }
+        public int GetFireRatePerSecond() { return (int)(1000 / m_MaxHeat); }
 
         /// <summary>
         /// Shots per second as above, not truncated. Example: 300 gives 3.33.
