@@ -71,13 +71,13 @@ namespace Library.Sales
             
         }
 
-        public void SetStocks(e_MarketItemType in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int m_NormPrice)
+        public void SetStocks(e_MarketItemType in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int in_NormPrice)
         {
             this.MyType = in_Type;
             this.AmountToSell = in_Amount;
             this.AveStock = in_AveStock;
             this.AmountGainedPerDay = in_GainedPerDay; ;
-            this.PricePerTonneNorm = m_NormPrice;
+            this.PricePerTonneNorm = in_NormPrice;
             
         }
 

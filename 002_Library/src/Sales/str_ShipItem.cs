@@ -74,13 +74,13 @@ namespace Library.Sales
             return this.PricePerShip;
         }
 
-        public void SetStocks(e_ShipFaction in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int m_NormPrice)
+        public void SetStocks(e_ShipFaction in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int in_NormPrice)
         {
             this.MyData.ShipFaction = in_Type;
             this.AmountToSell = in_Amount;
             this.AveStock = in_AveStock;
             this.AmountGainedPerDay = in_GainedPerDay; ;
-            this.PricePerTonneNorm = m_NormPrice;
+            this.PricePerTonneNorm = in_NormPrice;
         }
 
         public void Kill()

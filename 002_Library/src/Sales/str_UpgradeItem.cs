@@ -69,13 +69,13 @@ namespace Library.Sales
             this.PricePerTonneNorm = g_Math.GET.GameRandom.Next(1000) * 10;
         }
 
-        public void SetStocks(e_UpgradeType in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int m_NormPrice)
+        public void SetStocks(e_UpgradeType in_Type, int in_Amount, int in_AveStock, int in_GainedPerDay, int in_NormPrice)
         {
             this.MyType = in_Type;
             this.AmountToSell = in_Amount;
             this.AveStock = in_AveStock;
             this.AmountGainedPerDay = in_GainedPerDay; ;
-            this.PricePerTonneNorm = m_NormPrice;
+            this.PricePerTonneNorm = in_NormPrice;
         }
 
         public void Kill()
