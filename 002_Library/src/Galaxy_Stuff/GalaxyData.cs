@@ -1,5 +1,7 @@
 namespace Library.Galaxy_Stuff
 {
+    using Library.Constants;
+
     public class GalaxyData
     {
         ///<summary>
@@ -12,7 +14,7 @@ namespace Library.Galaxy_Stuff
         ///</summary>
         public GalaxyData()
         {
-            AllSystemNames = new string[64];
+            AllSystemNames = new string[GameConstants.c_MaxSolarSystems];
         }
     }//-----GalaxyData.
 }

@@ -41,12 +41,12 @@ namespace Library.Galaxy_Stuff
         [ContentSerializerIgnore]
         public Vector2 GetSetHostPosition { set { m_HostPosition = value; } }
         [ContentSerializerIgnore]
-        public float GetOrbitSpeed { get { return PlanetInfo.OrbitSpeed * 0.01f; } }
+        public float GetOrbitSpeed { get { return PlanetInfo.OrbitSpeed * GameConstants.c_RotationSpeedMod; } }
         /// <summary>
         /// Update uses OrbitDistance directly, not this scaled value.
         /// </summary>
         [ContentSerializerIgnore]
-        public float GetOrbitDistance { get { return PlanetInfo.OrbitDistance * 0.7f; } }
+        public float GetOrbitDistance { get { return PlanetInfo.OrbitDistance * GameConstants.c_DistanceMod; } }
 
         [ContentSerializerIgnore]
         public Vector2 GetPosition { get { return Position; } }

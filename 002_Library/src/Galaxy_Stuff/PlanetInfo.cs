@@ -1,6 +1,7 @@
 namespace Library.Galaxy_Stuff
 {
     using System.Linq;
+    using Library.Constants;
     using Library.Sales;
     using Library.Ships;
     using Microsoft.Xna.Framework.Content;
@@ -229,22 +230,22 @@ namespace Library.Galaxy_Stuff
             this.MarketItems.Update();
             this.WeaponItems.Update();
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < GameConstants.c_MaxShipItemsPerPlanet; i++)
             {
                 this.ShipItems.GetShipItem(i)->Kill();
             }
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
             {
                 this.MarketItems.GetMarketItem(i)->Kill();
             }
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < GameConstants.c_MaxWeaponItemsPerPlanet; i++)
             {
                 this.WeaponItems.GetWeaponItem(i)->Kill();
             }
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < GameConstants.c_MaxUpgradeItemsPerPlanet; i++)
             {
                 this.UpgradeItems.GetUpgradeItem(i)->Kill();
             }

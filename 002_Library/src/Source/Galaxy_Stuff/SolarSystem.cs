@@ -78,7 +78,7 @@ namespace Library.Source.Galaxy_Stuff
             PlanetNames = new string[17];
             SystemPositionX = 0;
             SystemPositionY = 0;
-            LinkingSystems = new string[5];
+            LinkingSystems = new string[GameConstants.c_MaxConnectingSystems];
             m_Alliance = e_ShipFaction.UNSET;
             m_InfluencePirate = 0;
             m_InfluenceFederation = 0;
