@@ -16,8 +16,8 @@ namespace Library.Constants
         public int MaxHorizontalItems;
         private Consts()
         {
-            ScreenWidth = 1280;
-            ScreenHeight = 720;
+            ScreenWidth = GameConstants.ScreenWidth;
+            ScreenHeight = GameConstants.ScreenHeight;
             // The half sizes are worked out once here (640 and 360), so changing ScreenWidth or
             // ScreenHeight later does not update them.
             ScreenWidthDiv2 = ScreenWidth / 2;

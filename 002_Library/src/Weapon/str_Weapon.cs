@@ -8,6 +8,7 @@
  */
 using System;
 using Microsoft.Xna.Framework;
+using Library.Constants;
 using Library.Helper;
 using Library.Ships;
 using Library.Galaxy_Stuff;
@@ -46,7 +47,7 @@ namespace Library.Weapon
         /// Writes EMPTYSLOT through the pointers returned by the slot getters: indices 0 to 6 on
         /// each side, matching the seven Left and Right fields, and 0 to 3 for the four turrets.
         /// </summary>
-        unsafe public void SetAllEmpty() { for (int i = 0; i < 7; ++i) { *GetLeftWeapon(i) = e_WeaponType.EMPTYSLOT; *GetRightWeapon(i) = e_WeaponType.EMPTYSLOT; } for (int i = 0; i < 4; ++i) { *GetTurretWeapon(i) = e_WeaponType.EMPTYSLOT; } }
+        unsafe public void SetAllEmpty() { for (int i = 0; i < GameConstants.c_MaxWeaponSlots; ++i) { *GetLeftWeapon(i) = e_WeaponType.EMPTYSLOT; *GetRightWeapon(i) = e_WeaponType.EMPTYSLOT; } for (int i = 0; i < GameConstants.c_MaxTurretSlots; ++i) { *GetTurretWeapon(i) = e_WeaponType.EMPTYSLOT; } }
 
         /// <summary>
         /// The slot getters point at slot in_Index of a side: the slot fields of a side are laid
@@ -222,13 +223,13 @@ namespace Library.Weapon
             switch (in_QuickModState)
             {
                 case e_QuickModState.Weapon:
-                    heat /= 1.6f;
+                    heat /= GameConstants.c_QuickModBoost;
                     break;
                 case e_QuickModState.Nuetral:
                     heat *= 1.1f;
                     break;
             default:
-                    heat /= 0.7f;
+                    heat /= GameConstants.c_QuickModDrain;
                     break;
             }
 
