@@ -158,7 +158,7 @@ namespace Library.Weapon
         }
 
         /// <summary>
-        /// Uses the ALL quick-mod state, which makes the weapon 10 percent slower to cool.
+        /// Uses the Nuetral quick-mod state, which makes the weapon 10 percent slower to cool.
         /// </summary>
         unsafe public bool Shoot( Vector2 in_SpawnPosition, Vector2 in_HostOffset, float in_DirectionRadians, str_ShipData* in_Host )
         {
@@ -218,8 +218,8 @@ namespace Library.Weapon
 
             float heat = m_MaxHeat;
 
-            // Scales the heat set after a shot. With m_MaxHeat 500, WEAPONS gives 312.5, ALL gives
-            // 550, and any other state gives about 714, so WEAPONS fires fastest.
+            // Scales the heat set after a shot. With m_MaxHeat 500, Weapon gives 312.5, Nuetral gives
+            // 550, and any other state gives about 714, so Weapon fires fastest.
             switch (in_QuickModState)
             {
                 case e_QuickModState.Weapon:
