@@ -5,10 +5,8 @@ using Microsoft.Xna.Framework.Content;
 
 namespace XMLReaders
 {
-	// Token: 0x0200004B RID: 75
 	public class MarketItemReader : ContentTypeReader<str_MarketItem>
 	{
-		// Token: 0x060001AC RID: 428 RVA: 0x000072C0 File Offset: 0x000054C0
 		protected override str_MarketItem Read(ContentReader input, str_MarketItem existingInstance)
 		{
 			var marketItem = default(str_MarketItem);

@@ -1,4 +1,6 @@
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
+using Library.Constants;
 using Library.Galaxy_Stuff;
 
 namespace XMLReaders
@@ -20,7 +22,7 @@ namespace XMLReaders
                 _NewPlanet.PlanetInfo.OrbitDistance /= 3.0f;
             }
 
-            _NewPlanet.AngleRadians = Library.Helper.g_Math.GET.GetRandomFloat(0.0f, 2*3.1415926536f);
+            _NewPlanet.AngleRadians = Library.Helper.g_Math.GET.GetRandomFloat(0.0f, MathHelper.TwoPi);
 
             _NewPlanet.PlanetInfo.PlanetName = input.ReadObject<string>();
             _NewPlanet.PlanetInfo.SubDirectory = input.ReadObject<string>();
@@ -78,28 +80,28 @@ namespace XMLReaders
 
             _NewPlanet.PlanetInfo.MarketItems.Update();
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
             {
                 (*_NewPlanet.PlanetInfo.MarketItems.GetMarketItem(i)) = input.ReadObject<Library.Sales.str_MarketItem>();
             }
 
             _NewPlanet.PlanetInfo.WeaponItems.Update();
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < GameConstants.c_MaxWeaponItemsPerPlanet; i++)
             {
                 *_NewPlanet.PlanetInfo.WeaponItems.GetWeaponItem(i) = input.ReadObject<Library.Sales.str_WeaponItem>();
             }
 
             _NewPlanet.PlanetInfo.ShipItems.Update();
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < GameConstants.c_MaxShipItemsPerPlanet; i++)
             {
                 (*_NewPlanet.PlanetInfo.ShipItems.GetShipItem(i)) = input.ReadObject<Library.Sales.str_ShipItem>();
             }
 
             _NewPlanet.PlanetInfo.UpgradeItems.Update();
 
-            for (int i = 0; i < 23; i++)
+            for (int i = 0; i < GameConstants.c_MaxUpgradeItemsPerPlanet; i++)
             {
                 *_NewPlanet.PlanetInfo.UpgradeItems.GetUpgradeItem(i) = input.ReadObject<Library.Sales.str_UpgradeItem>();
             }

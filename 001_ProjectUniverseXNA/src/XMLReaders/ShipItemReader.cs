@@ -43,13 +43,13 @@ namespace XMLReaders
 
             // Divides in float before truncating. With AveStock 10, a roll of 5 and a norm of
             // 90000: 10 / 15 × 90000 = 60000.
-            LoadData.PricePerShip = (int)(((float)LoadData.AveStock / (float)LoadData.AmountToSell) * LoadData.PricePerTonneNorm);
+            LoadData.PricePerShip = (int)(((float)LoadData.AveStock / LoadData.AmountToSell) * LoadData.PricePerTonneNorm);
             // An UNKNOWN type or NONE faction keeps the empty str_ShipData set above. Otherwise
             // stats load from Ships//TYPE//FACTION.
             if (LoadData.MyType != e_ShipType.UNSET && LoadData.MyName != e_ShipFaction.UNSET)
             {
-                string Data;
-                Data = "Ships//" + LoadData.MyType + "//" + LoadData.MyName;
+                string ShipDataPath;
+                ShipDataPath = "Ships//" + LoadData.MyType + "//" + LoadData.MyName;
                 if (LoadData.MyType == e_ShipType.FIGHTER && LoadData.MyName == e_ShipFaction.FEDERATION)
                 {
                     LoadData.MyData = g_ContentLoader.GET.XMLContentManager.Load<str_ShipData>("Ships//FIGHTER//FEDERATION");
@@ -60,7 +60,7 @@ namespace XMLReaders
                 }
                 else
                 {
-                    LoadData.MyData = g_ContentLoader.GET.XMLContentManager.Load<str_ShipData>(Data);
+                    LoadData.MyData = g_ContentLoader.GET.XMLContentManager.Load<str_ShipData>(ShipDataPath);
                 }
             }
             return LoadData;

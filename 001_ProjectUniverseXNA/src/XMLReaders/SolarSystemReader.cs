@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
+using Library.Constants;
 using Library.Source.Galaxy_Stuff;
 
 namespace XMLReaders
@@ -10,11 +11,11 @@ namespace XMLReaders
         {
             SolarSystem tempSolarSystem = new SolarSystem();
             tempSolarSystem.SolarSystemName = input.ReadObject<string>();
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
             {
                 tempSolarSystem.PlanetNames[i] = input.ReadObject<string>();
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < GameConstants.c_MaxConnectingSystems; i++)
             {
                 tempSolarSystem.LinkingSystems[i] = input.ReadObject<string>();
             }

@@ -7,7 +7,7 @@ using Library.Sales;
 
 namespace XMLReaders
 {
-    /// <summary>Reads Market Items objects from the custom reader.</summary>
+    /// <summary>Reads Upgrade Items objects from the custom reader.</summary>
     public class UpgradeItemReader : ContentTypeReader<str_UpgradeItem>
     {
         protected override str_UpgradeItem Read(ContentReader input, str_UpgradeItem existingInstance)
