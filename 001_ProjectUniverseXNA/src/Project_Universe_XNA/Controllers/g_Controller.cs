@@ -16,8 +16,8 @@ namespace Project_Universe_XNA.Controllers
     {
         const float ABSORBTION_RATE = 2.2f;
         const int HoldTimeX = 32;
-        private readonly KeyboardState[] OldKeyboardStates = new KeyboardState[32];
-        private readonly GamePadState[] OldGamePadStates = new GamePadState[32];
+        private readonly KeyboardState[] OldKeyboardStates = new KeyboardState[HoldTimeX];
+        private readonly GamePadState[] OldGamePadStates = new GamePadState[HoldTimeX];
         static int HoldTime = HoldTimeX - 1;
 
         public KeyboardState currentKeyboardState;
@@ -234,29 +234,29 @@ namespace Project_Universe_XNA.Controllers
             #region MouseCheck
             if (GamePad.GetState(PlayerIndex.One).IsConnected)
             {
-                GamePadState tab = GamePad.GetState(PlayerIndex.One, GamePadDeadZone.IndependentAxes);
-                if (tab.ThumbSticks.Left != Vector2.Zero || tab.Buttons.A == ButtonState.Pressed)
+                GamePadState padState = GamePad.GetState(PlayerIndex.One, GamePadDeadZone.IndependentAxes);
+                if (padState.ThumbSticks.Left != Vector2.Zero || padState.Buttons.A == ButtonState.Pressed)
                     CurrentController = PlayerIndex.One;
             }
 
             if (GamePad.GetState(PlayerIndex.Two).IsConnected)
             {
-                GamePadState tab = GamePad.GetState(PlayerIndex.Two, GamePadDeadZone.IndependentAxes);
-                if (tab.ThumbSticks.Left != Vector2.Zero || tab.Buttons.A == ButtonState.Pressed)
+                GamePadState padState = GamePad.GetState(PlayerIndex.Two, GamePadDeadZone.IndependentAxes);
+                if (padState.ThumbSticks.Left != Vector2.Zero || padState.Buttons.A == ButtonState.Pressed)
                     CurrentController = PlayerIndex.Two;
             }
 
             if (GamePad.GetState(PlayerIndex.Three).IsConnected)
             {
-                GamePadState tab = GamePad.GetState(PlayerIndex.Three, GamePadDeadZone.IndependentAxes);
-                if (tab.ThumbSticks.Left != Vector2.Zero || tab.Buttons.A == ButtonState.Pressed)
+                GamePadState padState = GamePad.GetState(PlayerIndex.Three, GamePadDeadZone.IndependentAxes);
+                if (padState.ThumbSticks.Left != Vector2.Zero || padState.Buttons.A == ButtonState.Pressed)
                     CurrentController = PlayerIndex.Three;
             }
 
             if (GamePad.GetState(PlayerIndex.Four).IsConnected)
             {
-                GamePadState tab = GamePad.GetState(PlayerIndex.Four, GamePadDeadZone.IndependentAxes);
-                if (tab.ThumbSticks.Left != Vector2.Zero || tab.Buttons.A == ButtonState.Pressed)
+                GamePadState padState = GamePad.GetState(PlayerIndex.Four, GamePadDeadZone.IndependentAxes);
+                if (padState.ThumbSticks.Left != Vector2.Zero || padState.Buttons.A == ButtonState.Pressed)
                     CurrentController = PlayerIndex.Four;
             }
             #endregion MouseCheck

@@ -14,6 +14,7 @@ using Project_Universe_XNA.GameManager;
 using Project_Universe_XNA.Audios;
 using Project_Universe_XNA.Audio;
 using Project_Universe.Source;
+using Library.Constants;
 
 #endregion
 
@@ -107,7 +108,7 @@ namespace Project_Universe_XNA.Controllers
 
         public void ManualOverheat(float in_HeatMultiplier)
         {
-            Heat = in_HeatMultiplier * 20.0f;
+            Heat = in_HeatMultiplier * GameConstants.c_MenuButtonOverheat;
         }
 
         public ButtonPressed Get_State_Menu
@@ -121,7 +122,7 @@ namespace Project_Universe_XNA.Controllers
                         if (Heat <= 0)
                         {
                             g_AudioWrapper.GET.AudioManager.Play3DCue(e_SoundsMenu.MenuUp);
-                            Heat = 20.0f;
+                            Heat = GameConstants.c_MenuButtonOverheat;
                             return State;
                         }
                         else
@@ -150,7 +151,7 @@ namespace Project_Universe_XNA.Controllers
                     if (Heat <= 0)
                     {
                         g_AudioWrapper.GET.AudioManager.Play3DCue(e_SoundsMenu.MenuUp);
-                        Heat = 20.0f;
+                        Heat = GameConstants.c_MenuButtonOverheat;
                         return State;
                     }
                     else
@@ -207,7 +208,7 @@ namespace Project_Universe_XNA.Controllers
                 Heat = 0;
             }
 
-            if (HoldTime > 75.0f && in_ButtonState == ButtonState.Pressed)
+            if (HoldTime > GameConstants.c_ButtonHoldTime && in_ButtonState == ButtonState.Pressed)
             {
                 State = ButtonPressed.Held;
 
