@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Library.Constants;
 using Library.Galaxy_Stuff;
 using Library.Weapon;
 using Library.Helper;
@@ -91,7 +92,7 @@ namespace Library.Weapon
                             else if (MyOwner[0].IsAttacking)
                             {
                                 HeatSeekTarget = true;
-                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= 32)
+                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= GameConstants.MaxEnemies)
                                 {
                                     CurrentHeatSeekTarget = g_EnemyManager.GET.EnemiesArray[MyOwner[0].AttackingShipIndex].GetShipPosition();
                                 }
@@ -150,7 +151,7 @@ namespace Library.Weapon
                             else if (MyOwner[0].IsAttacking)
                             {
                                 HeatSeekTarget = true;
-                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= 32)
+                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= GameConstants.MaxEnemies)
                                 {
                                     CurrentHeatSeekTarget = g_EnemyManager.GET.EnemiesArray[MyOwner[0].AttackingShipIndex].GetShipPosition();
                                 }

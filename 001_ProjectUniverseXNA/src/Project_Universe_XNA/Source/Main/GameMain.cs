@@ -69,21 +69,21 @@ namespace Project_Universe_XNA.Source.Main
 
             WarpTarget = new RenderTarget2D(
                     g_Camera.GET.Graphics.GraphicsDevice,
-                    1280,
-                    720,
+                    GameConstants.ScreenWidth,
+                    GameConstants.ScreenHeight,
                     false,
                     SurfaceFormat.Color, DepthFormat.None);
             ScreenFinalTarget = new RenderTarget2D(
                     g_Camera.GET.Graphics.GraphicsDevice,
-                    1280,
-                    720,
+                    GameConstants.ScreenWidth,
+                    GameConstants.ScreenHeight,
                     false,
                     SurfaceFormat.Color, DepthFormat.None);
 
             MainTargetResolve = new RenderTarget2D(
                     g_Camera.GET.Graphics.GraphicsDevice,
-                    1280,
-                    720,
+                    GameConstants.ScreenWidth,
+                    GameConstants.ScreenHeight,
                     false,
                     SurfaceFormat.Color, DepthFormat.None);
 
@@ -270,7 +270,7 @@ namespace Project_Universe_XNA.Source.Main
             // Apply the Warp Effect to the screen
             g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(ScreenFinalTarget);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
-            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, 1280, 720), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f));
+            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, GameConstants.ScreenWidth, GameConstants.ScreenHeight), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f));
 
             g_Camera.GET.Graphics.GraphicsDevice.SetRenderTarget(null);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
@@ -284,14 +284,14 @@ namespace Project_Universe_XNA.Source.Main
             // Render Post Processing Blur
             RadialBlurParams[0] = new ShaderParam("Strength", Math.Abs((Player.GET.MyShip.Body.LinearVelocity.Length() / 2.5f)) - 1.0f);
             RadialBlurParams[1] = new ShaderParam("Distance", 0.2f);
-            RenderSpriteWithShader(ShaderRadialBlur, new Rectangle(0, 0, 1280, 720), ResolvedWarpedScreen, Color.White, RadialBlurParams);
+            RenderSpriteWithShader(ShaderRadialBlur, new Rectangle(0, 0, GameConstants.ScreenWidth, GameConstants.ScreenHeight), ResolvedWarpedScreen, Color.White, RadialBlurParams);
 
             // Check if a Window is Open,
             if (g_WindowManager.GET.AnyWindowsOpen())
             {
                 // Fog Over The game 
                 g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
-                g_Camera.GET.SpriteBatch.Draw(ResolvedWarpedScreen, new Rectangle(0, 0, 1280, 720), new Color(0.0f, 0.0f, 0.0f, BlackBackAlpha));
+                g_Camera.GET.SpriteBatch.Draw(ResolvedWarpedScreen, new Rectangle(0, 0, GameConstants.ScreenWidth, GameConstants.ScreenHeight), new Color(0.0f, 0.0f, 0.0f, BlackBackAlpha));
                 g_Camera.GET.SpriteBatch.End();
                 g_Math.GET.TweenTowards(ref BlackBackAlpha, 0.9f, 0.005f);
             }
@@ -299,7 +299,7 @@ namespace Project_Universe_XNA.Source.Main
             {
                 // Fog Over The game 
                 g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
-                g_Camera.GET.SpriteBatch.Draw(ResolvedWarpedScreen, new Rectangle(0, 0, 1280, 720), new Color(0.0f, 0.0f, 0.0f, BlackBackAlpha));
+                g_Camera.GET.SpriteBatch.Draw(ResolvedWarpedScreen, new Rectangle(0, 0, GameConstants.ScreenWidth, GameConstants.ScreenHeight), new Color(0.0f, 0.0f, 0.0f, BlackBackAlpha));
                 g_Camera.GET.SpriteBatch.End();
                 g_Math.GET.TweenTowards(ref BlackBackAlpha, 0.0f, 0.015f);
             }
@@ -317,7 +317,7 @@ namespace Project_Universe_XNA.Source.Main
             
             // Render the Warp Graphics
             g_Camera.GET.Graphics.GraphicsDevice.Clear(new Color(0x00, 0x00, 0x00, 0xFF));
-            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, 1280, 720), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f));
+            RenderSpriteWithShader(ShaderWarp, new Rectangle(0, 0, GameConstants.ScreenWidth, GameConstants.ScreenHeight), MainTargetResolve, ResolvedWarpTarget, WarpAnimateSprite, new Vector2((float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f, (float)in_GameTime.TotalGameTime.TotalMilliseconds / 10000.0f));
         }
         
         #endregion
@@ -519,7 +519,7 @@ namespace Project_Universe_XNA.Source.Main
 
                 float thrustTimer;
 
-                thrustTimer = Player.GET.MyShip.Data.CurrentOffset.Length() * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f;
+                thrustTimer = Player.GET.MyShip.Data.CurrentOffset.Length() * in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f;
 
                 g_Hud.GET.Render(in_GameTime);
             }
@@ -627,25 +627,23 @@ namespace Project_Universe_XNA.Source.Main
         /// </summary>
         private Vector2 GetSystemPosition(int in_ID)
         {
-            Vector2 zRes = Vector2.Zero;
-
-            return zRes;
+            return Vector2.Zero;
         }
 
         /// <summary> Gets the System Position of any given possie
         /// </summary>
         private Vector2 GetSystemPosition(string in_Name)
         {
-            Vector2 zRes = Vector2.Zero;
+            Vector2 position = Vector2.Zero;
 
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
                 if (g_GalaxyManager.GET.SolarSystem != null && g_GalaxyManager.GET.SolarSystem.SolarSystemName == in_Name)
                 {
-                    zRes.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
-                    zRes.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
+                    position.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
+                    position.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
                 }
 
-            return zRes * 0.68817f;
+            return position * 0.68817f;
         }
         #endregion
     }

@@ -83,7 +83,7 @@ namespace Project_Universe_XNA.Source.Main
             if (MainConstants.FullScreen)
             {
                 MainConstants.BaseHudPositionX = 365;
-                MainConstants.BaseHudPositionX = 1280 - MainConstants.BaseHudPositionX;
+                MainConstants.BaseHudPositionX = Library.Constants.GameConstants.ScreenWidth - MainConstants.BaseHudPositionX;
 
                 MainConstants.scorePositionX = MainConstants.BaseHudPositionX + 40;
                 MainConstants.scorePositionY = 22;
@@ -91,8 +91,8 @@ namespace Project_Universe_XNA.Source.Main
                 g_Camera.GET.Graphics.IsFullScreen = true;
             }
 
-            g_Camera.GET.Graphics.PreferredBackBufferWidth = 1280;
-            g_Camera.GET.Graphics.PreferredBackBufferHeight = 720;
+            g_Camera.GET.Graphics.PreferredBackBufferWidth = Library.Constants.GameConstants.ScreenWidth;
+            g_Camera.GET.Graphics.PreferredBackBufferHeight = Library.Constants.GameConstants.ScreenHeight;
         }
 
         protected override void Initialize()
