@@ -343,8 +343,8 @@ namespace Project_Universe.Source
                     container.Dispose();
 
                     Project_Universe_XNA.Enemies.g_EnemyManager.GET.KillEnemys(); Project_Universe_XNA.Weapons.g_BulletManager.GET.KillAllBullets();
-                    Int32 temp;
-                    for (temp = Library.Helper.g_Math.GET.GameRandom.Next(1, 6); temp > 0; temp--)
+                    Int32 enemiesToWarpIn;
+                    for (enemiesToWarpIn = Library.Helper.g_Math.GET.GameRandom.Next(1, 6); enemiesToWarpIn > 0; enemiesToWarpIn--)
                         Project_Universe_XNA.Enemies.g_EnemyManager.GET.SpawnWarpInEnemy((Library.Galaxy_Stuff.e_ShipFaction)Library.Helper.g_Math.GET.GameRandom.Next(1, 5));
                     Project_Universe_XNA.Players.Player.GET.PlayerActions.Add(new Project_Universe_XNA.Players.PlayerAction(DateTime.Now, "Loaded Game"));
                     return true;
@@ -362,8 +362,8 @@ namespace Project_Universe.Source
         public void NewGame()
         {
             Project_Universe_XNA.Enemies.g_EnemyManager.GET.KillEnemys();Project_Universe_XNA.Weapons.g_BulletManager.GET.KillAllBullets();
-            Int32 Temp;
-            for (Temp = Library.Helper.g_Math.GET.GameRandom.Next(1, 6); Temp > 0; Temp--)
+            Int32 enemiesToWarpIn;
+            for (enemiesToWarpIn = Library.Helper.g_Math.GET.GameRandom.Next(1, 6); enemiesToWarpIn > 0; enemiesToWarpIn--)
                 Project_Universe_XNA.Enemies.g_EnemyManager.GET.SpawnWarpInEnemy((Library.Galaxy_Stuff.e_ShipFaction)Library.Helper.g_Math.GET.GameRandom.Next(1, 5));
             Project_Universe_XNA.Players.Player.GET.Credits = 20000;
             Project_Universe_XNA.Players.Player.GET.ISTHEPLAYERDEAD = false;
@@ -376,10 +376,10 @@ namespace Project_Universe.Source
 
             if (Project_Universe_XNA.UI.g_Hud.GET != null)
                 Project_Universe_XNA.UI.g_Hud.GET.ResetInterface();
-            float tTemp = Project_Universe_XNA.Players.Player.GET.MyShip.Data.Scale;
-            tTemp -= tTemp * 2f; tTemp += 0.5f;
-            tTemp *= 6.0f;
-            Project_Universe_XNA.Cameras.g_Camera.GET.MiniMapScale = 7.5f + tTemp;
+            float miniMapScaleOffset = Project_Universe_XNA.Players.Player.GET.MyShip.Data.Scale;
+            miniMapScaleOffset -= miniMapScaleOffset * 2f; miniMapScaleOffset += 0.5f;
+            miniMapScaleOffset *= 6.0f;
+            Project_Universe_XNA.Cameras.g_Camera.GET.MiniMapScale = 7.5f + miniMapScaleOffset;
             Project_Universe_XNA.Players.Player.GET.MyShip.Data.IsPlayer = true; Project_Universe_XNA.Players.Player.GET.MyShip.PlayerOwned = true;
             Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeAccelerationBoost = 0;
             Project_Universe_XNA.Players.Player.GET.MyShip.UpgradeAfterBurner = 0;

@@ -85,11 +85,11 @@ namespace Project_Universe_XNA.Audios
 
             for (int i = 0; i < IsActiveCues.Count; )
             {
-                Cue3D zhsCue = IsActiveCues[i];
-                if (zhsCue.Cue.IsStopped)
+                Cue3D cue3D = IsActiveCues[i];
+                if (cue3D.Cue.IsStopped)
                 {
-                    zhsCue.Cue.Dispose();
-                    CuePool.Push(zhsCue);
+                    cue3D.Cue.Dispose();
+                    CuePool.Push(cue3D);
                     IsActiveCues.RemoveAt(i);
                 }
                 else
@@ -103,60 +103,60 @@ namespace Project_Universe_XNA.Audios
 
         public Microsoft.Xna.Framework.Audio.Cue Play3DCue(e_SoundsMenu cueName)
         {
-            Cue3D zhsCue;
+            Cue3D cue3D;
             if (CuePool.Count > 0)
             {
-                zhsCue = CuePool.Pop();
+                cue3D = CuePool.Pop();
             }
             else
             {
-                zhsCue = new Cue3D();
+                cue3D = new Cue3D();
             }
-            zhsCue.Cue = MenuBank.GetCue(cueName.ToString());
-            zhsCue.Emitter = this.emitter;
-            zhsCue.Cue.Play();
-            IsActiveCues.Add(zhsCue);
-            return zhsCue.Cue;
+            cue3D.Cue = MenuBank.GetCue(cueName.ToString());
+            cue3D.Emitter = this.emitter;
+            cue3D.Cue.Play();
+            IsActiveCues.Add(cue3D);
+            return cue3D.Cue;
         }
 
         public Microsoft.Xna.Framework.Audio.Cue Play3DCue(e_SoundsMusic  cueName)
         {
-            Cue3D zhsCue;
+            Cue3D cue3D;
             if (CuePool.Count > 0)
             {
-                zhsCue = CuePool.Pop();
+                cue3D = CuePool.Pop();
             }
             else
             {
-                zhsCue = new Cue3D();
+                cue3D = new Cue3D();
             }
-            zhsCue.Cue = MusicBank.GetCue(cueName.ToString());
-            zhsCue.Emitter = this.emitter;
-            zhsCue.Cue.Play();
-            IsActiveCues.Add(zhsCue);
-            return zhsCue.Cue;
+            cue3D.Cue = MusicBank.GetCue(cueName.ToString());
+            cue3D.Emitter = this.emitter;
+            cue3D.Cue.Play();
+            IsActiveCues.Add(cue3D);
+            return cue3D.Cue;
         }
 
         public Microsoft.Xna.Framework.Audio.Cue Play3DCue(e_SoundsExplosion cueName)
         {
-            Cue3D zhsCue;
+            Cue3D cue3D;
             if (CuePool.Count > 0)
             {
-                zhsCue = CuePool.Pop();
+                cue3D = CuePool.Pop();
             }
             else
             {
-                zhsCue = new Cue3D();
+                cue3D = new Cue3D();
             }
-            zhsCue.Cue = ExplosionBank.GetCue(cueName.ToString());
-            zhsCue.Emitter = this.emitter;
-            zhsCue.Cue.Play();
+            cue3D.Cue = ExplosionBank.GetCue(cueName.ToString());
+            cue3D.Emitter = this.emitter;
+            cue3D.Cue.Play();
             if (cueName == e_SoundsExplosion.Explosion02)
             {
-                zhsCue.Cue.SetVariable("Volume", -15);
+                cue3D.Cue.SetVariable("Volume", -15);
             }
-            IsActiveCues.Add(zhsCue);
-            return zhsCue.Cue;
+            IsActiveCues.Add(cue3D);
+            return cue3D.Cue;
         }
 
         public Microsoft.Xna.Framework.Audio.Cue Play3DCue(e_SoundsShip cueName)
@@ -166,20 +166,20 @@ namespace Project_Universe_XNA.Audios
                 return null;
             }
             NoisePlayed = true;
-            Cue3D zhsCue;
+            Cue3D cue3D;
             if (CuePool.Count > 0)
             {
-                zhsCue = CuePool.Pop();
+                cue3D = CuePool.Pop();
             }
             else
             {
-                zhsCue = new Cue3D();
+                cue3D = new Cue3D();
             }
-            zhsCue.Cue = ShipBank.GetCue(cueName.ToString());
-            zhsCue.Emitter = this.emitter;
-            zhsCue.Cue.Play();
-            IsActiveCues.Add(zhsCue);
-            return zhsCue.Cue;
+            cue3D.Cue = ShipBank.GetCue(cueName.ToString());
+            cue3D.Emitter = this.emitter;
+            cue3D.Cue.Play();
+            IsActiveCues.Add(cue3D);
+            return cue3D.Cue;
         }
 
         public Microsoft.Xna.Framework.Audio.Cue Play3DCue(e_SoundsWeapon cueName)
@@ -189,20 +189,20 @@ namespace Project_Universe_XNA.Audios
                 return null;
             }
             NoisePlayed = true;
-            Cue3D zhsCue;
+            Cue3D cue3D;
             if (CuePool.Count > 0)
             {
-                zhsCue = CuePool.Pop();
+                cue3D = CuePool.Pop();
             }
             else
             {
-                zhsCue = new Cue3D();
+                cue3D = new Cue3D();
             }
-            zhsCue.Cue = WeaponBank.GetCue(cueName.ToString());
-            zhsCue.Emitter = this.emitter;
-            zhsCue.Cue.Play();
-            IsActiveCues.Add(zhsCue);
-            return zhsCue.Cue;
+            cue3D.Cue = WeaponBank.GetCue(cueName.ToString());
+            cue3D.Emitter = this.emitter;
+            cue3D.Cue.Play();
+            IsActiveCues.Add(cue3D);
+            return cue3D.Cue;
         }
 
         private class Cue3D

@@ -34,7 +34,7 @@ namespace Zombies.Awards
             Discription = discription;
             Difficultly = difficultly;
             HasGot = false;
-            DiscriptionParts = new string[(int)(discription.Length / 20) + 1];
+            DiscriptionParts = new string[discription.Length / 20 + 1];
             for (int i = 0; i < discription.Length; i++)
             {
                 
@@ -166,12 +166,12 @@ namespace Zombies.Awards
                         {
                             while (!sr.EndOfStream)
                             {
-                                string tmp = sr.ReadLine();
+                                string line = sr.ReadLine();
 
-                                if (tmp == "")
+                                if (line == "")
                                     break;
 
-                                DataRetrived[Index] = tmp;
+                                DataRetrived[Index] = line;
                                 Index++;
                             }
                         }

@@ -120,13 +120,13 @@ namespace Project_Universe_XNA.Source.Main
         {
             g_Camera.GET.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
             g_Camera.GET.Graphics.GraphicsDevice.Clear(Color.Black);            
-            int value = (int)StartGameFade;
-            if (value > 255)
+            int alpha = (int)StartGameFade;
+            if (alpha > 255)
             {
-                value = 255;
+                alpha = 255;
             }
 
-            Color tempColor = new Color( (byte)255,(byte)255,(byte)255,(byte)value );
+            Color tempColor = new Color( (byte)255,(byte)255,(byte)255,(byte)alpha );
             Vector2 offset = new Vector2(-640, -360);
 
             g_Camera.GET.HudRenderSpriteScaledRotatedColored(P.MyTexture, P.MyBody.Position - offset + P.Centroid, tempColor, P.MyBody.Rotation, 1.0f);
