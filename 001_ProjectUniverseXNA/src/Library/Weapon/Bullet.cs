@@ -99,7 +99,7 @@ namespace Library.Weapon
                             }
                         }
                         MineThrust = .04f;
-                            WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - (float)Math.PI / 2, MineThrust * 1.2f));
+                            WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - MathHelper.PiOver2, MineThrust * 1.2f));
                             Body.ApplyForce(WantedDirction);
                             Body.Rotation = g_Math.GET.AngleFromVectorRadians(Body.LinearVelocity);
                             Body.LinearVelocity *= 0.991f;
@@ -159,7 +159,7 @@ namespace Library.Weapon
                         }
                         MissleThrust = (g_Math.GET.GetActualDistance(CurrentHeatSeekTarget, Body.Position) > 100f) ? (1.5f) : (1f);
                         MissleThrust = (g_Math.GET.GetActualDistance(CurrentHeatSeekTarget, Body.Position) > 1000f) ? (2f) : (MissleThrust);
-                        WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - (float)Math.PI / 2, MissleThrust * 1.2f));
+                        WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - MathHelper.PiOver2, MissleThrust * 1.2f));
                         Body.ApplyForce(WantedDirction);
                         Body.Rotation = g_Math.GET.AngleFromVectorRadians(Body.LinearVelocity);
                         Body.LinearVelocity *= 0.991f;
