@@ -10,7 +10,7 @@ namespace Project_Universe_XNA.Audios
     {
         AudioEngine AudioEngine;
         WaveBank Memory;
-        WaveBank Memory2;
+        WaveBank Streaming;
         SoundBank WeaponBank;
         SoundBank ShipBank;
         SoundBank MenuBank;
@@ -39,7 +39,7 @@ namespace Project_Universe_XNA.Audios
         {
             AudioEngine = new AudioEngine("Content/Audio/Project Universe.xgs");
             Memory = new WaveBank(AudioEngine, "Content/Audio/Memory Wavebank.xwb");
-            Memory2 = new WaveBank(AudioEngine, "Content/Audio/Streaming Wavebank.xwb");
+            Streaming = new WaveBank(AudioEngine, "Content/Audio/Streaming Wavebank.xwb");
             WeaponBank = new SoundBank(AudioEngine, "Content/Audio/Weapons.xsb");
             ShipBank = new SoundBank(AudioEngine, "Content/Audio/Ship.xsb");
             MenuBank = new SoundBank(AudioEngine, "Content/Audio/Menu.xsb");
@@ -66,7 +66,7 @@ namespace Project_Universe_XNA.Audios
                     ShipBank.Dispose();
                     WeaponBank.Dispose();
                     Memory.Dispose();
-                    Memory2.Dispose();
+                    Streaming.Dispose();
                     AudioEngine.Dispose();
                 }
             }

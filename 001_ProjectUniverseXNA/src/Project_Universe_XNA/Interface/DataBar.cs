@@ -120,15 +120,15 @@ namespace Project_Universe_XNA.Interface
         {
             // The fill keeps its colour but takes the given alpha, while the backplate and text
             // are drawn in white at that alpha.
-            Color a = new Color(RenderColor, in_Alpha);
-            Color b = new Color(Color.White, in_Alpha);
+            Color fadedFill = new Color(RenderColor, in_Alpha);
+            Color fadedWhite = new Color(Color.White, in_Alpha);
 
-            g_Camera.GET.HudRenderSpriteScaledColored(BarFill, in_Offset + Position + new Vector2(-111, 0) + new Vector2(111 * Size.X, 0), Size, a);
-            g_Camera.GET.HudRenderSprite(BarBackplate, in_Offset + Position, b);
-            g_Camera.GET.HudRenderText(Label, in_Offset + Position + new Vector2(-110 - 5, -16- 16), b, 6);
+            g_Camera.GET.HudRenderSpriteScaledColored(BarFill, in_Offset + Position + new Vector2(-111, 0) + new Vector2(111 * Size.X, 0), Size, fadedFill);
+            g_Camera.GET.HudRenderSprite(BarBackplate, in_Offset + Position, fadedWhite);
+            g_Camera.GET.HudRenderText(Label, in_Offset + Position + new Vector2(-110 - 5, -16- 16), fadedWhite, 6);
 
             float x = 112 - g_Camera.GET.Font[6].MeasureString(DataString).X;// 112 is the half the width of the bar plus border
-            g_Camera.GET.HudRenderText(DataString, in_Offset + Position + new Vector2(x, -16- 16), b, 6);
+            g_Camera.GET.HudRenderText(DataString, in_Offset + Position + new Vector2(x, -16- 16), fadedWhite, 6);
         }
     }
 }

@@ -126,25 +126,25 @@ namespace Project_Universe_XNA.Source.Main
                 alpha = 255;
             }
 
-            Color tempColor = new Color( (byte)255,(byte)255,(byte)255,(byte)alpha );
+            Color fadeColor = new Color( (byte)255,(byte)255,(byte)255,(byte)alpha );
             Vector2 offset = new Vector2(-640, -360);
 
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(P.MyTexture, P.MyBody.Position - offset + P.Centroid, tempColor, P.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(R.MyTexture, R.MyBody.Position - offset + R.Centroid, tempColor, R.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(J.MyTexture, J.MyBody.Position - offset + J.Centroid, tempColor, J.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(O.MyTexture, O.MyBody.Position - offset + O.Centroid, tempColor, O.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(E.MyTexture, E.MyBody.Position - offset + E.Centroid, tempColor, E.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(C.MyTexture, C.MyBody.Position - offset + C.Centroid, tempColor, C.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(T.MyTexture, T.MyBody.Position - offset + T.Centroid, tempColor, T.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(AA.MyTexture, AA.MyBody.Position - offset + AA.Centroid, tempColor, AA.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(LL.MyTexture, LL.MyBody.Position - offset + LL.Centroid, tempColor, LL.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(PP.MyTexture, PP.MyBody.Position - offset + PP.Centroid, tempColor, PP.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(HH.MyTexture, HH.MyBody.Position - offset + HH.Centroid, tempColor, HH.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(AAA.MyTexture, AAA.MyBody.Position - offset + AAA.Centroid, tempColor, AAA.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(TWO.MyTexture, TWO.MyBody.Position - offset + TWO.Centroid, tempColor, TWO.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(POINT.MyTexture, POINT.MyBody.Position - offset + POINT.Centroid, tempColor, POINT.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(OW.MyTexture, OW.MyBody.Position - offset + OW.Centroid, tempColor, OW.MyBody.Rotation, 1.0f);
-            g_Camera.GET.HudRenderSpriteScaledRotatedColored(UnderLine.MyTexture, UnderLine.MyBody.Position - offset + UnderLine.Centroid, tempColor, UnderLine.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(P.MyTexture, P.MyBody.Position - offset + P.Centroid, fadeColor, P.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(R.MyTexture, R.MyBody.Position - offset + R.Centroid, fadeColor, R.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(J.MyTexture, J.MyBody.Position - offset + J.Centroid, fadeColor, J.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(O.MyTexture, O.MyBody.Position - offset + O.Centroid, fadeColor, O.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(E.MyTexture, E.MyBody.Position - offset + E.Centroid, fadeColor, E.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(C.MyTexture, C.MyBody.Position - offset + C.Centroid, fadeColor, C.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(T.MyTexture, T.MyBody.Position - offset + T.Centroid, fadeColor, T.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(AA.MyTexture, AA.MyBody.Position - offset + AA.Centroid, fadeColor, AA.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(LL.MyTexture, LL.MyBody.Position - offset + LL.Centroid, fadeColor, LL.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(PP.MyTexture, PP.MyBody.Position - offset + PP.Centroid, fadeColor, PP.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(HH.MyTexture, HH.MyBody.Position - offset + HH.Centroid, fadeColor, HH.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(AAA.MyTexture, AAA.MyBody.Position - offset + AAA.Centroid, fadeColor, AAA.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(TWO.MyTexture, TWO.MyBody.Position - offset + TWO.Centroid, fadeColor, TWO.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(POINT.MyTexture, POINT.MyBody.Position - offset + POINT.Centroid, fadeColor, POINT.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(OW.MyTexture, OW.MyBody.Position - offset + OW.Centroid, fadeColor, OW.MyBody.Rotation, 1.0f);
+            g_Camera.GET.HudRenderSpriteScaledRotatedColored(UnderLine.MyTexture, UnderLine.MyBody.Position - offset + UnderLine.Centroid, fadeColor, UnderLine.MyBody.Rotation, 1.0f);
 
 
             g_Camera.GET.HudRenderWindowTextCentered( "www.studio.example", Vector2.Zero, Vector2.One, new Vector2(640,620), Color.White, 12);
