@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Library.Constants;
 using Library.Galaxy_Stuff;
 using Library.Weapon;
 using Library.Helper;
@@ -91,14 +92,14 @@ namespace Library.Weapon
                             else if (MyOwner[0].IsAttacking)
                             {
                                 HeatSeekTarget = true;
-                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= 32)
+                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= GameConstants.MaxEnemies)
                                 {
                                     CurrentHeatSeekTarget = g_EnemyManager.GET.EnemiesArray[MyOwner[0].AttackingShipIndex].GetShipPosition();
                                 }
                             }
                         }
                         MineThrust = .04f;
-                            WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - (float)Math.PI / 2, MineThrust * 1.2f));
+                            WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - MathHelper.PiOver2, MineThrust * 1.2f));
                             Body.ApplyForce(WantedDirction);
                             Body.Rotation = g_Math.GET.AngleFromVectorRadians(Body.LinearVelocity);
                             Body.LinearVelocity *= 0.991f;
@@ -150,7 +151,7 @@ namespace Library.Weapon
                             else if (MyOwner[0].IsAttacking)
                             {
                                 HeatSeekTarget = true;
-                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= 32)
+                                if (MyOwner[0].AttackingShipIndex >= 0 && MyOwner[0].AttackingShipIndex <= GameConstants.MaxEnemies)
                                 {
                                     CurrentHeatSeekTarget = g_EnemyManager.GET.EnemiesArray[MyOwner[0].AttackingShipIndex].GetShipPosition();
                                 }
@@ -158,7 +159,7 @@ namespace Library.Weapon
                         }
                         MissleThrust = (g_Math.GET.GetActualDistance(CurrentHeatSeekTarget, Body.Position) > 100f) ? (1.5f) : (1f);
                         MissleThrust = (g_Math.GET.GetActualDistance(CurrentHeatSeekTarget, Body.Position) > 1000f) ? (2f) : (MissleThrust);
-                        WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - (float)Math.PI / 2, MissleThrust * 1.2f));
+                        WantedDirction = (g_Math.GET.GetOffset(g_Math.GET.AngleFromVectorRadians(CurrentHeatSeekTarget - Body.Position) - MathHelper.PiOver2, MissleThrust * 1.2f));
                         Body.ApplyForce(WantedDirction);
                         Body.Rotation = g_Math.GET.AngleFromVectorRadians(Body.LinearVelocity);
                         Body.LinearVelocity *= 0.991f;
