@@ -8,10 +8,8 @@ using Project_Universe_XNA.ProjectDelta;
 
 namespace Project_Universe_XNA.Menu
 {
-	// Token: 0x0200006B RID: 107
 	internal class MarketWindow : Window
 	{
-		// Token: 0x06000212 RID: 530 RVA: 0x0000E264 File Offset: 0x0000C464
 		public MarketWindow() : base(Vector2.Zero, "Market Window", "MarketWindow", "Market")
 		{
 			this.Type = e_WindowType.MARKET;
@@ -32,7 +30,6 @@ namespace Project_Universe_XNA.Menu
 			}
 		}
 
-		// Token: 0x06000213 RID: 531 RVA: 0x0000E4DC File Offset: 0x0000C6DC
 		public override void Update()
 		{
 			if (!this.IsActive)
@@ -111,7 +108,6 @@ namespace Project_Universe_XNA.Menu
 			}
 		}
 
-		// Token: 0x06000214 RID: 532 RVA: 0x0000E92C File Offset: 0x0000CB2C
 		public override void Render()
 		{
 			if (!this.IsActive)
@@ -130,7 +126,6 @@ namespace Project_Universe_XNA.Menu
 			
 		}
 
-		// Token: 0x06000215 RID: 533 RVA: 0x0000E9AC File Offset: 0x0000CBAC
 		public override void CleanWindow()
 		{
 			this.IsActive = false;
@@ -141,7 +136,6 @@ namespace Project_Universe_XNA.Menu
 			}
 		}
 
-		// Token: 0x06000216 RID: 534 RVA: 0x0000E9E5 File Offset: 0x0000CBE5
 		public override void CloseWindow()
 		{
 			this.Selection = 0;
@@ -149,7 +143,6 @@ namespace Project_Universe_XNA.Menu
 			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.SHOPSMENU);
 		}
 
-		// Token: 0x06000217 RID: 535 RVA: 0x0000EA14 File Offset: 0x0000CC14
 		public override unsafe void OpenWindow(e_WindowType in_CalledBy)
 		{
 			this.Selection = 0;
@@ -175,36 +168,28 @@ namespace Project_Universe_XNA.Menu
 			base.OpenWindowReal(in_CalledBy);
 		}
 
-		// Token: 0x06000218 RID: 536 RVA: 0x00004E04 File Offset: 0x00003004
 		public void OpenPurchaseWindow()
 		{
 			this.IsActive = false;
 			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.MARKETPURCHASE);
 		}
 
-		// Token: 0x06000219 RID: 537 RVA: 0x00004E25 File Offset: 0x00003025
 		public void OpenSalesWindow()
 		{
 			this.IsActive = false;
 			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.MARKETSALES);
 		}
 
-		// Token: 0x0400025E RID: 606
 		private int Selection;
 
-		// Token: 0x0400025F RID: 607
 		private readonly int CurrentButtons;
 
-		// Token: 0x04000260 RID: 608
 		private readonly Button[] MarketItemButtons;
 
-		// Token: 0x04000261 RID: 609
 		private readonly ValueBox[] MarketItemCosts;
 
-		// Token: 0x04000262 RID: 610
 		private readonly ValueBox[] MarketItemStock;
 
-		// Token: 0x04000263 RID: 611
 		private readonly ValueBox[] MarketItemAveStock;
 	}
 }
