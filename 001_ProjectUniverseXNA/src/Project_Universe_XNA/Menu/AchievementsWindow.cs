@@ -83,18 +83,18 @@ namespace Project_Universe_XNA.Menu
                     Color MyColor = new Color(255, 255, 255, 255);
                     if (Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].HasGot == false)
                         MyColor = new Color(80, 80, 80, 255);
-                    Cameras.g_Camera.GET.HudRenderSprite(AchievmentPlateSprite, FirstSpacing + new Vector2((float)Y * TileSpacing.X, (float)X * TileSpacing.Y), MyColor);
+                    Cameras.g_Camera.GET.HudRenderSprite(AchievmentPlateSprite, FirstSpacing + new Vector2(Y * TileSpacing.X, X * TileSpacing.Y), MyColor);
                     if (Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].HasGot == true)
-                        Cameras.g_Camera.GET.HudRenderSprite(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].MyPic, FirstSpacing + new Vector2((float)Y * TileSpacing.X + IconSpacing, (float)X * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
+                        Cameras.g_Camera.GET.HudRenderSprite(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].MyPic, FirstSpacing + new Vector2(Y * TileSpacing.X + IconSpacing, X * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
                     else
-                        Cameras.g_Camera.GET.HudRenderSprite(AchievementSprite, FirstSpacing + new Vector2((float)Y * TileSpacing.X + IconSpacing, (float)X * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
-                    Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].Name, FirstSpacing + new Vector2((float)Y * TileSpacing.X - 80, (float)X * TileSpacing.Y - 28), 1f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderSprite(AchievementSprite, FirstSpacing + new Vector2(Y * TileSpacing.X + IconSpacing, X * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
+                    Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].Name, FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y - 28), 1f, MyColor);
                     if (String.IsNullOrEmpty(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[1]))
-                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[0], FirstSpacing + new Vector2((float)Y * TileSpacing.X - 80, (float)X * TileSpacing.Y + 10), 0.6f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[0], FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y + 10), 0.6f, MyColor);
                     else
                     {
-                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[0], FirstSpacing + new Vector2((float)Y * TileSpacing.X - 80, (float)X * TileSpacing.Y + 0), 0.6f, MyColor);
-                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[1], FirstSpacing + new Vector2((float)Y * TileSpacing.X - 80, (float)X * TileSpacing.Y + 16), 0.6f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[0], FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y + 0), 0.6f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[1], FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y + 16), 0.6f, MyColor);
                     }
                 }
             }

@@ -20,13 +20,13 @@ namespace Project_Universe_XNA.Menu
 			this.MarketItemStock = new ValueBox[10];
 			this.MarketItemAveStock = new ValueBox[10];
 			int num = 3;
-			float num2 = this.Size.Y / (float)(10 + num);
+			float num2 = this.Size.Y / (10 + num);
 			for (int i = num; i < 10 + num; i++)
 			{
-				this.MarketItemAveStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, num2 * (float)i + (float)num));
-				this.MarketItemButtons[i - num] = new Button(new Vector2(this.Size.X / 3.5f, num2 * (float)i + (float)num), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
-				this.MarketItemStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, num2 * (float)i + (float)num));
-				this.MarketItemCosts[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, num2 * (float)i + (float)num));
+				this.MarketItemAveStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, num2 * i + num));
+				this.MarketItemButtons[i - num] = new Button(new Vector2(this.Size.X / 3.5f, num2 * i + num), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
+				this.MarketItemStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, num2 * i + num));
+				this.MarketItemCosts[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, num2 * i + num));
 			}
 		}
 

@@ -73,7 +73,7 @@ namespace Project_Universe_XNA.Menu
                 CurrentSystemName = Player.GET.CurrentSystemName;
                 CurrentSystemIndex = Player.GET.CurrentSystemIndex;
 
-                CoolDown -= 2 * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f);
+                CoolDown -= 2 * (in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f);
 
                 if (g_Controller.Get.RightStick.Length() > 0.01f && CoolDown < 0)
                 {
@@ -126,13 +126,13 @@ namespace Project_Universe_XNA.Menu
 
                 if (MarkerUp)
                 {
-                    g_Math.GET.TweenTowards(ref MarkerSize, UpTo, Speed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
+                    g_Math.GET.TweenTowards(ref MarkerSize, UpTo, Speed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
                     if (MarkerSize == UpTo)
                         MarkerUp = false;
                 }
                 else
                 {
-                    g_Math.GET.TweenTowards(ref MarkerSize, DownTo, Speed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
+                    g_Math.GET.TweenTowards(ref MarkerSize, DownTo, Speed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
                     if (MarkerSize == DownTo)
                         MarkerUp = true;
                 }

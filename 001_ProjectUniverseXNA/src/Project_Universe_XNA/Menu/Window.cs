@@ -40,8 +40,8 @@ namespace Project_Universe_XNA.Menu
 			this.WindowSprite = in_SpriteName;
 			this.Type = e_WindowType.UNSET;
 			this.WhoCalledMe = e_WindowType.UNSET;
-			this.Size.X = (float)g_ContentLoader.GET.GetASprite(e_SpriteTypes.MENU, this.WindowSprite, in_SubDirectory).Width;
-			this.Size.Y = (float)g_ContentLoader.GET.GetASprite(e_SpriteTypes.MENU, this.WindowSprite, in_SubDirectory).Height;
+			this.Size.X = g_ContentLoader.GET.GetASprite(e_SpriteTypes.MENU, this.WindowSprite, in_SubDirectory).Width;
+			this.Size.Y = g_ContentLoader.GET.GetASprite(e_SpriteTypes.MENU, this.WindowSprite, in_SubDirectory).Height;
 			this.IsActive = false;
 			this.Center = this.Size / 2f;
 		}
