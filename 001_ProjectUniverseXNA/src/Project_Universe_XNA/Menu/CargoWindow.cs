@@ -29,14 +29,14 @@ namespace Project_Universe_XNA.Menu
             MarketItemButtons = new ValueBox[10];
             MarketItemStock = new ValueBox[10];
 
-            float QQQs = Size.Y / 12;
+            float RowHeight = Size.Y / 12;
             
 
             for (int i = 3; i < (10 + 3); i++)
             {
                 //Name value box
-                MarketItemButtons[i - 3] = new ValueBox(Size, new Vector2(250, QQQs * i + 3), "UNSET", "ValueButtonLongest");
-                MarketItemStock[i - 3] = new ValueBox(Size, new Vector2(470, QQQs * i + 3));
+                MarketItemButtons[i - 3] = new ValueBox(Size, new Vector2(250, RowHeight * i + 3), "UNSET", "ValueButtonLongest");
+                MarketItemStock[i - 3] = new ValueBox(Size, new Vector2(470, RowHeight * i + 3));
             }
         }
 

@@ -15,10 +15,10 @@ namespace Project_Universe_XNA.Menu
             : base(new Vector2(640,360), "Are You Sure?", "ConfirmWindowSmall", "Confirm")
         {
             Type = e_WindowType.CONFIRM;
-            Vector2 temp = Size / 32f;
+            Vector2 Unit = Size / 32f;
 
-            ButtonOK = new Button(new Vector2(temp.X * 10f, (temp.Y * 22f)), Size, "OK", "SmallButton");
-            ButtonNo = new Button(new Vector2(temp.X * 23, (temp.Y * 22f)), Size, "NO", "SmallButton");
+            ButtonOK = new Button(new Vector2(Unit.X * 10f, (Unit.Y * 22f)), Size, "OK", "SmallButton");
+            ButtonNo = new Button(new Vector2(Unit.X * 23, (Unit.Y * 22f)), Size, "NO", "SmallButton");
         }
 
         public override void Update()

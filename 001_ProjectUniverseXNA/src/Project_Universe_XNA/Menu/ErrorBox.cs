@@ -20,8 +20,8 @@ namespace Project_Universe_XNA.Menu
             {
                 // Splits the window into a 32 by 32 grid, and the text box spans 16 by 10 cells; a
                 // 640 by 360 size would give a 320 by 112.5 box.
-                Vector2 B = Size / 32;
-                ErrorText = new TextBox(Position, Size, new Vector2(B.X * 16, B.Y * 10), "Confirm", "ConfirmWindow", 6);
+                Vector2 Cell = Size / 32;
+                ErrorText = new TextBox(Position, Size, new Vector2(Cell.X * 16, Cell.Y * 10), "Confirm", "ConfirmWindow", 6);
                 ErrorText.ChangeText("Undefined Error" ,Color.White);
                 
             }

@@ -34,26 +34,26 @@ namespace Project_Universe_XNA.Menu
         public MarketPurchaseWindow()
             : base(Microsoft.Xna.Framework.Vector2.Zero, "Confirm Purchase", "PurchaseWindow", "Market")
         {
-            Microsoft.Xna.Framework.Vector2 tCenter;
+            Microsoft.Xna.Framework.Vector2 tUnit;
             Type = e_WindowType.MARKETPURCHASE;
 
             AmountToBuy = 0;
 
             TransactionType = Library.Galaxy_Stuff.e_MarketItemType.WATER;
 
-            tCenter = Size / 32.0f;
+            tUnit = Size / 32.0f;
 
-            StockLeft = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tCenter.X*6, tCenter.Y*8), "Stock:", "99999", "ValueButtonLong");
+            StockLeft = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tUnit.X*6, tUnit.Y*8), "Stock:", "99999", "ValueButtonLong");
 
-            StockAveradge = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tCenter.X * 16, tCenter.Y * 8), "Stock Ave.:", "99999", "ValueButtonLong");
+            StockAveradge = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tUnit.X * 16, tUnit.Y * 8), "Stock Ave.:", "99999", "ValueButtonLong");
 
-            Price = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tCenter.X * 16, tCenter.Y * 8), "Per Tonne:", "99999", "ValueButtonLong");
+            Price = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tUnit.X * 16, tUnit.Y * 8), "Per Tonne:", "99999", "ValueButtonLong");
 
-            CurrentPurchase = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tCenter.X * 9, tCenter.Y * 25), "Amount", "99999", "ValueButtonLong");
+            CurrentPurchase = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tUnit.X * 9, tUnit.Y * 25), "Amount", "99999", "ValueButtonLong");
 
-            CurrentSpent = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tCenter.X * 23, tCenter.Y * 25), "Price:", "99999", "ValueButtonLong");
+            CurrentSpent = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(tUnit.X * 23, tUnit.Y * 25), "Price:", "99999", "ValueButtonLong");
 
-            BuySlider = new Slider(new Microsoft.Xna.Framework.Vector2(tCenter.X * 16, tCenter.Y * 16), Size, tCenter.X * 28);
+            BuySlider = new Slider(new Microsoft.Xna.Framework.Vector2(tUnit.X * 16, tUnit.Y * 16), Size, tUnit.X * 28);
         }
         #endregion
 

@@ -19,14 +19,14 @@ namespace Project_Universe_XNA.Menu
 			this.MarketItemCosts = new ValueBox[10];
 			this.MarketItemStock = new ValueBox[10];
 			this.MarketItemAveStock = new ValueBox[10];
-			int num = 3;
-			float num2 = this.Size.Y / (10 + num);
-			for (int i = num; i < 10 + num; i++)
+			int HeaderRows = 3;
+			float RowHeight = this.Size.Y / (10 + HeaderRows);
+			for (int i = HeaderRows; i < 10 + HeaderRows; i++)
 			{
-				this.MarketItemAveStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, num2 * i + num));
-				this.MarketItemButtons[i - num] = new Button(new Vector2(this.Size.X / 3.5f, num2 * i + num), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
-				this.MarketItemStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, num2 * i + num));
-				this.MarketItemCosts[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, num2 * i + num));
+				this.MarketItemAveStock[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, RowHeight * i + HeaderRows));
+				this.MarketItemButtons[i - HeaderRows] = new Button(new Vector2(this.Size.X / 3.5f, RowHeight * i + HeaderRows), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
+				this.MarketItemStock[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, RowHeight * i + HeaderRows));
+				this.MarketItemCosts[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, RowHeight * i + HeaderRows));
 			}
 		}
 

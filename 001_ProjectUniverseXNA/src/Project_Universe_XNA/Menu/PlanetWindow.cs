@@ -37,15 +37,15 @@ namespace Project_Universe_XNA.Menu
             VerticleSelection = 0;
             goUp = 0;
             
-            Vector2 MyWindowSize = Size / 32f;
+            Vector2 Unit = Size / 32f;
 
-            LandImage = new ImageBox(Position, Size, new Vector2(MyWindowSize.X * 10f, MyWindowSize.Y * 12f));
-            TextBox = new TextBox(Position, Size, new Vector2(MyWindowSize.X * 16f, MyWindowSize.Y * 26.5f), "PlanetLand", "TextBoxLarge", 8);
-            ButtonBar = new Button(new Vector2(MyWindowSize.X * 26f, MyWindowSize.Y * 6.3f), Size, "History", "Button", null, Color.White);
-            ButtonShops = new Button(new Vector2(MyWindowSize.X * 26f, MyWindowSize.Y * 9.6f), Size, "Shops", "Button", null, Color.White);
-            ButtonRepair = new Button(new Vector2(MyWindowSize.X * 26f, MyWindowSize.Y * 12.9f), Size, "Repair", "Button", null, Color.White);
-            ButtonRefuel = new Button(new Vector2(MyWindowSize.X * 26f, MyWindowSize.Y * 16.2f), Size, "Refuel", "Button", null, Color.White);
-            ButtonLeave = new Button(new Vector2(MyWindowSize.X * 26f, MyWindowSize.Y * 19.5f), Size, "Leave", "Button", null, Color.White);
+            LandImage = new ImageBox(Position, Size, new Vector2(Unit.X * 10f, Unit.Y * 12f));
+            TextBox = new TextBox(Position, Size, new Vector2(Unit.X * 16f, Unit.Y * 26.5f), "PlanetLand", "TextBoxLarge", 8);
+            ButtonBar = new Button(new Vector2(Unit.X * 26f, Unit.Y * 6.3f), Size, "History", "Button", null, Color.White);
+            ButtonShops = new Button(new Vector2(Unit.X * 26f, Unit.Y * 9.6f), Size, "Shops", "Button", null, Color.White);
+            ButtonRepair = new Button(new Vector2(Unit.X * 26f, Unit.Y * 12.9f), Size, "Repair", "Button", null, Color.White);
+            ButtonRefuel = new Button(new Vector2(Unit.X * 26f, Unit.Y * 16.2f), Size, "Refuel", "Button", null, Color.White);
+            ButtonLeave = new Button(new Vector2(Unit.X * 26f, Unit.Y * 19.5f), Size, "Leave", "Button", null, Color.White);
         }
 
         public override void Update()

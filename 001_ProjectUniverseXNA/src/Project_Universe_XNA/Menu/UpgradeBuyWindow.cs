@@ -29,16 +29,16 @@ namespace Project_Universe_XNA.Menu
             Type = e_WindowType.UPGRADEBUY;
             // One layout unit is an eighth of the width and a sixty-fourth of the height, so 4
             // units across is the horizontal middle; with a Size of 640 by 384 a unit is (80, 6).
-            var movement = new Vector2 { X = Size.X / 8, Y = Size.Y / 64 };
+            var unit = new Vector2 { X = Size.X / 8, Y = Size.Y / 64 };
 
-            Image = new ImageBox(Position, Size, new Vector2(movement.X * 4, movement.Y * 22));
+            Image = new ImageBox(Position, Size, new Vector2(unit.X * 4, unit.Y * 22));
 
-            Description = new TextBox(Position, Size, new Vector2(movement.X * 4, movement.Y * 41), "UpgradeShop", "UpgradeDescriptionBox",5);
+            Description = new TextBox(Position, Size, new Vector2(unit.X * 4, unit.Y * 41), "UpgradeShop", "UpgradeDescriptionBox",5);
             Description.ChangeText("Purchase <insert upgrade> ");
 
-            StockAveradge = new ValueBox(Size, new Vector2(4 * movement.X, 45 * movement.Y), "Stock Ave.:", "ValueButtonExtendedBland");
-            Price = new ValueBox(Size, new Vector2(4 * movement.X, 50 * movement.Y), "Price", 9999, "ValueButtonExtendedBland");
-            Mass = new ValueBox(Size, new Vector2(4 * movement.X, 55 * movement.Y), "Mass", "99999", "ValueButtonExtendedBland");
+            StockAveradge = new ValueBox(Size, new Vector2(4 * unit.X, 45 * unit.Y), "Stock Ave.:", "ValueButtonExtendedBland");
+            Price = new ValueBox(Size, new Vector2(4 * unit.X, 50 * unit.Y), "Price", 9999, "ValueButtonExtendedBland");
+            Mass = new ValueBox(Size, new Vector2(4 * unit.X, 55 * unit.Y), "Mass", "99999", "ValueButtonExtendedBland");
         }
 
         public unsafe override void Update()
@@ -104,10 +104,10 @@ namespace Project_Universe_XNA.Menu
 
             StockAveradge.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->AveStock.ToString());
 
-            e_UpgradeType temp1 = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType;
-            Description.ChangeText(g_SalesDataLibrary.GET.UpgradesData[temp1].Description);
+            e_UpgradeType upgradeType = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType;
+            Description.ChangeText(g_SalesDataLibrary.GET.UpgradesData[upgradeType].Description);
 
-            Mass.ChangeSecondaryLabel(g_SalesDataLibrary.GET.UpgradesData[temp1].Mass.ToString());
+            Mass.ChangeSecondaryLabel(g_SalesDataLibrary.GET.UpgradesData[upgradeType].Mass.ToString());
 
             // The labels are filled before OpenWindowReal so the first rendered frame already
             // shows this item.

@@ -47,13 +47,13 @@ namespace Project_Universe_XNA.Menu
 
             SaleWeapons = new Button[ButtonsX, ButtonsY];
             PlayerIndexArray = new int[ButtonsX, ButtonsY];
-            int num = 5;        //Decides the number of tiles between Edge of background
-            for (int i = 0; i < ButtonsX * num; i += num)
+            int TilesPerButton = 5;        //Decides the number of tiles between Edge of background
+            for (int i = 0; i < ButtonsX * TilesPerButton; i += TilesPerButton)
             {
-                for (int j = 0; j < ButtonsY * num; j += num)
+                for (int j = 0; j < ButtonsY * TilesPerButton; j += TilesPerButton)
                 {
 
-                    SaleWeapons[i / num, j / num] = new Button(
+                    SaleWeapons[i / TilesPerButton, j / TilesPerButton] = new Button(
                                                 new Vector2((i + 12) * TileSize.X, (j + 5) * TileSize.Y), Size,
                                                 " ", "UNSET", "WeaponShop", Color.Blue, 0.5f);
                 }

@@ -36,15 +36,15 @@ Type = e_WindowType.MARKETSALES;
 AmountToSell = 0;
 TransactionType = 0;
 // One thirty-second of the window size, the grid unit for placing the boxes and the slider.
-var centre = Size / 32f;
-StockLeft = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(centre.X * 6f, centre.Y * 8f), "Stock:", "99999", "ValueButtonExtended");
-StockAveradge = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(centre.X * 16f, centre.Y * 8f), "Stock Ave.:", "99999", "ValueButtonExtended");
-Price = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(centre.X * 26f, centre.Y * 8f), "Price:", "99999", "ValueButtonExtended");
+var unit = Size / 32f;
+StockLeft = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(unit.X * 6f, unit.Y * 8f), "Stock:", "99999", "ValueButtonExtended");
+StockAveradge = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(unit.X * 16f, unit.Y * 8f), "Stock Ave.:", "99999", "ValueButtonExtended");
+Price = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(unit.X * 26f, unit.Y * 8f), "Price:", "99999", "ValueButtonExtended");
 // This box, captioned Quantity, receives AmountToSell in Update, while CurrentStockSale below is
 // captioned Earnt and receives the earnings.
-CurrentEarnt = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(centre.X * 8f, centre.Y * 25f), "Quantity:", "99999", "ValueButtonExtended");
-CurrentStockSale = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(centre.X * 24f, centre.Y * 25f), "Earnt:", "99999", "ValueButtonExtended");
-SalesSlider = new Slider(new Microsoft.Xna.Framework.Vector2(centre.X * 16f, centre.Y * 16f), Size, centre.X * 28f);
+CurrentEarnt = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(unit.X * 8f, unit.Y * 25f), "Quantity:", "99999", "ValueButtonExtended");
+CurrentStockSale = new ValueBox(Size, new Microsoft.Xna.Framework.Vector2(unit.X * 24f, unit.Y * 25f), "Earnt:", "99999", "ValueButtonExtended");
+SalesSlider = new Slider(new Microsoft.Xna.Framework.Vector2(unit.X * 16f, unit.Y * 16f), Size, unit.X * 28f);
 }
 
 public override unsafe void Update()

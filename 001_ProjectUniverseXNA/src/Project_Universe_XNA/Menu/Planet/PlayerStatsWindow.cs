@@ -34,18 +34,18 @@ namespace Project_Universe_XNA.Menu.Planet
             : base(Vector2.Zero, "  Stats", "Window", null)
         {
             Type = e_WindowType.PLAYERSTATS;
-            float MySizeX = Size.X / 32f;
-            float MySizeY = Size.Y / 32f;
+            float UnitX = Size.X / 32f;
+            float UnitY = Size.Y / 32f;
 
-           ShipType = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 6f), "Ship Class", "99999", "ValueButtonSTATS");
-           RealName = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY *  9f), "Ship Name", "ValueButtonSTATS");
-           ShipHull = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 12f), "Hull", " ", "ValueButtonSTATS");
-           ShipShields = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 15f), "Shields", " ", "ValueButtonSTATS");
-           CargoSpace = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 18f), "Cargo Space", " ", "ValueButtonSTATS");
-           TurretSlots = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 21f), "Turret Slots", 99999, "ValueButtonSTATS");
-           CannonSlots = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 24f), "Cannon Slots", 99999, "ValueButtonSTATS");
-           ShipValue = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 27f), "Ship Value", 99999, "ValueButtonSTATS");
-           Credits = new ValueBox(Size, new Vector2(MySizeX * 16f, MySizeY * 30f), "Credits", 99999, "ValueButtonSTATS");
+           ShipType = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 6f), "Ship Class", "99999", "ValueButtonSTATS");
+           RealName = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY *  9f), "Ship Name", "ValueButtonSTATS");
+           ShipHull = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 12f), "Hull", " ", "ValueButtonSTATS");
+           ShipShields = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 15f), "Shields", " ", "ValueButtonSTATS");
+           CargoSpace = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 18f), "Cargo Space", " ", "ValueButtonSTATS");
+           TurretSlots = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 21f), "Turret Slots", 99999, "ValueButtonSTATS");
+           CannonSlots = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 24f), "Cannon Slots", 99999, "ValueButtonSTATS");
+           ShipValue = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 27f), "Ship Value", 99999, "ValueButtonSTATS");
+           Credits = new ValueBox(Size, new Vector2(UnitX * 16f, UnitY * 30f), "Credits", 99999, "ValueButtonSTATS");
 
             ScreenPos = g_Camera.GET.ScreenSizeDiv2.X + 350;
             ScreenOffPos = ScreenPos + 500;

@@ -52,23 +52,23 @@ namespace Project_Universe_XNA.Menu.Planet
             // The window is split into a 32 by 32 grid. If Size.X is 640, a unit is 20, so columns
             // 6, 16 and 26 sit at 120, 320 and 520. The rows are 8.5 for weapon slots, 14 for
             // cargo and fuel, 21 for shields and hull, and 27.5 for movement.
-            float WindowWidth = Size.X / 32;
-            float WindowHeigth = Size.Y / 32;
+            float UnitX = Size.X / 32;
+            float UnitY = Size.Y / 32;
 
 
-            SlotsRight = new ValueBox(Size,                           new Vector2(WindowWidth * 6,  WindowHeigth * 8.5f),    "Cannon Slots:",    "99999","ValueButtonLong");
-            SlotsTurret = new ValueBox(Size,                          new Vector2(WindowWidth * 16, WindowHeigth * 8.5f),    "Turret Slots:",    "99999", "ValueButtonLong");
-            SheildsMax = new ValueBox(Size,                           new Vector2(WindowWidth * 6,  WindowHeigth * 21),      "Capacity:", "99999", "ValueButtonLong");
-            SheildChargeRate = new ValueBox(Size,                     new Vector2(WindowWidth * 16, WindowHeigth * 21),       "Regeneration:", "99999", "ValueButtonLong");
-            HullMax = new ValueBox(Size,                              new Vector2(WindowWidth * 26, WindowHeigth * 21),       "Hull", "ValueButtonLong");
+            SlotsRight = new ValueBox(Size,                           new Vector2(UnitX * 6,  UnitY * 8.5f),    "Cannon Slots:",    "99999","ValueButtonLong");
+            SlotsTurret = new ValueBox(Size,                          new Vector2(UnitX * 16, UnitY * 8.5f),    "Turret Slots:",    "99999", "ValueButtonLong");
+            SheildsMax = new ValueBox(Size,                           new Vector2(UnitX * 6,  UnitY * 21),      "Capacity:", "99999", "ValueButtonLong");
+            SheildChargeRate = new ValueBox(Size,                     new Vector2(UnitX * 16, UnitY * 21),       "Regeneration:", "99999", "ValueButtonLong");
+            HullMax = new ValueBox(Size,                              new Vector2(UnitX * 26, UnitY * 21),       "Hull", "ValueButtonLong");
 
-            CargoSpace = new ValueBox(Size,                          new Vector2(WindowWidth * 6,  WindowHeigth * 14),       "Cargo:", "99999", "ValueButtonLong");
-            MaxFuel = new ValueBox(Size,                              new Vector2(WindowWidth * 16, WindowHeigth * 14),       "Fuel:", "99999", "ValueButtonLong");
+            CargoSpace = new ValueBox(Size,                          new Vector2(UnitX * 6,  UnitY * 14),       "Cargo:", "99999", "ValueButtonLong");
+            MaxFuel = new ValueBox(Size,                              new Vector2(UnitX * 16, UnitY * 14),       "Fuel:", "99999", "ValueButtonLong");
 
             
-            MaxTurnSpeed = new ValueBox(Size,                         new Vector2(WindowWidth * 6,  WindowHeigth * 27.5f),     "Turn Rate:", "99999", "ValueButtonLong");
-            MaxAcceleration = new ValueBox(Size,                      new Vector2(WindowWidth * 16, WindowHeigth * 27.5f),      "Acceleration:", "99999", "ValueButtonLong");
-            MaxSpeed = new ValueBox(Size,                             new Vector2(WindowWidth * 26, WindowHeigth * 27.5f),      "Top Speed:", "99999","ValueButtonLong");
+            MaxTurnSpeed = new ValueBox(Size,                         new Vector2(UnitX * 6,  UnitY * 27.5f),     "Turn Rate:", "99999", "ValueButtonLong");
+            MaxAcceleration = new ValueBox(Size,                      new Vector2(UnitX * 16, UnitY * 27.5f),      "Acceleration:", "99999", "ValueButtonLong");
+            MaxSpeed = new ValueBox(Size,                             new Vector2(UnitX * 26, UnitY * 27.5f),      "Top Speed:", "99999","ValueButtonLong");
         }
 
 
