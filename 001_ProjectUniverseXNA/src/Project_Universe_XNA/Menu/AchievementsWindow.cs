@@ -76,25 +76,25 @@ namespace Project_Universe_XNA.Menu
             if (IsActive == false)
                 return;
             base.Render();
-            for (int Y = 0; Y < 2; Y++)
+            for (int col = 0; col < 2; col++)
             {
-                for (int X = 0; X < 5; X++)
+                for (int row = 0; row < 5; row++)
                 {
                     Color MyColor = new Color(255, 255, 255, 255);
-                    if (Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].HasGot == false)
+                    if (Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].HasGot == false)
                         MyColor = new Color(80, 80, 80, 255);
-                    Cameras.g_Camera.GET.HudRenderSprite(AchievmentPlateSprite, FirstSpacing + new Vector2(Y * TileSpacing.X, X * TileSpacing.Y), MyColor);
-                    if (Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].HasGot == true)
-                        Cameras.g_Camera.GET.HudRenderSprite(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].MyPic, FirstSpacing + new Vector2(Y * TileSpacing.X + IconSpacing, X * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
+                    Cameras.g_Camera.GET.HudRenderSprite(AchievmentPlateSprite, FirstSpacing + new Vector2(col * TileSpacing.X, row * TileSpacing.Y), MyColor);
+                    if (Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].HasGot == true)
+                        Cameras.g_Camera.GET.HudRenderSprite(Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].MyPic, FirstSpacing + new Vector2(col * TileSpacing.X + IconSpacing, row * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
                     else
-                        Cameras.g_Camera.GET.HudRenderSprite(AchievementSprite, FirstSpacing + new Vector2(Y * TileSpacing.X + IconSpacing, X * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
-                    Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].Name, FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y - 28), 1f, MyColor);
-                    if (String.IsNullOrEmpty(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[1]))
-                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[0], FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y + 10), 0.6f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderSprite(AchievementSprite, FirstSpacing + new Vector2(col * TileSpacing.X + IconSpacing, row * TileSpacing.Y) + new Vector2(-16f, 0), MyColor);
+                    Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].Name, FirstSpacing + new Vector2(col * TileSpacing.X - 80, row * TileSpacing.Y - 28), 1f, MyColor);
+                    if (String.IsNullOrEmpty(Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].DiscriptionParts[1]))
+                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].DiscriptionParts[0], FirstSpacing + new Vector2(col * TileSpacing.X - 80, row * TileSpacing.Y + 10), 0.6f, MyColor);
                     else
                     {
-                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[0], FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y + 0), 0.6f, MyColor);
-                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[X + Y * 5].DiscriptionParts[1], FirstSpacing + new Vector2(Y * TileSpacing.X - 80, X * TileSpacing.Y + 16), 0.6f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].DiscriptionParts[0], FirstSpacing + new Vector2(col * TileSpacing.X - 80, row * TileSpacing.Y + 0), 0.6f, MyColor);
+                        Cameras.g_Camera.GET.HudRenderTextCodeBox(Zombies.Awards.g_Award.GET.AwardsToGet[row + col * 5].DiscriptionParts[1], FirstSpacing + new Vector2(col * TileSpacing.X - 80, row * TileSpacing.Y + 16), 0.6f, MyColor);
                     }
                 }
             }

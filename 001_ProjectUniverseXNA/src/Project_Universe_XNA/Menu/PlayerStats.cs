@@ -162,7 +162,7 @@ namespace Project_Universe_XNA.Menu
         private Vector2 GetSystemPosition(String in_Name)
         {
 
-            Vector2 temp = Vector2.Zero;
+            Vector2 SystemPosition = Vector2.Zero;
 
                 for (int i = 0; i < 64; i++ )
                 {
@@ -170,30 +170,30 @@ namespace Project_Universe_XNA.Menu
                     {
                         if (g_GalaxyManager.GET.SolarSystem.SolarSystemName == in_Name)
                         {
-                            temp.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
-                            temp.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
+                            SystemPosition.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
+                            SystemPosition.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
                         }
                     }
                 }
-            return temp;
+            return SystemPosition;
         }
 
         private Vector2 GetSystemPosition(int in_ID)
         {
 
-            Vector2 temp = Vector2.Zero;
+            Vector2 SystemPosition = Vector2.Zero;
             if (in_ID != 99999)
             {
-                temp.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
-                temp.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
+                SystemPosition.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
+                SystemPosition.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
             }
 
-            return temp;
+            return SystemPosition;
         }
 
         private int GetClosestSystemThatLinks(Vector2 Pos, int CurrentID)
         {
-            int tempID = 99999;
+            int ClosestID = 99999;
 
             float Distance = 9999999f;
 
@@ -211,26 +211,26 @@ namespace Project_Universe_XNA.Menu
                         if(CurrentID != i && DoesSystemLink(i,CurrentID))
                         {
                             Distance = g_Math.GET.GetActualDistance(Pos, tmpPos);
-                            tempID = i;
+                            ClosestID = i;
                         }
                     }
                 }
             }
 
 
-            return tempID;
+            return ClosestID;
         }
 
         private bool DoesSystemLink(int ID1,int ID2)
         {
 
-            String String1 = g_GalaxyManager.GET.SolarSystem.SolarSystemName;
+            String SystemName = g_GalaxyManager.GET.SolarSystem.SolarSystemName;
 
 
             bool Connects = false;
             for (int i = 0; i < 5; i++)
             {
-                if (g_GalaxyManager.GET.SolarSystem.LinkingSystems[i] == String1)
+                if (g_GalaxyManager.GET.SolarSystem.LinkingSystems[i] == SystemName)
                     Connects = true;
 
             }
@@ -239,7 +239,7 @@ namespace Project_Universe_XNA.Menu
 
         private int GetClosestSystem(Vector2 Pos, int CurrentID)
         {
-            int tempID = 99999;
+            int ClosestID = 99999;
 
             float Distance = 9999999f;
 
@@ -256,12 +256,12 @@ namespace Project_Universe_XNA.Menu
                             if (CurrentID != i)
                             {
                                 Distance = g_Math.GET.GetActualDistance(Pos, tmpPos);
-                                tempID = i;
+                                ClosestID = i;
                             }
                         }
                     }
                 }
-            return tempID;
+            return ClosestID;
         }
         #endregion
 

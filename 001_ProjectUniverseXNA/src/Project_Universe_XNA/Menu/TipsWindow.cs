@@ -12,9 +12,9 @@ namespace Project_Universe_XNA.Menu
 		{
 			this.Type = e_WindowType.TIPSWINDOW;
 			this.WhoCalledMe = e_WindowType.GAMELOOP;
-			Vector2 vect = this.Size;
-			vect.X /= 2f;
-			vect.Y /= 6f;
+			Vector2 location = this.Size;
+			location.X /= 2f;
+			location.Y /= 6f;
 		}
 
 		public override void Update()

@@ -216,24 +216,24 @@ namespace Project_Universe_XNA.Menu
         public override void OpenWindow(e_WindowType in_CalledBy)
         {
             SetUpgradesList();
-            int temp = 0, starter = 1;
+            int gridIndex = 0, starter = 1;
             // HACK
             for (int j = 0; j < Consts.GET.MaxVerticalItems; j++)
             {
                 for (int i = 0; i < Consts.GET.MaxHorizontalItems; i++)
                 {
-                    temp = i + j * Consts.GET.MaxHorizontalItems;
-                    if (temp + starter <18 )
+                    gridIndex = i + j * Consts.GET.MaxHorizontalItems;
+                    if (gridIndex + starter <18 )
                     {
-                        while (!PlayerUpgrades.ContainsKey((e_UpgradeType)(temp + starter)))
+                        while (!PlayerUpgrades.ContainsKey((e_UpgradeType)(gridIndex + starter)))
                         {
                             starter++;
-                            if (temp + starter >= 18)
+                            if (gridIndex + starter >= 18)
                                 break;
                         }
-                        if (PlayerUpgrades.ContainsKey((e_UpgradeType)(temp + starter)))
+                        if (PlayerUpgrades.ContainsKey((e_UpgradeType)(gridIndex + starter)))
                         {
-                            UpgradeButtons[i, j].EditButtonAppearance((((e_UpgradeType)(temp + starter))).ToString(), (e_UpgradeType)(temp + starter));
+                            UpgradeButtons[i, j].EditButtonAppearance((((e_UpgradeType)(gridIndex + starter))).ToString(), (e_UpgradeType)(gridIndex + starter));
                             UpgradeButtons[i, j].Label = ' '.ToString();
                         }
                         else

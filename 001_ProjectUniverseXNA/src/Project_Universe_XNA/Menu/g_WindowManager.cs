@@ -79,8 +79,8 @@ namespace Project_Universe_XNA.Menu {
             Project_Universe_XNA.Menu.Planet.ShipBuyingWindow shipBuyingWindow = new Project_Universe_XNA.Menu.Planet.ShipBuyingWindow();
             WindowList.Add(shipBuyingWindow);
 
-            ExtendedDiscriptionWindow computerLabWindow = new ExtendedDiscriptionWindow();
-            WindowList.Add(computerLabWindow);
+            ExtendedDiscriptionWindow extendedDescriptionWindow = new ExtendedDiscriptionWindow();
+            WindowList.Add(extendedDescriptionWindow);
 
             WeaponShop wShop = new WeaponShop();
             WindowList.Add(wShop);

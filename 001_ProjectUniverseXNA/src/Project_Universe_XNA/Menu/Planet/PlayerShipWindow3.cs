@@ -54,48 +54,48 @@ namespace Project_Universe_XNA.Menu.Planet
         {
             Type = e_WindowType.PLAYERSTATSWINDOW3;
 
-            float OnePixelWidth = Size.X / 32;
-            float OnePixelHeight = Size.Y / 32;
-            float SecondPromptOffset = OnePixelHeight * 5.5f;
+            float UnitX = Size.X / 32;
+            float UnitY = Size.Y / 32;
+            float SecondPromptOffset = UnitY * 5.5f;
 
             // Establish the ValueBoxes and set the string value
             //Turret 1-4, Cannon 1-7 Each have their own variables to prevent a irritating glitch involving highlighted buttons transferring between frames.
-            Turret1 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 4 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Turret2 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 6 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Turret3 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 8 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Turret4 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 10 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Turret1 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 4 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Turret2 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 6 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Turret3 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 8 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Turret4 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 10 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
 
-            Cannon1 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 14 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Cannon2 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 16 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Cannon3 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 18 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Cannon4 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 20 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Cannon5 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 22 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Cannon6 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 24 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
-            Cannon7 = new ValueBox(Size, new Vector2(OnePixelWidth * 7, OnePixelHeight * 26 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon1 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 14 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon2 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 16 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon3 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 18 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon4 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 20 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon5 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 22 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon6 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 24 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
+            Cannon7 = new ValueBox(Size, new Vector2(UnitX * 7, UnitY * 26 + SecondPromptOffset), UNSET, " ", "ValueButtonLongSlim");
 
-            Turret1Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 4 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
-            Turret2Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 6 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
-            Turret3Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 8 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
-            Turret4Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 10 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
-            Cannon1Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 14 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
-            Cannon2Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 16 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
-            Cannon3Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 18 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
-            Cannon4Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 20 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
-            Cannon5Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 22 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
-            Cannon6Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 24 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
-            Cannon7Damage = new ValueBox(Size, new Vector2(OnePixelWidth * 15, OnePixelHeight * 26 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Turret1Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 4 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
+            Turret2Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 6 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
+            Turret3Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 8 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
+            Turret4Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 10 + SecondPromptOffset), "dam", " ", "ValueButtonLong");
+            Cannon1Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 14 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Cannon2Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 16 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Cannon3Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 18 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Cannon4Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 20 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Cannon5Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 22 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Cannon6Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 24 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
+            Cannon7Damage = new ValueBox(Size, new Vector2(UnitX * 15, UnitY * 26 + SecondPromptOffset), "dam", "dam ", "ValueButtonLong");
 
-            Turret1Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 4 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Turret2Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 6 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Turret3Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 8 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Turret4Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 10 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon1Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 14 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon2Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 16 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon3Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 18 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon4Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 20 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon5Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 22 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon6Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 24 + SecondPromptOffset), "accu", null, "ValueButtonLong");
-            Cannon7Accuracy = new ValueBox(Size, new Vector2(OnePixelWidth * 26, OnePixelHeight * 26 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Turret1Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 4 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Turret2Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 6 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Turret3Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 8 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Turret4Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 10 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon1Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 14 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon2Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 16 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon3Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 18 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon4Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 20 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon5Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 22 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon6Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 24 + SecondPromptOffset), "accu", null, "ValueButtonLong");
+            Cannon7Accuracy = new ValueBox(Size, new Vector2(UnitX * 26, UnitY * 26 + SecondPromptOffset), "accu", null, "ValueButtonLong");
 
         }
 
@@ -297,7 +297,7 @@ namespace Project_Universe_XNA.Menu.Planet
             Cannon6Damage.ChangeLabel(UNSET);
             Cannon7Damage.ChangeLabel(UNSET);
 
-            bool Check = false;
+            bool MoreToList = false;
             int Listed = 0;
             for (int i = 0; i < Player.GET.MyShip.Weapons.MountedWeapons.Length; i++)
             {
@@ -306,7 +306,7 @@ namespace Project_Universe_XNA.Menu.Planet
                     case Library.Galaxy_Stuff.e_WeaponLocation.Right:
                         {
                             // If we can reach this for one, we can reach this for all.
-                            Check = false;
+                            MoreToList = false;
                             Listed = 0;
                             if (Cannon1.PrimaryLabel == UNSET)
                             {
@@ -314,60 +314,60 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Cannon1Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon1Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
                                 else { break; }
                             }
 
-                            if (Cannon2.PrimaryLabel == UNSET || Check)
+                            if (Cannon2.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Cannon2.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon2Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon2Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
-                                else { Check = false; break; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
+                                else { MoreToList = false; break; }
                             }
 
-                            if (Cannon3.PrimaryLabel == UNSET || Check)
+                            if (Cannon3.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Cannon3.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon3Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon3Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
-                                else { Check = false; break; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
+                                else { MoreToList = false; break; }
                             }
 
-                            if (Cannon4.PrimaryLabel == UNSET || Check)
+                            if (Cannon4.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Cannon4.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon4Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon4Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
-                                else { Check = false; break; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
+                                else { MoreToList = false; break; }
                             }
 
-                            if (Cannon5.PrimaryLabel == UNSET || Check)
+                            if (Cannon5.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Cannon5.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon5Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon5Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
-                                else { Check = false; break; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
+                                else { MoreToList = false; break; }
                             }
 
-                            if (Cannon6.PrimaryLabel == UNSET || Check)
+                            if (Cannon6.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Cannon6.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon6Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Cannon6Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
-                                else { Check = false; break; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
+                                else { MoreToList = false; break; }
                             }
 
-                            if (Cannon7.PrimaryLabel == UNSET || Check)
+                            if (Cannon7.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Cannon7.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Cannon7Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
@@ -379,7 +379,7 @@ namespace Project_Universe_XNA.Menu.Planet
                     case Library.Galaxy_Stuff.e_WeaponLocation.Turret:
                         {
                             // If we can reach this for one, we can reach this for all.
-                            Check = false;
+                            MoreToList = false;
                             Listed = 0;
                             if (Turret1.PrimaryLabel == UNSET)
                             {
@@ -387,31 +387,31 @@ namespace Project_Universe_XNA.Menu.Planet
                                 Turret1Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Turret1Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
                                 else { break; }
                             }
 
-                            if (Turret2.PrimaryLabel == UNSET || Check)
+                            if (Turret2.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Turret2.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Turret2Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Turret2Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
                                 else { break; }
                             }
 
-                            if (Turret3.PrimaryLabel == UNSET || Check)
+                            if (Turret3.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Turret3.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Turret3Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
                                 Turret3Accuracy.ChangeBothLabels(Math.Round(Player.GET.MyShip.Weapons.MountedWeapons[i].GetFireRatePerSecondFloat(), 2).ToString(), ((int)(100.0f - Player.GET.MyShip.Weapons.MountedWeapons[i].Accuracy)).ToString() + "%");
 
-                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { Check = true; }
+                                if (Player.GET.MyShip.Weapons.MountedWeapons[i].StackQuantity > ++Listed) { MoreToList = true; }
                                 else { break; }
                             }
 
-                            if (Turret4.PrimaryLabel == UNSET || Check)
+                            if (Turret4.PrimaryLabel == UNSET || MoreToList)
                             {
                                 Turret4.ChangeLabel(g_EnumTranslator.GetWeaponName(Player.GET.MyShip.Weapons.MountedWeapons[i].GetWeaponType()));
                                 Turret4Damage.ChangeBothLabels(((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.Damage).ToString(), ((int)Player.GET.MyShip.Weapons.MountedWeapons[i].BulletReference.ArmourDamage).ToString());
