@@ -94,10 +94,8 @@ namespace Project_Universe_XNA.Menu
             Title = g_SalesDataLibrary.GET.UpgradesData[g_WindowManager.GET.CurrentPlanetData.UpgradeItems.
                 GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType].ItemName;
 
-            int temp =g_SalesDataLibrary.GET.UpgradesData[g_WindowManager.GET.CurrentPlanetData.UpgradeItems.
-                GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType].BaseValue;
-
-            Price.ChangeSecondaryLabel(temp);
+            Price.ChangeSecondaryLabel(g_SalesDataLibrary.GET.UpgradesData[g_WindowManager.GET.CurrentPlanetData.UpgradeItems.
+                GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->MyType].BaseValue);
             // The preview image name is the upgrade type's name with Preview appended, passed
             // along with the UpgradeShop argument.
             Image.ChangeMe(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(g_WindowManager.GET.UpgradeIndex)->Get_Type() + "Preview", "UpgradeShop");

@@ -104,8 +104,7 @@ namespace Project_Universe_XNA.Menu
                 e_UpgradeType ThisUpgrade = g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected)->Get_Type();
                 if (ThisUpgrade != e_UpgradeType.UNSET)
                 {
-                    int AmountISell = g_SalesDataLibrary.GET.UpgradesData[ThisUpgrade].BaseValue;
-                    Price.ChangeSecondaryLabel(AmountISell);
+                    Price.ChangeSecondaryLabel(g_SalesDataLibrary.GET.UpgradesData[ThisUpgrade].BaseValue);
                     this.UpgradeName.ChangeLabel(g_SalesDataLibrary.GET.UpgradesData[ThisUpgrade].ItemName);
                     this.Stock.ChangeSecondaryLabel(g_WindowManager.GET.CurrentPlanetData.UpgradeItems.GetUpgradeItem(WhatWasSelected)->AmountToSell.ToString());
                 }

@@ -65,8 +65,7 @@ namespace Project_Universe_XNA.Menu
 
                 #region TurretCannonHandling
 
-                GamePadButtons GP_Buttons = g_Controller.Get.currentGamePadState.Buttons;
-                if (GP_Buttons.LeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed
+                if (g_Controller.Get.currentGamePadState.Buttons.LeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed
                     || g_Controller.Get.currentGamePadState.Triggers.Left > 0.5f)
                 {
                     SellingCannon = false;

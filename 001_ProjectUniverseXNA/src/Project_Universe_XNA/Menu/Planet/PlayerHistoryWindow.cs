@@ -37,8 +37,7 @@ namespace Project_Universe_XNA.Menu.Planet
 
                 if (g_Controller.Get.HackTimer <= 0)
                 {
-                    Microsoft.Xna.Framework.Input.GamePadButtons tbuttons = g_Controller.Get.currentGamePadState.Buttons;
-                    if (tbuttons.LeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+                    if (g_Controller.Get.currentGamePadState.Buttons.LeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
                     {
                         if (g_Controller.Get.previousGamePadState.Buttons.LeftShoulder == Microsoft.Xna.Framework.Input.ButtonState.Released)
                         {
@@ -51,8 +50,7 @@ namespace Project_Universe_XNA.Menu.Planet
 
                 if (g_Controller.Get.HackTimer <= 0)
                 {
-                    Microsoft.Xna.Framework.Input.GamePadTriggers ttriggers = g_Controller.Get.currentGamePadState.Triggers;
-                    if (ttriggers.Left > 0.5f)
+                    if (g_Controller.Get.currentGamePadState.Triggers.Left > 0.5f)
                     {
                         if (g_Controller.Get.previousGamePadState.Triggers.Left < 0.5f)
                         {
