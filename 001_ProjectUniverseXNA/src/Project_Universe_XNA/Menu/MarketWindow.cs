@@ -5,6 +5,7 @@ using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.Source.Textors;
 using Project_Universe_XNA.ProjectDelta;
+using Library.Constants;
 
 namespace Project_Universe_XNA.Menu
 {
@@ -15,13 +16,13 @@ namespace Project_Universe_XNA.Menu
 			this.Type = e_WindowType.MARKET;
 			this.Selection = 0;
 			this.CurrentButtons = 9;
-			this.MarketItemButtons = new Button[10];
-			this.MarketItemCosts = new ValueBox[10];
-			this.MarketItemStock = new ValueBox[10];
-			this.MarketItemAveStock = new ValueBox[10];
+			this.MarketItemButtons = new Button[GameConstants.c_MaxTradeItemsPerPlanet];
+			this.MarketItemCosts = new ValueBox[GameConstants.c_MaxTradeItemsPerPlanet];
+			this.MarketItemStock = new ValueBox[GameConstants.c_MaxTradeItemsPerPlanet];
+			this.MarketItemAveStock = new ValueBox[GameConstants.c_MaxTradeItemsPerPlanet];
 			int HeaderRows = 3;
-			float RowHeight = this.Size.Y / (10 + HeaderRows);
-			for (int i = HeaderRows; i < 10 + HeaderRows; i++)
+			float RowHeight = this.Size.Y / (GameConstants.c_MaxTradeItemsPerPlanet + HeaderRows);
+			for (int i = HeaderRows; i < GameConstants.c_MaxTradeItemsPerPlanet + HeaderRows; i++)
 			{
 				this.MarketItemAveStock[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, RowHeight * i + HeaderRows));
 				this.MarketItemButtons[i - HeaderRows] = new Button(new Vector2(this.Size.X / 3.5f, RowHeight * i + HeaderRows), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
@@ -66,7 +67,7 @@ namespace Project_Universe_XNA.Menu
 			{
 				this.Selection = 0;
 			}
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 			{
 				this.MarketItemButtons[i].Deselect();
 			}
@@ -74,7 +75,7 @@ namespace Project_Universe_XNA.Menu
 			if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.Selection <= this.CurrentButtons)
 			{
 				g_WindowManager.GET.MarketIndex = 0;
-				while (g_WindowManager.GET.MarketIndex < 10)
+				while (g_WindowManager.GET.MarketIndex < GameConstants.c_MaxTradeItemsPerPlanet)
 				{
 					if (this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Get_ButtonState == e_ButtonState.SELECTED)
 					{
@@ -88,7 +89,7 @@ namespace Project_Universe_XNA.Menu
 			if (g_Controller.Get.X.Get_State_Menu == ButtonPressed.Pressed && this.Selection <= this.CurrentButtons)
 			{
 				g_WindowManager.GET.MarketIndex = 0;
-				while (g_WindowManager.GET.MarketIndex < 10)
+				while (g_WindowManager.GET.MarketIndex < GameConstants.c_MaxTradeItemsPerPlanet)
 				{
 					if (this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Get_ButtonState == e_ButtonState.SELECTED)
 					{
@@ -99,7 +100,7 @@ namespace Project_Universe_XNA.Menu
 					g_WindowManager.GET.MarketIndex++;
 				}
 			}
-			for (int j = 0; j < 10; j++)
+			for (int j = 0; j < GameConstants.c_MaxTradeItemsPerPlanet; j++)
 			{
 				this.MarketItemButtons[j].Update(this.Position);
 				this.MarketItemCosts[j].Update(this.Position);
@@ -115,7 +116,7 @@ namespace Project_Universe_XNA.Menu
 			
 			
 			base.Render();
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 			{
 				if (this.MarketItemButtons[i].Get_Label() != "UNSET")
 				{
@@ -130,7 +131,7 @@ namespace Project_Universe_XNA.Menu
 		{
 			this.IsActive = false;
 			this.Selection = 0;
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 			{
 				this.MarketItemButtons[i].Deselect();
 			}
@@ -147,7 +148,7 @@ namespace Project_Universe_XNA.Menu
 		{
 			this.Selection = 0;
 	
-				for (int i = 0; i < 10; i++)
+				for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 				{
 					this.MarketItemButtons[i].EditButtonText(g_EnumTranslator.GetMarketItemName(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_Type()));
 					if(Player.GET.CheckStock(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_Type()) > 0)

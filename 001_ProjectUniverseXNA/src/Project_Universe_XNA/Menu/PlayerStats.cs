@@ -98,7 +98,7 @@ namespace Project_Universe_XNA.Menu
 
                     if (CurrentSelectionIndex != 99999 && CurrentSelectionIndex != 9999)
                     {
-                        if(Player.GET.MyShip.Data.CurrentFuel >= 30)
+                        if(Player.GET.MyShip.Data.CurrentFuel >= GameConstants.c_FuelPerJump)
                         {
                             Player.GET.MyShip.WARPWantedSystem = g_GalaxyManager.GET.GetSystemName(CurrentSelectionIndex);
                             Player.GET.MyShip.WARPTimeToWarp = 10.0f;
@@ -107,7 +107,7 @@ namespace Project_Universe_XNA.Menu
                             Player.GET.MyShip.WARPIsHyperDriveActive = true;
                             Player.GET.MyShip.WARPCurrentSystem = g_GalaxyManager.GET.GetSystemName(g_GalaxyManager.GET.Get_CurrentSystemIndex());
                             g_AudioWrapper.GET.AudioManager.Play3DCue(e_SoundsShip.HyperSpaceMedium);
-                            Player.GET.MyShip.Data.CurrentFuel -= 30;
+                            Player.GET.MyShip.Data.CurrentFuel -= GameConstants.c_FuelPerJump;
 
                             CloseWindow();
                         }
@@ -164,7 +164,7 @@ namespace Project_Universe_XNA.Menu
 
             Vector2 SystemPosition = Vector2.Zero;
 
-                for (int i = 0; i < 64; i++ )
+                for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++ )
                 {
                     if (g_GalaxyManager.GET.SolarSystem != null)
                     {
@@ -197,7 +197,7 @@ namespace Project_Universe_XNA.Menu
 
             float Distance = 9999999f;
 
-            for(int i = 0; i < 64; i++)
+            for(int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
             {
 
                 if (g_GalaxyManager.GET.SolarSystem != null)
@@ -228,7 +228,7 @@ namespace Project_Universe_XNA.Menu
 
 
             bool Connects = false;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < GameConstants.c_MaxConnectingSystems; i++)
             {
                 if (g_GalaxyManager.GET.SolarSystem.LinkingSystems[i] == SystemName)
                     Connects = true;
@@ -243,7 +243,7 @@ namespace Project_Universe_XNA.Menu
 
             float Distance = 9999999f;
 
-                for (int i = 0; i < 64; i++)
+                for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
                 {
 
                     if (g_GalaxyManager.GET.SolarSystem != null)

@@ -121,7 +121,7 @@ namespace Project_Universe_XNA.Menu
                 || g_Controller.Get.RightTigger >= 0.5f)
                 {
                     int NumberOfUpgrades = 0;
-                    for (int i = 1; i < 18; i++)
+                    for (int i = 1; i < (int)e_UpgradeType.COUNT; i++)
                     {
                         NumberOfUpgrades += Player.GET.GetUpgradeQuantity((e_UpgradeType)i);
                     }

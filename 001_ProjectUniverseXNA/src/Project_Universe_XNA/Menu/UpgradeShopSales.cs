@@ -48,7 +48,7 @@ namespace Project_Universe_XNA.Menu
             if (IsActive)
             {
                 int playerupgrades = 0; int i;
-                for (i = 1; i < 18; i++)
+                for (i = 1; i < (int)e_UpgradeType.COUNT; i++)
                 {
                     playerupgrades += Player.GET.GetUpgradeQuantity((e_UpgradeType)i);
                 }
@@ -158,7 +158,7 @@ namespace Project_Universe_XNA.Menu
                     SwapWindow(e_WindowType.UPGRADESELL);
                 }
                 int playerupgradecount = 0; 
-                for (i = 1; i < 18; i++)
+                for (i = 1; i < (int)e_UpgradeType.COUNT; i++)
                 {
                     playerupgradecount += Player.GET.GetUpgradeQuantity((e_UpgradeType)i);
                 }
@@ -206,7 +206,7 @@ namespace Project_Universe_XNA.Menu
         public void SetUpgradesList()
         {
             PlayerUpgrades.Clear();
-            for (int i = 1; i < 18; i++)
+            for (int i = 1; i < (int)e_UpgradeType.COUNT; i++)
             {
                 if (Player.GET.GetUpgradeQuantity((e_UpgradeType)i) > 0)
                 PlayerUpgrades.Add((e_UpgradeType)i, Player.GET.GetUpgradeQuantity((e_UpgradeType)i));
@@ -223,12 +223,12 @@ namespace Project_Universe_XNA.Menu
                 for (int i = 0; i < Consts.GET.MaxHorizontalItems; i++)
                 {
                     gridIndex = i + j * Consts.GET.MaxHorizontalItems;
-                    if (gridIndex + starter <18 )
+                    if (gridIndex + starter <(int)e_UpgradeType.COUNT )
                     {
                         while (!PlayerUpgrades.ContainsKey((e_UpgradeType)(gridIndex + starter)))
                         {
                             starter++;
-                            if (gridIndex + starter >= 18)
+                            if (gridIndex + starter >= (int)e_UpgradeType.COUNT)
                                 break;
                         }
                         if (PlayerUpgrades.ContainsKey((e_UpgradeType)(gridIndex + starter)))

@@ -159,13 +159,13 @@ namespace Project_Universe_XNA.Menu
                     PlusIndex = i + j * ButtonsX;
 
 
-                    if (PlusIndex + YesWeapons < 18)
+                    if (PlusIndex + YesWeapons < GameConstants.c_MaxWeapons)
                     {
-                        while (YesWeapons + PlusIndex < 18 && Player.GET.MyShip.Weapons.MountedWeapons[YesWeapons + PlusIndex].GetWeaponType() == e_WeaponType.EMPTYSLOT)
+                        while (YesWeapons + PlusIndex < GameConstants.c_MaxWeapons && Player.GET.MyShip.Weapons.MountedWeapons[YesWeapons + PlusIndex].GetWeaponType() == e_WeaponType.EMPTYSLOT)
                         {
                             YesWeapons++;
                         }
-                        if (PlusIndex + YesWeapons < 18)
+                        if (PlusIndex + YesWeapons < GameConstants.c_MaxWeapons)
                         {
 
                             Check = Player.GET.MyShip.Weapons.MountedWeapons[YesWeapons + PlusIndex].GetWeaponType().ToString();

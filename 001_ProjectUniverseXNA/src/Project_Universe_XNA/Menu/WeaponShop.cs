@@ -114,7 +114,7 @@ namespace Project_Universe_XNA.Menu
                 || g_Controller.Get.RightTigger >= 0.5f)
                 {
                     int NumberOfWeapons = 0;
-                    for (int i = 0; i < 18; i++)
+                    for (int i = 0; i < GameConstants.c_MaxWeapons; i++)
                     {
                         if (!Player.GET.MyShip.Weapons.MountedWeapons[i].IsEmpty())
                             NumberOfWeapons++;
