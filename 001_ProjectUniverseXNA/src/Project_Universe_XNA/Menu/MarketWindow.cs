@@ -5,34 +5,32 @@ using Project_Universe_XNA.Controllers;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.Source.Textors;
 using Project_Universe_XNA.ProjectDelta;
+using Library.Constants;
 
 namespace Project_Universe_XNA.Menu
 {
-	// Token: 0x0200006B RID: 107
 	internal class MarketWindow : Window
 	{
-		// Token: 0x06000212 RID: 530 RVA: 0x0000E264 File Offset: 0x0000C464
 		public MarketWindow() : base(Vector2.Zero, "Market Window", "MarketWindow", "Market")
 		{
 			this.Type = e_WindowType.MARKET;
 			this.Selection = 0;
 			this.CurrentButtons = 9;
-			this.MarketItemButtons = new Button[10];
-			this.MarketItemCosts = new ValueBox[10];
-			this.MarketItemStock = new ValueBox[10];
-			this.MarketItemAveStock = new ValueBox[10];
-			int num = 3;
-			float num2 = this.Size.Y / (float)(10 + num);
-			for (int i = num; i < 10 + num; i++)
+			this.MarketItemButtons = new Button[GameConstants.c_MaxTradeItemsPerPlanet];
+			this.MarketItemCosts = new ValueBox[GameConstants.c_MaxTradeItemsPerPlanet];
+			this.MarketItemStock = new ValueBox[GameConstants.c_MaxTradeItemsPerPlanet];
+			this.MarketItemAveStock = new ValueBox[GameConstants.c_MaxTradeItemsPerPlanet];
+			int HeaderRows = 3;
+			float RowHeight = this.Size.Y / (GameConstants.c_MaxTradeItemsPerPlanet + HeaderRows);
+			for (int i = HeaderRows; i < GameConstants.c_MaxTradeItemsPerPlanet + HeaderRows; i++)
 			{
-				this.MarketItemAveStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, num2 * (float)i + (float)num));
-				this.MarketItemButtons[i - num] = new Button(new Vector2(this.Size.X / 3.5f, num2 * (float)i + (float)num), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
-				this.MarketItemStock[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, num2 * (float)i + (float)num));
-				this.MarketItemCosts[i - num] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, num2 * (float)i + (float)num));
+				this.MarketItemAveStock[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.4f, RowHeight * i + HeaderRows));
+				this.MarketItemButtons[i - HeaderRows] = new Button(new Vector2(this.Size.X / 3.5f, RowHeight * i + HeaderRows), this.Size, "No Product", "MarketProduceButton", "Market", Color.White);
+				this.MarketItemStock[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.5f, RowHeight * i + HeaderRows));
+				this.MarketItemCosts[i - HeaderRows] = new ValueBox(this.Size, new Vector2(this.Size.X / 1.15f, RowHeight * i + HeaderRows));
 			}
 		}
 
-		// Token: 0x06000213 RID: 531 RVA: 0x0000E4DC File Offset: 0x0000C6DC
 		public override void Update()
 		{
 			if (!this.IsActive)
@@ -69,7 +67,7 @@ namespace Project_Universe_XNA.Menu
 			{
 				this.Selection = 0;
 			}
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 			{
 				this.MarketItemButtons[i].Deselect();
 			}
@@ -77,7 +75,7 @@ namespace Project_Universe_XNA.Menu
 			if (g_Controller.Get.A.Get_State_Menu == ButtonPressed.Pressed && this.Selection <= this.CurrentButtons)
 			{
 				g_WindowManager.GET.MarketIndex = 0;
-				while (g_WindowManager.GET.MarketIndex < 10)
+				while (g_WindowManager.GET.MarketIndex < GameConstants.c_MaxTradeItemsPerPlanet)
 				{
 					if (this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Get_ButtonState == e_ButtonState.SELECTED)
 					{
@@ -91,7 +89,7 @@ namespace Project_Universe_XNA.Menu
 			if (g_Controller.Get.X.Get_State_Menu == ButtonPressed.Pressed && this.Selection <= this.CurrentButtons)
 			{
 				g_WindowManager.GET.MarketIndex = 0;
-				while (g_WindowManager.GET.MarketIndex < 10)
+				while (g_WindowManager.GET.MarketIndex < GameConstants.c_MaxTradeItemsPerPlanet)
 				{
 					if (this.MarketItemButtons[g_WindowManager.GET.MarketIndex].Get_ButtonState == e_ButtonState.SELECTED)
 					{
@@ -102,7 +100,7 @@ namespace Project_Universe_XNA.Menu
 					g_WindowManager.GET.MarketIndex++;
 				}
 			}
-			for (int j = 0; j < 10; j++)
+			for (int j = 0; j < GameConstants.c_MaxTradeItemsPerPlanet; j++)
 			{
 				this.MarketItemButtons[j].Update(this.Position);
 				this.MarketItemCosts[j].Update(this.Position);
@@ -111,7 +109,6 @@ namespace Project_Universe_XNA.Menu
 			}
 		}
 
-		// Token: 0x06000214 RID: 532 RVA: 0x0000E92C File Offset: 0x0000CB2C
 		public override void Render()
 		{
 			if (!this.IsActive)
@@ -119,7 +116,7 @@ namespace Project_Universe_XNA.Menu
 			
 			
 			base.Render();
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 			{
 				if (this.MarketItemButtons[i].Get_Label() != "UNSET")
 				{
@@ -130,18 +127,16 @@ namespace Project_Universe_XNA.Menu
 			
 		}
 
-		// Token: 0x06000215 RID: 533 RVA: 0x0000E9AC File Offset: 0x0000CBAC
 		public override void CleanWindow()
 		{
 			this.IsActive = false;
 			this.Selection = 0;
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 			{
 				this.MarketItemButtons[i].Deselect();
 			}
 		}
 
-		// Token: 0x06000216 RID: 534 RVA: 0x0000E9E5 File Offset: 0x0000CBE5
 		public override void CloseWindow()
 		{
 			this.Selection = 0;
@@ -149,12 +144,11 @@ namespace Project_Universe_XNA.Menu
 			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.SHOPSMENU);
 		}
 
-		// Token: 0x06000217 RID: 535 RVA: 0x0000EA14 File Offset: 0x0000CC14
 		public override unsafe void OpenWindow(e_WindowType in_CalledBy)
 		{
 			this.Selection = 0;
 	
-				for (int i = 0; i < 10; i++)
+				for (int i = 0; i < GameConstants.c_MaxTradeItemsPerPlanet; i++)
 				{
 					this.MarketItemButtons[i].EditButtonText(g_EnumTranslator.GetMarketItemName(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_Type()));
 					if(Player.GET.CheckStock(g_WindowManager.GET.CurrentPlanetData.MarketItems.GetMarketItem(i)->Get_Type()) > 0)
@@ -175,36 +169,28 @@ namespace Project_Universe_XNA.Menu
 			base.OpenWindowReal(in_CalledBy);
 		}
 
-		// Token: 0x06000218 RID: 536 RVA: 0x00004E04 File Offset: 0x00003004
 		public void OpenPurchaseWindow()
 		{
 			this.IsActive = false;
 			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.MARKETPURCHASE);
 		}
 
-		// Token: 0x06000219 RID: 537 RVA: 0x00004E25 File Offset: 0x00003025
 		public void OpenSalesWindow()
 		{
 			this.IsActive = false;
 			g_WindowManager.GET.ChangeWindow(this.WhoCalledMe, e_WindowType.MARKETSALES);
 		}
 
-		// Token: 0x0400025E RID: 606
 		private int Selection;
 
-		// Token: 0x0400025F RID: 607
 		private readonly int CurrentButtons;
 
-		// Token: 0x04000260 RID: 608
 		private readonly Button[] MarketItemButtons;
 
-		// Token: 0x04000261 RID: 609
 		private readonly ValueBox[] MarketItemCosts;
 
-		// Token: 0x04000262 RID: 610
 		private readonly ValueBox[] MarketItemStock;
 
-		// Token: 0x04000263 RID: 611
 		private readonly ValueBox[] MarketItemAveStock;
 	}
 }

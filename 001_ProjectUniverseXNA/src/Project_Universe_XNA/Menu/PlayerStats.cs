@@ -73,7 +73,7 @@ namespace Project_Universe_XNA.Menu
                 CurrentSystemName = Player.GET.CurrentSystemName;
                 CurrentSystemIndex = Player.GET.CurrentSystemIndex;
 
-                CoolDown -= 2 * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f);
+                CoolDown -= 2 * (in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f);
 
                 if (g_Controller.Get.RightStick.Length() > 0.01f && CoolDown < 0)
                 {
@@ -98,7 +98,7 @@ namespace Project_Universe_XNA.Menu
 
                     if (CurrentSelectionIndex != 99999 && CurrentSelectionIndex != 9999)
                     {
-                        if(Player.GET.MyShip.Data.CurrentFuel >= 30)
+                        if(Player.GET.MyShip.Data.CurrentFuel >= GameConstants.c_FuelPerJump)
                         {
                             Player.GET.MyShip.WARPWantedSystem = g_GalaxyManager.GET.GetSystemName(CurrentSelectionIndex);
                             Player.GET.MyShip.WARPTimeToWarp = 10.0f;
@@ -107,7 +107,7 @@ namespace Project_Universe_XNA.Menu
                             Player.GET.MyShip.WARPIsHyperDriveActive = true;
                             Player.GET.MyShip.WARPCurrentSystem = g_GalaxyManager.GET.GetSystemName(g_GalaxyManager.GET.Get_CurrentSystemIndex());
                             g_AudioWrapper.GET.AudioManager.Play3DCue(e_SoundsShip.HyperSpaceMedium);
-                            Player.GET.MyShip.Data.CurrentFuel -= 30;
+                            Player.GET.MyShip.Data.CurrentFuel -= GameConstants.c_FuelPerJump;
 
                             CloseWindow();
                         }
@@ -126,13 +126,13 @@ namespace Project_Universe_XNA.Menu
 
                 if (MarkerUp)
                 {
-                    g_Math.GET.TweenTowards(ref MarkerSize, UpTo, Speed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
+                    g_Math.GET.TweenTowards(ref MarkerSize, UpTo, Speed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
                     if (MarkerSize == UpTo)
                         MarkerUp = false;
                 }
                 else
                 {
-                    g_Math.GET.TweenTowards(ref MarkerSize, DownTo, Speed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
+                    g_Math.GET.TweenTowards(ref MarkerSize, DownTo, Speed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000.0f));
                     if (MarkerSize == DownTo)
                         MarkerUp = true;
                 }
@@ -162,42 +162,42 @@ namespace Project_Universe_XNA.Menu
         private Vector2 GetSystemPosition(String in_Name)
         {
 
-            Vector2 temp = Vector2.Zero;
+            Vector2 SystemPosition = Vector2.Zero;
 
-                for (int i = 0; i < 64; i++ )
+                for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++ )
                 {
                     if (g_GalaxyManager.GET.SolarSystem != null)
                     {
                         if (g_GalaxyManager.GET.SolarSystem.SolarSystemName == in_Name)
                         {
-                            temp.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
-                            temp.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
+                            SystemPosition.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
+                            SystemPosition.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
                         }
                     }
                 }
-            return temp;
+            return SystemPosition;
         }
 
         private Vector2 GetSystemPosition(int in_ID)
         {
 
-            Vector2 temp = Vector2.Zero;
+            Vector2 SystemPosition = Vector2.Zero;
             if (in_ID != 99999)
             {
-                temp.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
-                temp.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
+                SystemPosition.X = g_GalaxyManager.GET.SolarSystem.SystemPositionX;
+                SystemPosition.Y = g_GalaxyManager.GET.SolarSystem.SystemPositionY;
             }
 
-            return temp;
+            return SystemPosition;
         }
 
         private int GetClosestSystemThatLinks(Vector2 Pos, int CurrentID)
         {
-            int tempID = 99999;
+            int ClosestID = 99999;
 
             float Distance = 9999999f;
 
-            for(int i = 0; i < 64; i++)
+            for(int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
             {
 
                 if (g_GalaxyManager.GET.SolarSystem != null)
@@ -211,26 +211,26 @@ namespace Project_Universe_XNA.Menu
                         if(CurrentID != i && DoesSystemLink(i,CurrentID))
                         {
                             Distance = g_Math.GET.GetActualDistance(Pos, tmpPos);
-                            tempID = i;
+                            ClosestID = i;
                         }
                     }
                 }
             }
 
 
-            return tempID;
+            return ClosestID;
         }
 
         private bool DoesSystemLink(int ID1,int ID2)
         {
 
-            String String1 = g_GalaxyManager.GET.SolarSystem.SolarSystemName;
+            String SystemName = g_GalaxyManager.GET.SolarSystem.SolarSystemName;
 
 
             bool Connects = false;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < GameConstants.c_MaxConnectingSystems; i++)
             {
-                if (g_GalaxyManager.GET.SolarSystem.LinkingSystems[i] == String1)
+                if (g_GalaxyManager.GET.SolarSystem.LinkingSystems[i] == SystemName)
                     Connects = true;
 
             }
@@ -239,11 +239,11 @@ namespace Project_Universe_XNA.Menu
 
         private int GetClosestSystem(Vector2 Pos, int CurrentID)
         {
-            int tempID = 99999;
+            int ClosestID = 99999;
 
             float Distance = 9999999f;
 
-                for (int i = 0; i < 64; i++)
+                for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
                 {
 
                     if (g_GalaxyManager.GET.SolarSystem != null)
@@ -256,12 +256,12 @@ namespace Project_Universe_XNA.Menu
                             if (CurrentID != i)
                             {
                                 Distance = g_Math.GET.GetActualDistance(Pos, tmpPos);
-                                tempID = i;
+                                ClosestID = i;
                             }
                         }
                     }
                 }
-            return tempID;
+            return ClosestID;
         }
         #endregion
 

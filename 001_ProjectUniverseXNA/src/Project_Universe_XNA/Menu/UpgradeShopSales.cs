@@ -48,7 +48,7 @@ namespace Project_Universe_XNA.Menu
             if (IsActive)
             {
                 int playerupgrades = 0; int i;
-                for (i = 1; i < 18; i++)
+                for (i = 1; i < (int)e_UpgradeType.COUNT; i++)
                 {
                     playerupgrades += Player.GET.GetUpgradeQuantity((e_UpgradeType)i);
                 }
@@ -158,7 +158,7 @@ namespace Project_Universe_XNA.Menu
                     SwapWindow(e_WindowType.UPGRADESELL);
                 }
                 int playerupgradecount = 0; 
-                for (i = 1; i < 18; i++)
+                for (i = 1; i < (int)e_UpgradeType.COUNT; i++)
                 {
                     playerupgradecount += Player.GET.GetUpgradeQuantity((e_UpgradeType)i);
                 }
@@ -206,7 +206,7 @@ namespace Project_Universe_XNA.Menu
         public void SetUpgradesList()
         {
             PlayerUpgrades.Clear();
-            for (int i = 1; i < 18; i++)
+            for (int i = 1; i < (int)e_UpgradeType.COUNT; i++)
             {
                 if (Player.GET.GetUpgradeQuantity((e_UpgradeType)i) > 0)
                 PlayerUpgrades.Add((e_UpgradeType)i, Player.GET.GetUpgradeQuantity((e_UpgradeType)i));
@@ -216,24 +216,24 @@ namespace Project_Universe_XNA.Menu
         public override void OpenWindow(e_WindowType in_CalledBy)
         {
             SetUpgradesList();
-            int temp = 0, starter = 1;
+            int gridIndex = 0, starter = 1;
             // HACK
             for (int j = 0; j < Consts.GET.MaxVerticalItems; j++)
             {
                 for (int i = 0; i < Consts.GET.MaxHorizontalItems; i++)
                 {
-                    temp = i + j * Consts.GET.MaxHorizontalItems;
-                    if (temp + starter <18 )
+                    gridIndex = i + j * Consts.GET.MaxHorizontalItems;
+                    if (gridIndex + starter <(int)e_UpgradeType.COUNT )
                     {
-                        while (!PlayerUpgrades.ContainsKey((e_UpgradeType)(temp + starter)))
+                        while (!PlayerUpgrades.ContainsKey((e_UpgradeType)(gridIndex + starter)))
                         {
                             starter++;
-                            if (temp + starter >= 18)
+                            if (gridIndex + starter >= (int)e_UpgradeType.COUNT)
                                 break;
                         }
-                        if (PlayerUpgrades.ContainsKey((e_UpgradeType)(temp + starter)))
+                        if (PlayerUpgrades.ContainsKey((e_UpgradeType)(gridIndex + starter)))
                         {
-                            UpgradeButtons[i, j].EditButtonAppearance((((e_UpgradeType)(temp + starter))).ToString(), (e_UpgradeType)(temp + starter));
+                            UpgradeButtons[i, j].EditButtonAppearance((((e_UpgradeType)(gridIndex + starter))).ToString(), (e_UpgradeType)(gridIndex + starter));
                             UpgradeButtons[i, j].Label = ' '.ToString();
                         }
                         else
