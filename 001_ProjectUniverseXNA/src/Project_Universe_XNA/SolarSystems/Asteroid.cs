@@ -58,7 +58,7 @@ namespace Project_Universe_XNA.SolarSystems
                     OrbitDistance = g_Math.GET.GetRandomFloat(1600, 1900);
                     AngleRadians = MathHelper.ToRadians(g_Math.GET.GetRandomFloat(0, 360));
                     SpriteRotation = MathHelper.ToRadians(g_Math.GET.GetRandomFloat(0, 360));
-                    SpriteSize = (float)100;
+                    SpriteSize = 100;
                     if (in_IDNumber != 9999922)
                     {
                         CreatePhysicsData(g_Math.GET.GetRandomVector(5000, -5000));
@@ -90,13 +90,13 @@ namespace Project_Universe_XNA.SolarSystems
                 if (IsOrbiting)
                 { //standard update when orbiting
 
-                    this.AngleRadians += this.OrbitSpeed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
+                    this.AngleRadians += this.OrbitSpeed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
                     g_Math.GET.WrapAngleRadians(ref this.AngleRadians);
 
                     Vector2 newPOs = Vector2.Zero;
 
-                    newPOs.X = (float)((double)OrbitDistance * Math.Cos((double)AngleRadians));
-                    newPOs.Y = (float)((double)OrbitDistance * Math.Sin((double)AngleRadians));
+                    newPOs.X = (float)(OrbitDistance * Math.Cos(AngleRadians));
+                    newPOs.Y = (float)(OrbitDistance * Math.Sin(AngleRadians));
                     base.Body.Position = newPOs;
                     OldOffset = base.Body.Position - OldPos;
                 }
@@ -106,7 +106,7 @@ namespace Project_Universe_XNA.SolarSystems
                     Vector2 OldPosition = base.Body.Position;
 
                     //change positions
-                    base.Body.Position += Offset * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                    base.Body.Position += Offset * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
 
                     //save offset for next asteroid creation
                     OldOffset = base.Body.Position - OldPosition;
@@ -117,8 +117,8 @@ namespace Project_Universe_XNA.SolarSystems
                     Vector2 newPOs1 = Vector2.Zero;
                     Vector2 newPOs2 = Vector2.Zero;
 
-                    newPOs1.X = (float)((double)OrbitDistance * Math.Cos((double)AngleRadians));
-                    newPOs1.Y = (float)((double)OrbitDistance * Math.Sin((double)AngleRadians));
+                    newPOs1.X = (float)(OrbitDistance * Math.Cos(AngleRadians));
+                    newPOs1.Y = (float)(OrbitDistance * Math.Sin(AngleRadians));
                     float theDistance = g_Math.GET.GetActualDistance(base.Body.Position, newPOs1);
 
                     float currentDistance = base.Body.Position.Length();
@@ -126,22 +126,22 @@ namespace Project_Universe_XNA.SolarSystems
                     //smooth transition to orbit
                     if (currentDistance > OrbitDistance)
                     {
-                        multi -= 0.3f * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
+                        multi -= 0.3f * (in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
                         if (multi < 0.95f)
                             multi = 0.95f;
                     }
                     else
                     {
-                        multi += 0.3f * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
+                        multi += 0.3f * (in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
                         if (multi > 1.05f)
                             multi = 1.05f;
                     }
 
-                    float angle = AngleRadians + (float)(Math.PI / (double)multi);
+                    float angle = AngleRadians + (float)(Math.PI / multi);
                     g_Math.GET.WrapAngleRadians(ref angle);
 
-                    newPOs2.X = (float)((double)OrbitDistance * Math.Cos((double)angle));
-                    newPOs2.Y = (float)((double)OrbitDistance * Math.Sin((double)angle));
+                    newPOs2.X = (float)(OrbitDistance * Math.Cos(angle));
+                    newPOs2.Y = (float)(OrbitDistance * Math.Sin(angle));
 
                     float OldOffsetMagnitude = OldOffset.Length();
                     float OldAngleRadians = g_Math.GET.AngleFromVectorRadians(OldOffset);
@@ -149,7 +149,7 @@ namespace Project_Universe_XNA.SolarSystems
                     float thetaAngleForRecalculation = g_Math.GET.AngleFromVectorRadians(base.Body.Position - newPOs2);
 
                     if (in_GameTime.ElapsedGameTime.Milliseconds > 0)
-                        Offset = g_Math.GET.GetOffset(thetaAngleForRecalculation, OldOffsetMagnitude / ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f));
+                        Offset = g_Math.GET.GetOffset(thetaAngleForRecalculation, OldOffsetMagnitude / (in_GameTime.ElapsedGameTime.Milliseconds / 1000f));
                     if (currentDistance > OrbitDistance - 5
                         && currentDistance < OrbitDistance + 5)
                     {
@@ -163,31 +163,31 @@ namespace Project_Universe_XNA.SolarSystems
             //animation
             if (this.AnimationDirection)
             {
-                this.CurrentFrameExact += this.SpriteAnimationSpeed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
+                this.CurrentFrameExact += this.SpriteAnimationSpeed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
             }
             else
             {
-                this.CurrentFrameExact -= this.SpriteAnimationSpeed * ((float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
+                this.CurrentFrameExact -= this.SpriteAnimationSpeed * (in_GameTime.ElapsedGameTime.Milliseconds / 1000f);
             }
             //rotation
             if (RotationDirection)
             {
-                SpriteRotation += 1.0f * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                SpriteRotation += 1.0f * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
             }
             else
             {
-                SpriteRotation -= 1.0f * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                SpriteRotation -= 1.0f * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
             }
 
             while (this.CurrentFrameExact < 0f)
             {
                 //animate 
-                this.CurrentFrameExact += (float)Asteroid.TotalFrames;
+                this.CurrentFrameExact += Asteroid.TotalFrames;
 
             }
-            while (this.CurrentFrameExact >= ((float)Asteroid.TotalFrames))
+            while (this.CurrentFrameExact >= Asteroid.TotalFrames)
             {
-                this.CurrentFrameExact -= (float)Asteroid.TotalFrames;
+                this.CurrentFrameExact -= Asteroid.TotalFrames;
             }
             CurrentFrame = (int)CurrentFrameExact;
 
@@ -434,8 +434,8 @@ namespace Project_Universe_XNA.SolarSystems
             this.IsAlive = true;
             this.Type = in_Type;
             Vector2 Pos = Vector2.Zero;
-            Pos.X = (float)((double)OrbitDistance * Math.Cos((double)AngleRadians));
-            Pos.Y = (float)((double)OrbitDistance * Math.Sin((double)AngleRadians));
+            Pos.X = (float)(OrbitDistance * Math.Cos(AngleRadians));
+            Pos.Y = (float)(OrbitDistance * Math.Sin(AngleRadians));
             this.CreatePhysicsData(Pos);
             ParentName = "DEAD";
         }
@@ -445,12 +445,12 @@ namespace Project_Universe_XNA.SolarSystems
             float WhereAmI = AngleRadians;
             g_Math.GET.WrapAngleRadians(ref WhereAmI);
 
-            Vector2 CurrentPos = new Vector2((float)((double)OrbitDistance * Math.Cos((double)WhereAmI)), (float)((double)OrbitDistance * Math.Sin((double)WhereAmI)));
+            Vector2 CurrentPos = new Vector2((float)(OrbitDistance * Math.Cos(WhereAmI)), (float)(OrbitDistance * Math.Sin(WhereAmI)));
 
             float whereWillIBe = (WhereAmI + (OrbitSpeed * 0.05f));
             g_Math.GET.WrapAngleRadians(ref whereWillIBe);
 
-            Vector2 NextPos = new Vector2((float)((double)OrbitDistance * Math.Cos((double)whereWillIBe)), (float)((double)OrbitDistance * Math.Sin((double)whereWillIBe)));
+            Vector2 NextPos = new Vector2((float)(OrbitDistance * Math.Cos(whereWillIBe)), (float)(OrbitDistance * Math.Sin(whereWillIBe)));
 
 
             return Vector2.Zero;

@@ -138,8 +138,8 @@ namespace Project_Universe_XNA.SolarSystems
                 for (int y = tStart.Y - (int)tSizeCurrentView.Y-4; y < tStart.Y+ (int)tSizeCurrentView.Y+4; ++y)
                 {
    
-                    tIndexX = (int)x + (int)GrixSizeX / 2;
-                    tIndexY = (int)y + (int)GrixSizeY / 2;
+                    tIndexX = x + GrixSizeX / 2;
+                    tIndexY = y + GrixSizeY / 2;
 
                     if (tIndexX>=0 && tIndexX <GrixSizeX && tIndexY>= 0 && tIndexY<GrixSizeY)
                     {

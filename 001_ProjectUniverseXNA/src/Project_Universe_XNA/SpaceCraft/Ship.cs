@@ -269,7 +269,7 @@ namespace Project_Universe_XNA.SpaceCraft
                 }
                 in_Input.Y = -in_Input.Y;
                 g_Math.GET.WrapAngleRadians(ref this.Data.AngleRadians);
-                float targetAngle = (float)Math.Atan2((double)in_Input.Y, (double)in_Input.X);
+                float targetAngle = (float)Math.Atan2(in_Input.Y, in_Input.X);
                 g_Math.GET.WrapAngleRadians(ref targetAngle);
                 float rotationLeftOver = targetAngle - this.Data.AngleRadians;
                 float rotationDifference = targetAngle - this.Data.AngleRadians;
@@ -599,7 +599,7 @@ namespace Project_Universe_XNA.SpaceCraft
                 Vector2 thrustOrigin = new Vector2(thrustRectangle.Width/2f, thrustRectangle.Height/2f);
                 g_Camera.GET.SpriteBatch.Draw(g_ContentLoader.GET.ShipSprites.Texture, this.Body.position,
                                               new Rectangle?(thrustRectangle),
-                                              new Color(1f, 1f, 1f, ((float) this.backThrustFade)/255f),
+                                              new Color(1f, 1f, 1f, this.backThrustFade/255f),
                                               this.Body.Rotation, thrustOrigin, this.Data.Scale, SpriteEffects.None, 0.5f);
             }
         }

@@ -32,7 +32,7 @@ namespace Project_Universe_XNA.Weapons
         {
             // Speed along the angle, plus HostOffset as an extra drift, is scaled by the elapsed
             // seconds. At speed 100 over 16 ms with no offset, the particle moves 1.6 units.
-            Position = Position + (g_Math.GET.GetOffset(AngleRadians, Data.speed) + HostOffset) * (float)in_GameTime.ElapsedGameTime.Milliseconds / 1000;
+            Position = Position + (g_Math.GET.GetOffset(AngleRadians, Data.speed) + HostOffset) * in_GameTime.ElapsedGameTime.Milliseconds / 1000;
 
             if (Data.lifeSpan > 0)
             {
@@ -40,10 +40,10 @@ namespace Project_Universe_XNA.Weapons
                 // fire particles expire at uneven times.
                 if (Data.type != e_ParticleType.FIRE)
                 {
-                    Data.lifeSpan -= (float)in_GameTime.ElapsedGameTime.Milliseconds * 0.001f;
+                    Data.lifeSpan -= in_GameTime.ElapsedGameTime.Milliseconds * 0.001f;
                 }else
                 {
-                    Data.lifeSpan -= g_Math.GET.GetRandomFloat(0.8f, 1.5f)*((float)in_GameTime.ElapsedGameTime.Milliseconds * 0.001f);
+                    Data.lifeSpan -= g_Math.GET.GetRandomFloat(0.8f, 1.5f)*(in_GameTime.ElapsedGameTime.Milliseconds * 0.001f);
                 }
             }
             else
@@ -105,7 +105,7 @@ namespace Project_Universe_XNA.Weapons
             float Percentage = Data.lifeSpan;
             g_Math.GET.PercentMultiplier(Data.maxLifeSpan, ref Percentage);
 
-            int GetResult = (int)(Percentage * (float)byte.MaxValue);
+            int GetResult = (int)(Percentage * byte.MaxValue);
             if (GetResult < 0 || GetResult > 255)
             {
                 GetResult = 0;

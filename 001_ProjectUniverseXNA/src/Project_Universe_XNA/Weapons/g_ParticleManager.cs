@@ -50,9 +50,9 @@ namespace Project_Universe_XNA.Weapons {
 
         public void Update(GameTime in_GameTime) {
             if (DelayExplosion > 0) {
-                DelayExplosion -= (float)(in_GameTime.ElapsedGameTime.Milliseconds * 0.001f);
+                DelayExplosion -= in_GameTime.ElapsedGameTime.Milliseconds * 0.001f;
             } else {
-                CurrentFrame += (float)(in_GameTime.ElapsedGameTime.Milliseconds * 0.01f * Speed);
+                CurrentFrame += in_GameTime.ElapsedGameTime.Milliseconds * 0.01f * Speed;
             }
 
             if (CurrentFrame >= maxFrames) {
@@ -73,7 +73,7 @@ namespace Project_Universe_XNA.Weapons {
 
         public void RenderWarp() {
             if (DelayExplosion <= 0) {
-                float percentage = ((float)CurrentFrame / 16.0f); //0.0->1.0f
+                float percentage = (CurrentFrame / 16.0f); //0.0->1.0f
 
 
                 g_Camera.GET.CamRenderSpriteScaledRotatedColored(GameMain.GET.WarpShieldSprite, Position, new Color(1.0f, 1.0f, 1.0f, 3.0f-(percentage*3.0f)), 0, ((Scale/10.0f) + (percentage * (Scale / 4.0f))));
