@@ -328,17 +328,17 @@ namespace Project_Universe_XNA.Enemies
         private int GetClosestSystemThatLinks(Vector2 Pos, int CurrentID)
         {
             int Closest = 99999;
-            float Temp = 9999999;
+            float ClosestDistance = 9999999;
             for (int i = 0; i < 64; i++)
             {
                 if (g_GalaxyManager.GET.SolarSystem != null)
                 {
-                    Vector2 TempVec = new Vector2(g_GalaxyManager.GET.SolarSystem.SystemPositionX,
+                    Vector2 SystemPosition = new Vector2(g_GalaxyManager.GET.SolarSystem.SystemPositionX,
                                                   g_GalaxyManager.GET.SolarSystem.SystemPositionY);
-                    if (g_Math.GET.GetActualDistance(Pos, TempVec) < Temp && CurrentID != i
+                    if (g_Math.GET.GetActualDistance(Pos, SystemPosition) < ClosestDistance && CurrentID != i
                         && DoesSystemLink(i, CurrentID))
                     {
-                        Temp = g_Math.GET.GetActualDistance(Pos, TempVec);
+                        ClosestDistance = g_Math.GET.GetActualDistance(Pos, SystemPosition);
                         Closest = i;
                     }
                 }

@@ -108,16 +108,16 @@ namespace Project_Universe_XNA.Enemy
         {
             if (sounds)
             {
-                float Temp = g_Math.GET.PercentMultiplier(0.5f, Ship.Data.Scale);
+                float SizeScale = g_Math.GET.PercentMultiplier(0.5f, Ship.Data.Scale);
 
                 g_ParticleEmitterManager.GET.SpawnParticleEmitter(
                     e_ParticleEffectType.FIRESMALL,
                     GetShipPosition(),
                     Vector2.Zero,
-                    .3f * Temp,
-                    1.5f * Temp,
-                    1.1f * Temp,
-                    0.8f * Temp);
+                    .3f * SizeScale,
+                    1.5f * SizeScale,
+                    1.1f * SizeScale,
+                    0.8f * SizeScale);
             }
 
             Ship.Kill(sounds);

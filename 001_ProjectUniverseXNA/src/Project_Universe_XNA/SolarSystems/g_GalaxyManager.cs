@@ -559,12 +559,12 @@ namespace Project_Universe_XNA.SolarSystems
         /// <summary>
         /// The get system name.
         /// </summary>
-        /// <param name="num">
-        /// The num.
+        /// <param name="SystemNumber">
+        /// The system number.
         /// </param>
         /// <returns>
         /// </returns>
-        public string GetSystemName(int num)
+        public string GetSystemName(int SystemNumber)
         {
             return this.SolarSystem.SolarSystemName;
         }
@@ -593,19 +593,19 @@ namespace Project_Universe_XNA.SolarSystems
         /// <summary>
         /// The get planet pos.
         /// </summary>
-        /// <param name="num">
-        /// The num.
+        /// <param name="PlanetNumber">
+        /// The planet number.
         /// </param>
         /// <returns>
         /// </returns>
-        public Vector2 GetPlanetPos(int num)
+        public Vector2 GetPlanetPos(int PlanetNumber)
         {
             if (this.IsCurrentSystemReal())
             {
-                int rand = num;
-                if (this.SolarSystem.MyPlanets[rand] != null)
+                int index = PlanetNumber;
+                if (this.SolarSystem.MyPlanets[index] != null)
                 {
-                    return this.SolarSystem.MyPlanets[rand].GetPosition;
+                    return this.SolarSystem.MyPlanets[index].GetPosition;
                 }
 
                 return Vector2.Zero;
@@ -617,19 +617,19 @@ namespace Project_Universe_XNA.SolarSystems
         /// <summary>
         /// The get planet scale.
         /// </summary>
-        /// <param name="num">
-        /// The num.
+        /// <param name="PlanetNumber">
+        /// The planet number.
         /// </param>
         /// <returns>
         /// </returns>
-        public float GetPlanetScale(int num)
+        public float GetPlanetScale(int PlanetNumber)
         {
             if (this.IsCurrentSystemReal())
             {
-                int rand = num;
-                if (this.SolarSystem.MyPlanets[rand] != null)
+                int index = PlanetNumber;
+                if (this.SolarSystem.MyPlanets[index] != null)
                 {
-                    return this.SolarSystem.MyPlanets[rand].PlanetInfo.PlanetSize;
+                    return this.SolarSystem.MyPlanets[index].PlanetInfo.PlanetSize;
                 }
 
                 return 1.0f;
@@ -641,19 +641,19 @@ namespace Project_Universe_XNA.SolarSystems
         /// <summary>
         /// The get planet name.
         /// </summary>
-        /// <param name="num">
-        /// The num.
+        /// <param name="PlanetNumber">
+        /// The planet number.
         /// </param>
         /// <returns>
         /// </returns>
-        public string GetPlanetName(int num)
+        public string GetPlanetName(int PlanetNumber)
         {
             if (this.IsCurrentSystemReal())
             {
-                int rand = num;
-                if (this.SolarSystem.MyPlanets[rand] != null)
+                int index = PlanetNumber;
+                if (this.SolarSystem.MyPlanets[index] != null)
                 {
-                    return this.SolarSystem.MyPlanets[rand].PlanetInfo.PlanetName;
+                    return this.SolarSystem.MyPlanets[index].PlanetInfo.PlanetName;
                 }
 
                 return "ERROR";

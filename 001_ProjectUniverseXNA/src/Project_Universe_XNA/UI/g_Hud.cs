@@ -252,38 +252,38 @@ namespace Project_Universe_XNA.UI
         //returns a list of planets ordered by the closest distance to the player.
         public List<CompareDistance> GetOrderedPlanets()
         {
-            List<CompareDistance> tempList = new List<CompareDistance>(g_GalaxyManager.GET.SolarSystem.MyPlanets.Length);
+            List<CompareDistance> planetDistances = new List<CompareDistance>(g_GalaxyManager.GET.SolarSystem.MyPlanets.Length);
 
             for (int i = 0; i < g_GalaxyManager.GET.SolarSystem.MyPlanets.Length; i++)
             {
                 if (g_GalaxyManager.GET.SolarSystem.MyPlanets[i] != null && g_GalaxyManager.GET.SolarSystem.MyPlanets[i].GetPlanetInfo.MyType != e_PlanetType.SUN)
                 {
-                    tempList.Add(new CompareDistance(i, g_Math.GET.GetComparitiveDistance(g_GalaxyManager.GET.SolarSystem.MyPlanets[i].Position, Player.GET.MyShip.Body.position)));
+                    planetDistances.Add(new CompareDistance(i, g_Math.GET.GetComparitiveDistance(g_GalaxyManager.GET.SolarSystem.MyPlanets[i].Position, Player.GET.MyShip.Body.position)));
                 }
             }
 
-            CompareDistanceComparer temp = new CompareDistanceComparer();
-            tempList.Sort(temp);
+            CompareDistanceComparer comparer = new CompareDistanceComparer();
+            planetDistances.Sort(comparer);
 
-            return tempList;
+            return planetDistances;
         }
 
         public List<CompareDistance> GetOrderedEnemys()
         {
-            List<CompareDistance> tempList = new List<CompareDistance>(g_EnemyManager.GET.EnemiesArray.Length);
+            List<CompareDistance> enemyDistances = new List<CompareDistance>(g_EnemyManager.GET.EnemiesArray.Length);
 
             for (int i = 0; i < g_EnemyManager.GET.EnemiesArray.Length; i++)
             {
                 if (g_EnemyManager.GET.EnemiesArray[i] != null && g_EnemyManager.GET.EnemiesArray[i].IsAlive == true)
                 {
-                    tempList.Add(new CompareDistance(i, g_Math.GET.GetComparitiveDistance(g_EnemyManager.GET.EnemiesArray[i].Ship.Body.position, Player.GET.MyShip.Body.position)));
+                    enemyDistances.Add(new CompareDistance(i, g_Math.GET.GetComparitiveDistance(g_EnemyManager.GET.EnemiesArray[i].Ship.Body.position, Player.GET.MyShip.Body.position)));
                 }
             }
 
-            CompareDistanceComparer temp = new CompareDistanceComparer();
-            tempList.Sort(temp);
+            CompareDistanceComparer comparer = new CompareDistanceComparer();
+            enemyDistances.Sort(comparer);
 
-            return tempList;
+            return enemyDistances;
         }
 
         #region Update
@@ -329,7 +329,7 @@ namespace Project_Universe_XNA.UI
                 }
                 else
                 {// Targeting.
-                    e_PlanetStats Temp = new e_PlanetStats();
+                    e_PlanetStats TargetStats = new e_PlanetStats();
 
                     // Target Planets.
                     if (g_Controller.Get.currentGamePadState.Buttons.RightShoulder == ButtonState.Pressed && g_Controller.Get.previousGamePadState.Buttons.RightShoulder == ButtonState.Released)
@@ -416,7 +416,7 @@ namespace Project_Universe_XNA.UI
                             {
                                 if (g_GalaxyManager.GET.GetStats(CurrentTargetedPlanet).Faction != "Theres been an error")
                                 {
-                                    Temp = g_GalaxyManager.GET.GetStats(CurrentTargetedPlanet);
+                                    TargetStats = g_GalaxyManager.GET.GetStats(CurrentTargetedPlanet);
                                     hasFoundEmpt = true;
                                     break;
                                 }
@@ -677,12 +677,12 @@ namespace Project_Universe_XNA.UI
             PlayerArmor = new DataBar(PlayerHullBarPos, Player.GET.MyShip.Data.HullMax, Player.GET.MyShip.Data.Hull, "Hull");
             PlayerFuel = new DataBar(PlayerFuelBarPos, Player.GET.MyShip.Data.FuelMax, Player.GET.MyShip.Data.CurrentFuel, "Fuel");
 
-            e_PlanetStats Temp = new e_PlanetStats();
-            Temp = g_GalaxyManager.GET.GetStats(0);
+            e_PlanetStats FirstPlanetStats = new e_PlanetStats();
+            FirstPlanetStats = g_GalaxyManager.GET.GetStats(0);
 
             PlanetName = string.Empty;
             PlanetPath = string.Empty;
-            PlanetFaction = Temp.Faction;
+            PlanetFaction = FirstPlanetStats.Faction;
             PlanetType = e_PlanetType.UNSET;
         }
 
@@ -717,9 +717,9 @@ namespace Project_Universe_XNA.UI
                         g_Camera.GET.HudRenderWindowTextCentered(g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].Ship.GetRealName(), Vector2.Zero, Vector2.Zero, LeftNamePos + new Vector2(-HudOffset.X, HudOffset.Y) + EnemyDataOffset, new Color(Color.Red, FadeHud), 8);
                     }
 
-                    Rectangle Temp = g_ContentLoader.GET.ShipSprites.SourceRectangle(g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].GetShipData.ShipType + "_" + g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].GetShipData.ShipFaction);
-                    Vector2 Temp2 = new Vector2(Temp.Width / 2, Temp.Height / 2);
-                    g_Camera.GET.SpriteBatch.Draw(g_ContentLoader.GET.ShipSprites.Texture, LeftPicPos + EnemyDataOffset + new Vector2(-HudOffset.X, HudOffset.Y), Temp, FadeColor, g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].GetShipData.AngleRadians, Temp2, .3f, SpriteEffects.None, 0.5f);
+                    Rectangle sourceRectangle = g_ContentLoader.GET.ShipSprites.SourceRectangle(g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].GetShipData.ShipType + "_" + g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].GetShipData.ShipFaction);
+                    Vector2 origin = new Vector2(sourceRectangle.Width / 2, sourceRectangle.Height / 2);
+                    g_Camera.GET.SpriteBatch.Draw(g_ContentLoader.GET.ShipSprites.Texture, LeftPicPos + EnemyDataOffset + new Vector2(-HudOffset.X, HudOffset.Y), sourceRectangle, FadeColor, g_EnemyManager.GET.EnemiesArray[CurrentTargetedShip].GetShipData.AngleRadians, origin, .3f, SpriteEffects.None, 0.5f);
                     g_Camera.GET.HudRenderSprite(HudBoxTexture2, LeftPicPos + EnemyDataOffset + new Vector2(-HudOffset.X, HudOffset.Y), FadeColor);
                 }
                 else
@@ -749,9 +749,9 @@ namespace Project_Universe_XNA.UI
             }
         }
 
-        public string GetPlanetName(int num)
+        public string GetPlanetName(int PlanetNumber)
         {
-            return g_GalaxyManager.GET.GetPlanetName(num);
+            return g_GalaxyManager.GET.GetPlanetName(PlanetNumber);
         }
 
         public void RenderPlanetsPane()
@@ -760,20 +760,20 @@ namespace Project_Universe_XNA.UI
             {
                 if (PlanetName != null)
                 {
-                    string temp = null;
+                    string prefix = null;
 
                     if (PlanetType == e_PlanetType.PLANET)
                     {
-                        temp = "Pla_";
-                        Rectangle sourceRectangle = g_ContentLoader.GET.PlanetSprites.SourceRectangle(temp + PlanetName);
+                        prefix = "Pla_";
+                        Rectangle sourceRectangle = g_ContentLoader.GET.PlanetSprites.SourceRectangle(prefix + PlanetName);
 
                         Vector2 origin = new Vector2(sourceRectangle.Width / 2, sourceRectangle.Height / 2);
                         g_Camera.GET.SpriteBatch.Draw(g_ContentLoader.GET.PlanetSprites.Texture, LeftPicPos + PlanetDataOffset + new Vector2(-HudOffset.X, HudOffset.Y), (sourceRectangle), FadeColor, 0, origin, 0.6f, SpriteEffects.None, 0.5f);
                     }
                     else if (PlanetType == e_PlanetType.MOON)
                     {
-                        temp = "Moo_";
-                        Rectangle sourceRectangle = g_ContentLoader.GET.PlanetSprites.SourceRectangle(temp + PlanetName);
+                        prefix = "Moo_";
+                        Rectangle sourceRectangle = g_ContentLoader.GET.PlanetSprites.SourceRectangle(prefix + PlanetName);
 
                         Vector2 origin = new Vector2(sourceRectangle.Width / 2, sourceRectangle.Height / 2);
                         g_Camera.GET.SpriteBatch.Draw(g_ContentLoader.GET.PlanetSprites.Texture, LeftPicPos + PlanetDataOffset + new Vector2(-HudOffset.X, HudOffset.Y), (sourceRectangle), FadeColor, 0, origin, 0.5f, SpriteEffects.None, 0.5f);
