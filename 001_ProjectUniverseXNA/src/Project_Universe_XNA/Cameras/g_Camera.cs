@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
 using Project_Universe_XNA.Players;
 using Project_Universe_XNA.UI;
+using Library.Constants;
 using Library.Helper;
 
 
@@ -50,8 +51,8 @@ namespace Project_Universe_XNA.Cameras
             Font = new SpriteFont[20];
             ShouldGameDie = false;
             WOPP = false;
-            ScreenWidth = 1280;
-            ScreenHeight = 720;
+            ScreenWidth = GameConstants.ScreenWidth;
+            ScreenHeight = GameConstants.ScreenHeight;
             ScreenWidthDiv2 = ScreenWidth / 2;
             ScreenHeightDiv2 = ScreenHeight / 2;
             MiniMapScale = 10;

@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Library.Enemy;
 using Library.Ships;
 using Library;
+using Library.Constants;
 using Library.Helper;
 using Library.Galaxy_Stuff;
 using Project_Universe_XNA.SolarSystems;
@@ -36,14 +37,14 @@ namespace Project_Universe_XNA.Enemies
 
         public void StartUp()
         {
-            EnemiesArray = new BaseEnemy[32];
+            EnemiesArray = new BaseEnemy[GameConstants.MaxEnemies];
             Random = new Random();
 
             str_ShipData TempShip = new str_ShipData();
             TempShip.SetNull();
             str_AIData TempData = new str_AIData();
 
-            for (int i = 0; i < 32; i++)
+            for (int i = 0; i < GameConstants.MaxEnemies; i++)
             {
                 EnemiesArray[i] = new BaseEnemy(Vector2.Zero,0,"UNSET_ENEMY", TempShip, TempData);
             }
@@ -329,7 +330,7 @@ namespace Project_Universe_XNA.Enemies
         {
             int Closest = 99999;
             float ClosestDistance = 9999999;
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
             {
                 if (g_GalaxyManager.GET.SolarSystem != null)
                 {
@@ -353,7 +354,7 @@ namespace Project_Universe_XNA.Enemies
 
             bool DoesItLink = false;
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < GameConstants.c_MaxConnectingSystems; i++)
             {
                 if (g_GalaxyManager.GET.SolarSystem.LinkingSystems[i] == Str2)
                 {
@@ -460,14 +461,14 @@ namespace Project_Universe_XNA.Enemies
         {
             if (EnemiesArray == null)
             {
-                EnemiesArray = new BaseEnemy[32];
+                EnemiesArray = new BaseEnemy[GameConstants.MaxEnemies];
                 Random = new Random();
 
                 str_ShipData TempShip = new str_ShipData();
                 TempShip.SetNull();
                 str_AIData TempData = new str_AIData();
 
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < GameConstants.MaxEnemies; i++)
                 {
                     EnemiesArray[i] = new BaseEnemy(Vector2.Zero, 0, "UNSET_ENEMY", TempShip, TempData);
                 }

@@ -1,4 +1,5 @@
 using System;
+using Library.Constants;
 using Library.Galaxy_Stuff;
 using Library.Helper;
 using Microsoft.Xna.Framework;
@@ -20,7 +21,7 @@ namespace Project_Universe_XNA.SolarSystems
 
         public void Startup()
         {
-            GameAsteroids = new Asteroid[320];
+            GameAsteroids = new Asteroid[GameConstants.c_MaxAsteroids];
 
             for (int i = 0; i < GameAsteroids.Length; i++ )
             {
@@ -133,7 +134,7 @@ namespace Project_Universe_XNA.SolarSystems
             }
             else
             {
-                GameAsteroids = new Asteroid[320];
+                GameAsteroids = new Asteroid[GameConstants.c_MaxAsteroids];
 
                 for (int i = 0; i < GameAsteroids.Length; i++)
                 {

@@ -316,7 +316,7 @@ namespace Project_Universe_XNA.SolarSystems
             bool bShowShadow = false;
             Rectangle PlanetRect;
             Vector2 SpriteOrigin;
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
             {
                 if (this.SolarSystem.MyPlanets[i] == null)
                 {
@@ -536,7 +536,7 @@ namespace Project_Universe_XNA.SolarSystems
         public void ShutdownSystem(int SystemIndex)
         {
             g_AsteroidsManager.GET.KillAll();
-            for (int i = 0; i < 16 + 1; i++)
+            for (int i = 0; i < GameConstants.c_MaxPlanets + 1; i++)
             {
                 if (this.SolarSystem.MyPlanets[i] == null)
                 {
@@ -682,7 +682,7 @@ namespace Project_Universe_XNA.SolarSystems
             ErrorStats.ShipTech = 100;
             ErrorStats.WeaponTech = 100;
 
-            if (PlanetNumber < 0 || PlanetNumber > 16)
+            if (PlanetNumber < 0 || PlanetNumber > GameConstants.c_MaxPlanets)
             {
                 return ErrorStats;
             }
@@ -786,7 +786,7 @@ namespace Project_Universe_XNA.SolarSystems
         /// </returns>
         private int GetSystemID(string in_Name)
         {
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < GameConstants.c_MaxSolarSystems; i++)
             {
                 if (GET.SolarSystem == null)
                 {
@@ -827,7 +827,7 @@ namespace Project_Universe_XNA.SolarSystems
 
             if (this.SolarSystem != null)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
                 {
                     if (this.SolarSystem.MyPlanets[i] == null || this.SolarSystem.PlanetNames[i] == string.Empty
                         || this.SolarSystem.PlanetNames[i] == "Null")
@@ -857,7 +857,7 @@ namespace Project_Universe_XNA.SolarSystems
 
             if (this.SolarSystem != null)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
                 {
                     if (this.SolarSystem.MyPlanets[i] == null || this.SolarSystem.PlanetNames[i] == string.Empty
                         || this.SolarSystem.PlanetNames[i] == "Null")
@@ -887,7 +887,7 @@ namespace Project_Universe_XNA.SolarSystems
 
             if (this.SolarSystem != null)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
                 {
                     if (this.SolarSystem.MyPlanets[i] == null || this.SolarSystem.PlanetNames[i] == string.Empty
                         || this.SolarSystem.PlanetNames[i] == "Null")
@@ -917,7 +917,7 @@ namespace Project_Universe_XNA.SolarSystems
 
             if (this.SolarSystem != null)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
                 {
                     if (this.SolarSystem.MyPlanets[i] == null || this.SolarSystem.PlanetNames[i] == string.Empty
                         || this.SolarSystem.PlanetNames[i] == "Null")
@@ -953,7 +953,7 @@ namespace Project_Universe_XNA.SolarSystems
 
             if (this.SolarSystem != null)
             {
-                for (int i = 0; i < 16; i++)
+                for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
                 {
                     if (this.SolarSystem.MyPlanets[i] == null || this.SolarSystem.PlanetNames[i] == string.Empty
                         || this.SolarSystem.PlanetNames[i] == "Null")
@@ -1138,7 +1138,7 @@ namespace Project_Universe_XNA.SolarSystems
                 // Seting Crystals
                 for (int i = 0; i < this.SolarSystem.AsteroidCrystal; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1161,7 +1161,7 @@ namespace Project_Universe_XNA.SolarSystems
                 // Seting Ore
                 for (int i = 0; i < this.SolarSystem.AsteroidOre; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1184,7 +1184,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidAraldyteOre; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1207,7 +1207,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidUranium; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1230,7 +1230,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidTrinium; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1253,7 +1253,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidAdamantum; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1276,7 +1276,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidRawFuel; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1299,7 +1299,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidLarge; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1322,7 +1322,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidMedium; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;
@@ -1345,7 +1345,7 @@ namespace Project_Universe_XNA.SolarSystems
             {
                 for (int i = 0; i < this.SolarSystem.AsteroidSmall; i++)
                 {
-                    if (RunningNumOfAsts >= 320)
+                    if (RunningNumOfAsts >= GameConstants.c_MaxAsteroids)
                     {
                         RunningNumOfAsts++;
                         continue;

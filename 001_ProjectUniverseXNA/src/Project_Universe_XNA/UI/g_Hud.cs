@@ -405,14 +405,14 @@ namespace Project_Universe_XNA.UI
                             CurrentPlanetIndex = 0;
                         }
 
-                        if (CurrentTargetedPlanet == 16)
+                        if (CurrentTargetedPlanet == GameConstants.c_MaxPlanets)
                         {
                             hasFoundEmpt = false;
                         }
 
                         if (hasFoundEmpt == false)
                         {
-                            for (int i = 0; i < 16; i++)
+                            for (int i = 0; i < GameConstants.c_MaxPlanets; i++)
                             {
                                 if (g_GalaxyManager.GET.GetStats(CurrentTargetedPlanet).Faction != "Theres been an error")
                                 {
@@ -423,7 +423,7 @@ namespace Project_Universe_XNA.UI
                             }
                         }
 
-                        if (CurrentTargetedPlanet == 16)
+                        if (CurrentTargetedPlanet == GameConstants.c_MaxPlanets)
                         {
                             hasFoundEmpt = false;
                         }
@@ -453,14 +453,14 @@ namespace Project_Universe_XNA.UI
                                 CurrentEnemyIndex = 0;
                             }
 
-                            if (CurrentTargetedShip == 32)
+                            if (CurrentTargetedShip == GameConstants.MaxEnemies)
                             {
                                 hasFoundEnt = false;
                             }
 
                             if (hasFoundEnt == false)
                             {
-                                for (int i = 0; i < 32; i++)
+                                for (int i = 0; i < GameConstants.MaxEnemies; i++)
                                 {
                                     if (g_EnemyManager.GET.EnemiesArray[i] != null)
                                     {
@@ -470,7 +470,7 @@ namespace Project_Universe_XNA.UI
                                 }
                             }
 
-                            if (CurrentTargetedShip == 32)
+                            if (CurrentTargetedShip == GameConstants.MaxEnemies)
                             {
                                 hasFoundEnt = false;
                             }

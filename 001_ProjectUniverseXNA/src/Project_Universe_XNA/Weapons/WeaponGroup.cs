@@ -54,10 +54,10 @@ namespace Project_Universe_XNA.Weapons
             MaxActiveRight = 0;
             MaxActiveTurret = 0;
 
-            MountedWeapons = new str_Weapon[18];
+            MountedWeapons = new str_Weapon[GameConstants.c_MaxWeapons];
             OwnerAlliance = in_OwnerAlliance;
 
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 MountedWeapons[i] = new str_Weapon();
                 MountedWeapons[i].StartUp(in_OwnerAlliance);
@@ -72,7 +72,7 @@ namespace Project_Universe_XNA.Weapons
         public unsafe int Update(str_ShipData* in_Host, GameTime in_GameTime, e_QuickModState in_QuickModState)
         {
             int Return = 0;
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].Get_WeaponLocation() == e_WeaponLocation.Left && FireLeft == true)
                 {
@@ -138,7 +138,7 @@ namespace Project_Universe_XNA.Weapons
         {
             int MostOldIndex = 99;
             int Old = 0;
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].IsActiveRating > Old && MountedWeapons[i].IsActiveCheck())
                 {
@@ -157,7 +157,7 @@ namespace Project_Universe_XNA.Weapons
         {
             int Count = 0;
             float Range = 0.0f;
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].IsActiveCheck() && MountedWeapons[i].WeaponLocation == In_Location)
                 {
@@ -171,7 +171,7 @@ namespace Project_Universe_XNA.Weapons
 
         public bool HasMissle()
         {
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].IsActiveCheck())
                 {
@@ -201,7 +201,7 @@ namespace Project_Universe_XNA.Weapons
 
         public void KillEnitireGroup()
         {
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 MountedWeapons[i].Kill();
             }
@@ -220,12 +220,12 @@ namespace Project_Universe_XNA.Weapons
             MaxActiveRight = in_WeaponGroupItem.m_MaxActiveRight;
             MaxActiveTurret = in_WeaponGroupItem.m_MaxActiveTurret;
 
-            for (int i = 0; i < 7; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeaponSlots; ++i)
             {
                 AddWeapon(*in_WeaponGroupItem.GetLeftWeapon(i), true, e_WeaponLocation.Left);
                 AddWeapon(*in_WeaponGroupItem.GetRightWeapon(i), true, e_WeaponLocation.Right);
             }
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < GameConstants.c_MaxTurretSlots; ++i)
             {
                 AddWeapon(*in_WeaponGroupItem.GetTurretWeapon(i), true, e_WeaponLocation.Turret);
             }
@@ -247,7 +247,7 @@ namespace Project_Universe_XNA.Weapons
             int Left = 0;
             int Right = 0;
             int Turret = 0;
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 for (int j = 0; j < MountedWeapons[i].StackQuantity; ++j)
                 {
@@ -280,7 +280,7 @@ namespace Project_Universe_XNA.Weapons
             if (GetUsedGunSlots(in_Location) >= Slots)
                 return false;
 
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].WeaponType == in_WeaponType && MountedWeapons[i].WeaponLocation == in_Location)
                 {
@@ -290,7 +290,7 @@ namespace Project_Universe_XNA.Weapons
                     return true;
                 }
             }
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].IsEmpty())
                 {
@@ -341,7 +341,7 @@ namespace Project_Universe_XNA.Weapons
 	    {
 		    int Return = CenterSlots + LeftSlots + RightSlots;
 
-		    for (int i = 0; i < 18; ++i)
+		    for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
 		    {
 			    Return -= MountedWeapons[i].StackQuantity;
 		    }
@@ -353,7 +353,7 @@ namespace Project_Universe_XNA.Weapons
         {
             int ReturnValue = 0;
 
-            for (int i = 0; i < 18; ++i)
+            for (int i = 0; i < GameConstants.c_MaxWeapons; ++i)
             {
                 if (MountedWeapons[i].WeaponLocation ==  in_Location && MountedWeapons[i].WeaponType != e_WeaponType.EMPTYSLOT)
                 {

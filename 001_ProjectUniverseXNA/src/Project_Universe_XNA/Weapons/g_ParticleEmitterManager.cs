@@ -1,4 +1,5 @@
 using Library;   
+using Library.Constants;
 using Microsoft.Xna.Framework; 
 using Microsoft.Xna.Framework.Graphics;   
 
@@ -19,12 +20,12 @@ namespace Project_Universe_XNA.Weapons
 
         private g_ParticleEmitterManager()
         {
-            ParticleEmitters = new ParticleEmitter[48];
+            ParticleEmitters = new ParticleEmitter[GameConstants.MaxNumParticleEmitters];
         }
 
         public void StartUp()
         {
-            for (int i = 0; i < 48; i++)
+            for (int i = 0; i < GameConstants.MaxNumParticleEmitters; i++)
             {
 
                 ParticleEmitters[i] = new ParticleEmitter();
@@ -33,7 +34,7 @@ namespace Project_Universe_XNA.Weapons
 
         public void Update(GameTime GameTime)
         {
-            for (int i = 0; i < 48; i++)
+            for (int i = 0; i < GameConstants.MaxNumParticleEmitters; i++)
             {
 
                 if (ParticleEmitters[i].IsActive == true)
@@ -48,7 +49,7 @@ namespace Project_Universe_XNA.Weapons
 
         public bool SpawnParticleEmitter(e_ParticleEffectType in_ParticleEmitterWanted, Vector2 in_SpawnPosition, Vector2 in_Offset, float in_LifeMulti, float in_SpawnRate, float in_SpawnRadius, float in_Falloff)
         {
-            for (int i = 0; i < 48; i++)
+            for (int i = 0; i < GameConstants.MaxNumParticleEmitters; i++)
             {
                 if (ParticleEmitters[i].IsActive == false)
                 {

@@ -1,5 +1,6 @@
 #region USINGZ
 using Library;
+using Library.Constants;
 using Library.Helper;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -73,7 +74,7 @@ namespace Project_Universe_XNA.Weapons {
 
         public void RenderWarp() {
             if (DelayExplosion <= 0) {
-                float percentage = (CurrentFrame / 16.0f); //0.0->1.0f
+                float percentage = (CurrentFrame / maxFrames); //0.0->1.0f
 
 
                 g_Camera.GET.CamRenderSpriteScaledRotatedColored(GameMain.GET.WarpShieldSprite, Position, new Color(1.0f, 1.0f, 1.0f, 3.0f-(percentage*3.0f)), 0, ((Scale/10.0f) + (percentage * (Scale / 4.0f))));
@@ -93,8 +94,8 @@ namespace Project_Universe_XNA.Weapons {
         }
 
         private g_ParticleManager() {
-            Particles = new Particle[1024];
-            Explosions = new Explosion[128];
+            Particles = new Particle[GameConstants.MaxNumParticles];
+            Explosions = new Explosion[GameConstants.MaxNumExplosions];
         }
 
         #endregion
@@ -109,21 +110,21 @@ namespace Project_Universe_XNA.Weapons {
         #region FUNCTIONS
 
         public void StartUp() {
-            for (int i = 0; i < 1024; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumParticles; ++i) {
                 Particles[i] = new Particle();
             }
 
-            for (int i = 0; i < 128; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumExplosions; ++i) {
                 Explosions[i] = new Explosion();
             }
         }
 
         public void Update(GameTime GameTime) {
-            for (int i = 0; i < 128; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumExplosions; ++i) {
                 Explosions[i].Update(GameTime);
             }
 
-            for (int i = 0; i < 1024; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumParticles; ++i) {
                 if (Particles[i].GetActive && Particles[i].GetMyType != e_ParticleType.DEAD) {
                     Particles[i].Update(GameTime);
                 }
@@ -131,7 +132,7 @@ namespace Project_Universe_XNA.Weapons {
         }
 
         public void RenderExplosions() {
-            for (int i = 0; i < 128; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumExplosions; ++i) {
                 if (Explosions[i].Active) {
                     Explosions[i].Render();
                 }
@@ -149,7 +150,7 @@ namespace Project_Universe_XNA.Weapons {
         }
 
         public void Render() {
-            for (int i = 0; i < 1024; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumParticles; ++i) {
                 if (Particles[i].GetActive) {
                     if (Particles[i].JustDied) {
                         Particles[i].JustDied = false;
@@ -204,7 +205,7 @@ namespace Project_Universe_XNA.Weapons {
         public bool SpawnParticle(e_ParticleType in_ParticleWanted, Vector2 in_SpawnPosition, Vector2 in_Offset, float in_SpawnAngleRadians, float in_SpawnSize) {
             g_Math.GET.WrapAngleRadians(ref in_SpawnAngleRadians);
 
-            for (int i = 0; i < 1024; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumParticles; ++i) {
                 if (!Particles[i].GetActive) {
                     Particles[i].Spawn(in_ParticleWanted, in_SpawnPosition, in_Offset, in_SpawnAngleRadians, in_SpawnSize);
                     return true;
@@ -214,7 +215,7 @@ namespace Project_Universe_XNA.Weapons {
         }
 
         public bool SpawnExplosion(float in_Speed, float in_Scale, Color in_Color, Vector2 in_Position, float in_DelayExplosion) {
-            for (int i = 0; i < 128; ++i) {
+            for (int i = 0; i < GameConstants.MaxNumExplosions; ++i) {
                 if (!Explosions[i].Active) {
 
                     Explosions[i].Activate(in_Speed, in_Scale, in_Color, in_Position, in_DelayExplosion);
