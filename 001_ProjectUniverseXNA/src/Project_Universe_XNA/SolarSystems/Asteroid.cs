@@ -54,7 +54,7 @@ namespace Project_Universe_XNA.SolarSystems
                     if (in_IDNumber == 9999999)
                         return;
 
-                    OrbitSpeed = g_Math.GET.GetRandomFloatBiasedToMiddleMark2(0.06f, 0.1110f);
+                    OrbitSpeed = g_Math.GET.GetRandomFloatBiasedToMiddleMark2(GameConstants.c_AsteroidMinSpeed, GameConstants.c_AsteroidMaxSpeed);
                     OrbitDistance = g_Math.GET.GetRandomFloat(1600, 1900);
                     AngleRadians = MathHelper.ToRadians(g_Math.GET.GetRandomFloat(0, 360));
                     SpriteRotation = MathHelper.ToRadians(g_Math.GET.GetRandomFloat(0, 360));
@@ -67,7 +67,7 @@ namespace Project_Universe_XNA.SolarSystems
                     IsOrbiting = OrbitOrDead;
                     IsAlive = OrbitOrDead;
                     IDNum = in_IDNumber.ToString();
-                    TotalFrames = 100;
+                    TotalFrames = GameConstants.c_AsteroidFrameCount;
                     RandomiseAppearance();
                     ParentName = "DEAD";
                     Type = e_AsteroidTypes.BROWN;
@@ -172,11 +172,11 @@ namespace Project_Universe_XNA.SolarSystems
             //rotation
             if (RotationDirection)
             {
-                SpriteRotation += 1.0f * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                SpriteRotation += GameConstants.c_AsteroidRotationSpeed * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
             }
             else
             {
-                SpriteRotation -= 1.0f * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
+                SpriteRotation -= GameConstants.c_AsteroidRotationSpeed * in_GameTime.ElapsedGameTime.Milliseconds / 1000f;
             }
 
             while (this.CurrentFrameExact < 0f)
@@ -220,7 +220,7 @@ namespace Project_Universe_XNA.SolarSystems
         public void RandomiseAppearance()
         {
             float Var = 12.0f;
-            SpriteAnimationSpeed = g_Math.GET.GetRandomFloat(24 - Var, 24 + Var);
+            SpriteAnimationSpeed = g_Math.GET.GetRandomFloat(GameConstants.c_AsteroidAnimationSpeed - Var, GameConstants.c_AsteroidAnimationSpeed + Var);
             this.MyColor = new Color((byte)g_Math.GET.GameRandom.Next(230, 255), (byte)g_Math.GET.GameRandom.Next(200, 255), (byte)g_Math.GET.GameRandom.Next(210, 225), (byte)255);
             this.CurrentFrame = g_Math.GET.GameRandom.Next(1, TotalFrames);
             this.CurrentFrameExact = g_Math.GET.GameRandom.Next(1, TotalFrames);
@@ -245,7 +245,7 @@ namespace Project_Universe_XNA.SolarSystems
 
         public bool CheckIfShouldDie()
         {
-            if (SpriteSize < 0.2f)
+            if (SpriteSize < GameConstants.c_AsteroidMinSize)
             {
                 IsAlive = false; // kill me
             }
@@ -382,10 +382,10 @@ namespace Project_Universe_XNA.SolarSystems
                             float Size = TheAsteroid.SpriteSize;
                             e_AsteroidTypes TheType = TheAsteroid.Type;
                             Vector2 ImpactOffset = TheBullet.Body.GetVelocityAtLocalPoint(Vector2.Zero);
-                            int SplitCount = g_Math.GET.GameRandom.Next(2, 4);
+                            int SplitCount = g_Math.GET.GameRandom.Next(GameConstants.c_MinAsteroidBreaks, GameConstants.c_MaxAsteroidBreaks);
 
                             //do skit
-                            if (Size > 0.2f)
+                            if (Size > GameConstants.c_AsteroidMinSize)
                             {
                                 while (SplitCount > 0)
                                 {
