@@ -431,10 +431,10 @@ namespace Project_Universe_XNA.Cameras
             {
                 scale += 2;
             }
-            Vector2 DAMN = Font[0].MeasureString(text);
-            DAMN *= scale * .1f;
-            DAMN *= .5f;
-            HudRenderText(text, Position - DAMN, scale, color);
+            Vector2 CenterOffset = Font[0].MeasureString(text);
+            CenterOffset *= scale * .1f;
+            CenterOffset *= .5f;
+            HudRenderText(text, Position - CenterOffset, scale, color);
         }
         /// <summary>
         /// renders typed text onto onscreen
