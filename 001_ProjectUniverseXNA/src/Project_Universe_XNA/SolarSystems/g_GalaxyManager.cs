@@ -602,10 +602,9 @@ namespace Project_Universe_XNA.SolarSystems
         {
             if (this.IsCurrentSystemReal())
             {
-                int index = PlanetNumber;
-                if (this.SolarSystem.MyPlanets[index] != null)
+                if (this.SolarSystem.MyPlanets[PlanetNumber] != null)
                 {
-                    return this.SolarSystem.MyPlanets[index].GetPosition;
+                    return this.SolarSystem.MyPlanets[PlanetNumber].GetPosition;
                 }
 
                 return Vector2.Zero;
@@ -626,10 +625,9 @@ namespace Project_Universe_XNA.SolarSystems
         {
             if (this.IsCurrentSystemReal())
             {
-                int index = PlanetNumber;
-                if (this.SolarSystem.MyPlanets[index] != null)
+                if (this.SolarSystem.MyPlanets[PlanetNumber] != null)
                 {
-                    return this.SolarSystem.MyPlanets[index].PlanetInfo.PlanetSize;
+                    return this.SolarSystem.MyPlanets[PlanetNumber].PlanetInfo.PlanetSize;
                 }
 
                 return 1.0f;
@@ -650,10 +648,9 @@ namespace Project_Universe_XNA.SolarSystems
         {
             if (this.IsCurrentSystemReal())
             {
-                int index = PlanetNumber;
-                if (this.SolarSystem.MyPlanets[index] != null)
+                if (this.SolarSystem.MyPlanets[PlanetNumber] != null)
                 {
-                    return this.SolarSystem.MyPlanets[index].PlanetInfo.PlanetName;
+                    return this.SolarSystem.MyPlanets[PlanetNumber].PlanetInfo.PlanetName;
                 }
 
                 return "ERROR";
